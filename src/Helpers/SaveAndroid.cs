@@ -1,0 +1,59 @@
+using System.IO;
+
+using Android.App;
+using Android.Content;
+using ALine = Android.Content.Intent;
+using AUri = Android.Net.Uri;
+using Java.IO;
+
+using Environment = Android.OS.Environment;
+
+using Xamarin.Essentials;
+
+namespace DroidApp.Helpers
+{
+    /// <summary>
+    /// Writes an exported stream to the app's external "Export" folder, replacing any file with the
+    /// same name.
+    /// </summary>
+    public class SaveAndroid
+    {
+
+        public void Save(string fileName, string contentType, MemoryStream stream, Context context)
+        {
+            string root = string.Empty;
+
+            //Get the root path in android device.
+            root = context.GetExternalFilesDir("Export").AbsolutePath;
+
+            //Create directory and file 
+            Java.IO.File myDir = new Java.IO.File(root);
+
+            // Mkdir creates one level only, so the parent folder must already exist.
+            if (!myDir.Exists())
+            {
+                myDir.Mkdir();
+            }
+
+            var file = new Java.IO.File(myDir, "/" + fileName);
+            if (file.Exists())
+            {
+                // The old file is deleted first, so the new content fully replaces it.
+                file.Delete();
+            }
+
+            try
+            {
+                var outs = new FileOutputStream(file);
+                outs.Write(stream.ToArray());
+                outs.Flush();
+                outs.Close();
+            }
+            catch (System.Exception e)
+            {
+                // Write errors are swallowed, so the caller gets no sign that the save failed.
+                e.ToString();
+            }
+        }
+    }
+}
