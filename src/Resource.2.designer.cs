@@ -609,11 +609,89 @@ namespace DroidApp {
 			
 			public const int zebex = 2131231026;
 			
+			public const int AlertIcon = 2131231027;
+			
+			public const int DialogAll = 2131231028;
+			
+			public const int FolderIcon = 2131231029;
+			
+			public const int alert = 2131231030;
+			
+			public const int connectionError = 2131231031;
+			
+			public const int csv_instructions_de = 2131231032;
+			
+			public const int csv_instructions_en = 2131231033;
+			
+			public const int csv_instructions_hr = 2131231034;
+			
+			public const int delete_sweep = 2131231035;
+			
+			public const int edit_circle = 2131231036;
+			
+			public const int excel_icon = 2131231037;
+			
+			public const int excel_instructions_de = 2131231038;
+			
+			public const int excel_instructions_en = 2131231039;
+			
+			public const int excel_instructions_hr = 2131231040;
+			
+			public const int ic_dialog_alert_black = 2131231041;
+			
+			public const int info = 2131231042;
+			
+			public const int pen = 2131231043;
+			
+			public const int prinorix_alert = 2131231044;
+			
+			public const int send_to_server = 2131231045;
+			
+			public const int trash = 2131231046;
+			
+			public const int trashcan64 = 2131231047;
+			
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Drawable() {
+			}
+		}
+		
+		public class Mipmap {
+			
+			public const int garbage = 2131427328;
+			
+			public const int instruction1 = 2131427329;
+			
+			public const int instruction1Croatian = 2131427330;
+			
+			public const int instruction1German = 2131427331;
+			
+			public const int instruction2 = 2131427332;
+			
+			public const int instruction2Croatian = 2131427333;
+			
+			public const int instruction2German = 2131427334;
+			
+			public const int instruction3 = 2131427335;
+			
+			public const int instruction3Croatian = 2131427336;
+			
+			public const int instruction3German = 2131427337;
+			
+			public const int instruction4 = 2131427338;
+			
+			public const int instruction4Croatian = 2131427339;
+			
+			public const int instruction4German = 2131427340;
+			
+			static Mipmap() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap() {
 			}
 		}
 	}

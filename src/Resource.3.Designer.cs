@@ -466,6 +466,165 @@ namespace DroidApp {
 			// aapt resource value: 0x7f0c0007
 			public const int _view_holder_fragment = 2131492871;
 			
+			// aapt resource value: 0x7f0c0098
+			public const int ActivityListDetails = 2131493016;
+			
+			// aapt resource value: 0x7f0c0099
+			public const int ActivityListDetails_content = 2131493017;
+			
+			// aapt resource value: 0x7f0c009a
+			public const int AddDeviceIdLayout = 2131493018;
+			
+			// aapt resource value: 0x7f0c009b
+			public const int AddEmailLayout = 2131493019;
+			
+			// aapt resource value: 0x7f0c009c
+			public const int AddProductToList = 2131493020;
+			
+			// aapt resource value: 0x7f0c009d
+			public const int CameraOverlayLayout = 2131493021;
+			
+			// aapt resource value: 0x7f0c009e
+			public const int ConfigureConnectionString = 2131493022;
+			
+			// aapt resource value: 0x7f0c009f
+			public const int ConfigureLocalToRemote = 2131493023;
+			
+			// aapt resource value: 0x7f0c00a0
+			public const int CustomerMappingManuallyRtL = 2131493024;
+			
+			// aapt resource value: 0x7f0c00a1
+			public const int DataImportInstructions = 2131493025;
+			
+			// aapt resource value: 0x7f0c00a2
+			public const int EditList = 2131493026;
+			
+			// aapt resource value: 0x7f0c00a3
+			public const int Fragment1 = 2131493027;
+			
+			// aapt resource value: 0x7f0c00a4
+			public const int Fragment_Holder = 2131493028;
+			
+			// aapt resource value: 0x7f0c00a5
+			public const int ItemSearchActivity = 2131493029;
+			
+			// aapt resource value: 0x7f0c00a6
+			public const int LaserScanLayout = 2131493030;
+			
+			// aapt resource value: 0x7f0c00a7
+			public const int ListHeaderControles = 2131493031;
+			
+			// aapt resource value: 0x7f0c00a8
+			public const int about = 2131493032;
+			
+			// aapt resource value: 0x7f0c00a9
+			public const int activity_add_new_list = 2131493033;
+			
+			// aapt resource value: 0x7f0c00aa
+			public const int activity_data_import_instructions_page_01 = 2131493034;
+			
+			// aapt resource value: 0x7f0c00ab
+			public const int activity_data_import_instructions_page_02 = 2131493035;
+			
+			// aapt resource value: 0x7f0c00ac
+			public const int activity_data_import_instructions_page_03 = 2131493036;
+			
+			// aapt resource value: 0x7f0c00ad
+			public const int activity_data_import_instructions_page_04 = 2131493037;
+			
+			// aapt resource value: 0x7f0c00ae
+			public const int activity_exportimportxml = 2131493038;
+			
+			// aapt resource value: 0x7f0c00af
+			public const int activity_filemanager = 2131493039;
+			
+			// aapt resource value: 0x7f0c00b0
+			public const int activity_main = 2131493040;
+			
+			// aapt resource value: 0x7f0c00b1
+			public const int activity_new_input_items = 2131493041;
+			
+			// aapt resource value: 0x7f0c00b2
+			public const int alert_file_manager = 2131493042;
+			
+			// aapt resource value: 0x7f0c00b3
+			public const int app_privacy = 2131493043;
+			
+			// aapt resource value: 0x7f0c00b4
+			public const int app_tips = 2131493044;
+			
+			// aapt resource value: 0x7f0c00b5
+			public const int checkproduct_fragment = 2131493045;
+			
+			// aapt resource value: 0x7f0c00b6
+			public const int custom_progress_dialog = 2131493046;
+			
+			// aapt resource value: 0x7f0c00b7
+			public const int delete_dialog = 2131493047;
+			
+			// aapt resource value: 0x7f0c00b8
+			public const int dialog_LoadingLayout = 2131493048;
+			
+			// aapt resource value: 0x7f0c00b9
+			public const int dt_sec_product_list_adapter = 2131493049;
+			
+			// aapt resource value: 0x7f0c00ba
+			public const int filerow = 2131493050;
+			
+			// aapt resource value: 0x7f0c00bb
+			public const int fragment_test2 = 2131493051;
+			
+			// aapt resource value: 0x7f0c00bc
+			public const int fragment_test3 = 2131493052;
+			
+			// aapt resource value: 0x7f0c00bd
+			public const int instruction1 = 2131493053;
+			
+			// aapt resource value: 0x7f0c00be
+			public const int instruction2 = 2131493054;
+			
+			// aapt resource value: 0x7f0c00bf
+			public const int instruction3 = 2131493055;
+			
+			// aapt resource value: 0x7f0c00c0
+			public const int instruction4 = 2131493056;
+			
+			// aapt resource value: 0x7f0c00c1
+			public const int instructions = 2131493057;
+			
+			// aapt resource value: 0x7f0c00c2
+			public const int inventure_mainprecheck_swipe_item = 2131493058;
+			
+			// aapt resource value: 0x7f0c00c3
+			public const int item_list_card_search_items = 2131493059;
+			
+			// aapt resource value: 0x7f0c00c4
+			public const int item_list_swipelayout_card_action = 2131493060;
+			
+			// aapt resource value: 0x7f0c00c5
+			public const int list_details_listing_controles = 2131493061;
+			
+			// aapt resource value: 0x7f0c00c6
+			public const int list_item = 2131493062;
+			
+			// aapt resource value: 0x7f0c00c7
+			public const int loading_layout = 2131493063;
+			
+			// aapt resource value: 0x7f0c00c8
+			public const int settings_local_to_remote = 2131493064;
+			
+			// aapt resource value: 0x7f0c00c9
+			public const int settings_remote_to_local = 2131493065;
+			
+			// aapt resource value: 0x7f0c00ca
+			public const int test = 2131493066;
+			
+			// aapt resource value: 0x7f0c00cb
+			public const int zxing_camera_overlay_padding = 2131493067;
+			
+			// aapt resource value: 0x7f0c00cc
+			public const int listdetails_item = 2131493068;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -494,11 +653,42 @@ namespace DroidApp {
 			// aapt resource value: 0x7f0f0005
 			public const int search_popup_menu = 2131558405;
 			
+			// aapt resource value: 0x7f0d0006
+			public const int first_menu = 2131558406;
+			
+			// aapt resource value: 0x7f0d0007
+			public const int items_menu = 2131558407;
+			
+			// aapt resource value: 0x7f0d0008
+			public const int nav_menu = 2131558408;
+			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Menu() {
+			}
+		}
+		
+		public class Animation {
+			
+			// aapt resource value: 0x7f010000
+			public const int fadeOut = 2130771968;
+			
+			// aapt resource value: 0x7f010001
+			public const int rotate = 2130771969;
+			
+			// aapt resource value: 0x7f010002
+			public const int slide_out_left = 2130771970;
+			
+			// aapt resource value: 0x7f010003
+			public const int slide_to_bottom = 2130771971;
+			
+			static Animation() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation() {
 			}
 		}
 	}

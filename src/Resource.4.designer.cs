@@ -1505,6 +1505,420 @@ namespace DroidApp {
             
             // aapt resource value: 0x7f0e0159
             public const int ViewRemoteToLocalSettingsActivityTitle = 2131624281;
+            
+            // aapt resource value: 0x7f0e01f5
+            public const int AlertText = 2131624437;
+            
+            // aapt resource value: 0x7f0e01f6
+            public const int AlertTitle = 2131624438;
+            
+            // aapt resource value: 0x7f0e01f7
+            public const int AppDeniedWriteExternalStoragePermission = 2131624439;
+            
+            // aapt resource value: 0x7f0e01f8
+            public const int Barcode1Dimension = 2131624440;
+            
+            // aapt resource value: 0x7f0e01f9
+            public const int Barcode2Dimension = 2131624441;
+            
+            // aapt resource value: 0x7f0e01fa
+            public const int BarcodeType = 2131624442;
+            
+            // aapt resource value: 0x7f0e01fb
+            public const int ConfigureRemoteToLocal_ERROR_1_Message_Database_Not_Found = 2131624443;
+            
+            // aapt resource value: 0x7f0e01fc
+            public const int ConfigureRemoteToLocal_ERROR_1_Message_Not_Found = 2131624444;
+            
+            // aapt resource value: 0x7f0e01fd
+            public const int ConfigureRemoteToLocal_ERROR_1_Message_Not_IP = 2131624445;
+            
+            // aapt resource value: 0x7f0e01fe
+            public const int ConfigureRemoteToLocal_ERROR_1_Message_Not_Loged = 2131624446;
+            
+            // aapt resource value: 0x7f0e01ff
+            public const int ConfigureRemoteToLocal_ERROR_1_Message_XML_Error = 2131624447;
+            
+            // aapt resource value: 0x7f0e0200
+            public const int ConfigureRemoteToLocal_ERROR_2_Message = 2131624448;
+            
+            // aapt resource value: 0x7f0e0201
+            public const int ConfigureRemoteToLocal_ERROR_2_Title = 2131624449;
+            
+            // aapt resource value: 0x7f0e0202
+            public const int ConfigureRemoteToLocal_ERROR_Message_1 = 2131624450;
+            
+            // aapt resource value: 0x7f0e0203
+            public const int ConfigureRemoteToLocal_ERROR_Message_2 = 2131624451;
+            
+            // aapt resource value: 0x7f0e0204
+            public const int ConfigureRemoteToLocal_ERROR_Message_3 = 2131624452;
+            
+            // aapt resource value: 0x7f0e0205
+            public const int Empty_name = 2131624453;
+            
+            // aapt resource value: 0x7f0e0206
+            public const int FailText = 2131624454;
+            
+            // aapt resource value: 0x7f0e0207
+            public const int Folder = 2131624455;
+            
+            // aapt resource value: 0x7f0e0208
+            public const int GeneralErrorAlert = 2131624456;
+            
+            // aapt resource value: 0x7f0e0209
+            public const int Generic_Ok = 2131624457;
+            
+            // aapt resource value: 0x7f0e020a
+            public const int Invalid_email = 2131624458;
+            
+            // aapt resource value: 0x7f0e020b
+            public const int LocalToRemoteSync_AdminNoticeLabelText = 2131624459;
+            
+            // aapt resource value: 0x7f0e020c
+            public const int LocalToRemoteSync_KolTableHeader = 2131624460;
+            
+            // aapt resource value: 0x7f0e020d
+            public const int MainMenuItemsTitle = 2131624461;
+            
+            // aapt resource value: 0x7f0e020e
+            public const int Missing_info = 2131624462;
+            
+            // aapt resource value: 0x7f0e020f
+            public const int NameText = 2131624463;
+            
+            // aapt resource value: 0x7f0e0210
+            public const int New_inventory_def = 2131624464;
+            
+            // aapt resource value: 0x7f0e0211
+            public const int NoFileManager = 2131624465;
+            
+            // aapt resource value: 0x7f0e0212
+            public const int NoScannedItemsLabelText = 2131624466;
+            
+            // aapt resource value: 0x7f0e0213
+            public const int NoStoragePermission = 2131624467;
+            
+            // aapt resource value: 0x7f0e0214
+            public const int NoString = 2131624468;
+            
+            // aapt resource value: 0x7f0e0215
+            public const int OkTextLabel = 2131624469;
+            
+            // aapt resource value: 0x7f0e0216
+            public const int Page1Title = 2131624470;
+            
+            // aapt resource value: 0x7f0e0217
+            public const int Page2Title = 2131624471;
+            
+            // aapt resource value: 0x7f0e0218
+            public const int Page3Title = 2131624472;
+            
+            // aapt resource value: 0x7f0e0219
+            public const int Page4Title = 2131624473;
+            
+            // aapt resource value: 0x7f0e021a
+            public const int Page5Title = 2131624474;
+            
+            // aapt resource value: 0x7f0e021b
+            public const int Page7Title = 2131624475;
+            
+            // aapt resource value: 0x7f0e021c
+            public const int PleaseWaitLabelText = 2131624476;
+            
+            // aapt resource value: 0x7f0e021d
+            public const int ProbleWiththeColumnNamesLabelText = 2131624477;
+            
+            // aapt resource value: 0x7f0e021e
+            public const int QuantityText = 2131624478;
+            
+            // aapt resource value: 0x7f0e021f
+            public const int SaveToFile_FM = 2131624479;
+            
+            // aapt resource value: 0x7f0e0220
+            public const int SaveToFolder_FM = 2131624480;
+            
+            // aapt resource value: 0x7f0e0221
+            public const int SelectFileText = 2131624481;
+            
+            // aapt resource value: 0x7f0e0222
+            public const int SendMail_MessageBody_Part1 = 2131624482;
+            
+            // aapt resource value: 0x7f0e0223
+            public const int SendMail_MessageBody_Part2 = 2131624483;
+            
+            // aapt resource value: 0x7f0e0224
+            public const int Server_info = 2131624484;
+            
+            // aapt resource value: 0x7f0e0225
+            public const int SyncingInfo_MessageBody_Part1 = 2131624485;
+            
+            // aapt resource value: 0x7f0e0226
+            public const int SyncingInfo_MessageBody_Part2 = 2131624486;
+            
+            // aapt resource value: 0x7f0e0227
+            public const int WrongFile = 2131624487;
+            
+            // aapt resource value: 0x7f0e0228
+            public const int Wrong_character = 2131624488;
+            
+            // aapt resource value: 0x7f0e0229
+            public const int YesString = 2131624489;
+            
+            // aapt resource value: 0x7f0e022a
+            public const int alert_dialog_cancel_delete = 2131624490;
+            
+            // aapt resource value: 0x7f0e022b
+            public const int alert_dialog_delete_button = 2131624491;
+            
+            // aapt resource value: 0x7f0e022c
+            public const int alert_dialog_title = 2131624492;
+            
+            // aapt resource value: 0x7f0e022d
+            public const int alert_ok = 2131624493;
+            
+            // aapt resource value: 0x7f0e022e
+            public const int bar_code_not_found = 2131624494;
+            
+            // aapt resource value: 0x7f0e022f
+            public const int cancel = 2131624495;
+            
+            // aapt resource value: 0x7f0e0230
+            public const int checkIfEmptyString = 2131624496;
+            
+            // aapt resource value: 0x7f0e0231
+            public const int configureConnection_error_loginFailUser = 2131624497;
+            
+            // aapt resource value: 0x7f0e0232
+            public const int configureConnection_error_loginOpenDataBase = 2131624498;
+            
+            // aapt resource value: 0x7f0e0233
+            public const int configureConnection_error_notConfigured = 2131624499;
+            
+            // aapt resource value: 0x7f0e0234
+            public const int configureConnection_error_serverNetwork = 2131624500;
+            
+            // aapt resource value: 0x7f0e0235
+            public const int configureConnection_error_serverNotFound = 2131624501;
+            
+            // aapt resource value: 0x7f0e0236
+            public const int configureConnection_save_error_message = 2131624502;
+            
+            // aapt resource value: 0x7f0e0237
+            public const int configureConnection_save_error_title = 2131624503;
+            
+            // aapt resource value: 0x7f0e0238
+            public const int connectedSuccessfuly = 2131624504;
+            
+            // aapt resource value: 0x7f0e0239
+            public const int connectionError = 2131624505;
+            
+            // aapt resource value: 0x7f0e023a
+            public const int dataSaved = 2131624506;
+            
+            // aapt resource value: 0x7f0e023b
+            public const int data_import_column_products = 2131624507;
+            
+            // aapt resource value: 0x7f0e023c
+            public const int data_import_file_import_error = 2131624508;
+            
+            // aapt resource value: 0x7f0e023d
+            public const int data_import_successfull = 2131624509;
+            
+            // aapt resource value: 0x7f0e023e
+            public const int databaseEmpty = 2131624510;
+            
+            // aapt resource value: 0x7f0e023f
+            public const int datetimelabel = 2131624511;
+            
+            // aapt resource value: 0x7f0e0240
+            public const int dbError = 2131624512;
+            
+            // aapt resource value: 0x7f0e0241
+            public const int deleteList = 2131624513;
+            
+            // aapt resource value: 0x7f0e0242
+            public const int deleteListMessage = 2131624514;
+            
+            // aapt resource value: 0x7f0e0243
+            public const int exit = 2131624515;
+            
+            // aapt resource value: 0x7f0e0244
+            public const int exitMessage = 2131624516;
+            
+            // aapt resource value: 0x7f0e0245
+            public const int fileNameExportXml = 2131624517;
+            
+            // aapt resource value: 0x7f0e0246
+            public const int fileSavedAt_ExportXml = 2131624518;
+            
+            // aapt resource value: 0x7f0e0247
+            public const int files_saved_label1 = 2131624519;
+            
+            // aapt resource value: 0x7f0e0248
+            public const int generic_close_window = 2131624520;
+            
+            // aapt resource value: 0x7f0e0249
+            public const int globalOK = 2131624521;
+            
+            // aapt resource value: 0x7f0e024a
+            public const int global_data_input_message = 2131624522;
+            
+            // aapt resource value: 0x7f0e024b
+            public const int input_invalid_barcode = 2131624523;
+            
+            // aapt resource value: 0x7f0e024c
+            public const int input_invalid_item = 2131624524;
+            
+            // aapt resource value: 0x7f0e024d
+            public const int input_number_format_decimal = 2131624525;
+            
+            // aapt resource value: 0x7f0e024e
+            public const int instructionsDOT = 2131624526;
+            
+            // aapt resource value: 0x7f0e024f
+            public const int instructionsFINISH = 2131624527;
+            
+            // aapt resource value: 0x7f0e0250
+            public const int instructionsNEXT = 2131624528;
+            
+            // aapt resource value: 0x7f0e0251
+            public const int instructionsNONE = 2131624529;
+            
+            // aapt resource value: 0x7f0e0252
+            public const int instructionsSKIP = 2131624530;
+            
+            // aapt resource value: 0x7f0e0253
+            public const int invalid_barcode = 2131624531;
+            
+            // aapt resource value: 0x7f0e0254
+            public const int invalid_price = 2131624532;
+            
+            // aapt resource value: 0x7f0e0255
+            public const int invalid_quantity = 2131624533;
+            
+            // aapt resource value: 0x7f0e0256
+            public const int item_added = 2131624534;
+            
+            // aapt resource value: 0x7f0e0257
+            public const int item_error_dialog = 2131624535;
+            
+            // aapt resource value: 0x7f0e0258
+            public const int listEmpty = 2131624536;
+            
+            // aapt resource value: 0x7f0e0259
+            public const int list_add_AddTitle = 2131624537;
+            
+            // aapt resource value: 0x7f0e025a
+            public const int list_add_continiusIlegal = 2131624538;
+            
+            // aapt resource value: 0x7f0e025b
+            public const int loading_title = 2131624539;
+            
+            // aapt resource value: 0x7f0e025c
+            public const int mssql_database_virtual = 2131624540;
+            
+            // aapt resource value: 0x7f0e025d
+            public const int mssql_login_error = 2131624541;
+            
+            // aapt resource value: 0x7f0e025e
+            public const int mssql_login_failed = 2131624542;
+            
+            // aapt resource value: 0x7f0e025f
+            public const int mssql_server_error = 2131624543;
+            
+            // aapt resource value: 0x7f0e0260
+            public const int named_product_not_selected = 2131624544;
+            
+            // aapt resource value: 0x7f0e0261
+            public const int new_product_form_fail_toast = 2131624545;
+            
+            // aapt resource value: 0x7f0e0262
+            public const int new_product_form_success_toast = 2131624546;
+            
+            // aapt resource value: 0x7f0e0263
+            public const int noOtpion = 2131624547;
+            
+            // aapt resource value: 0x7f0e0264
+            public const int ok_Label = 2131624548;
+            
+            // aapt resource value: 0x7f0e0265
+            public const int permissions_not_granted = 2131624549;
+            
+            // aapt resource value: 0x7f0e0266
+            public const int permisson_denied = 2131624550;
+            
+            // aapt resource value: 0x7f0e0267
+            public const int positiveBtn = 2131624551;
+            
+            // aapt resource value: 0x7f0e0268
+            public const int prompt_deleteInventure = 2131624552;
+            
+            // aapt resource value: 0x7f0e0269
+            public const int prompt_deleteInventureInfo = 2131624553;
+            
+            // aapt resource value: 0x7f0e026a
+            public const int prompt_deleteList_button_No = 2131624554;
+            
+            // aapt resource value: 0x7f0e026b
+            public const int prompt_deleteList_button_Yes = 2131624555;
+            
+            // aapt resource value: 0x7f0e026c
+            public const int quErEs = 2131624556;
+            
+            // aapt resource value: 0x7f0e026d
+            public const int scan_barcode_first = 2131624557;
+            
+            // aapt resource value: 0x7f0e026e
+            public const int setImportXml = 2131624558;
+            
+            // aapt resource value: 0x7f0e026f
+            public const int setSpace_ExportXml = 2131624559;
+            
+            // aapt resource value: 0x7f0e0270
+            public const int snackbar_fill_inputs_text = 2131624560;
+            
+            // aapt resource value: 0x7f0e0271
+            public const int snackbar_insert_success = 2131624561;
+            
+            // aapt resource value: 0x7f0e0272
+            public const int snackbar_updated_success = 2131624562;
+            
+            // aapt resource value: 0x7f0e0273
+            public const int sql17 = 2131624563;
+            
+            // aapt resource value: 0x7f0e0274
+            public const int str_AndroidCameraPermissionDenied = 2131624564;
+            
+            // aapt resource value: 0x7f0e0275
+            public const int str_EmptyBarcodeInput = 2131624565;
+            
+            // aapt resource value: 0x7f0e0276
+            public const int str_IncorectDatabase = 2131624566;
+            
+            // aapt resource value: 0x7f0e0277
+            public const int str_IncorectUser = 2131624567;
+            
+            // aapt resource value: 0x7f0e0278
+            public const int str_OK = 2131624568;
+            
+            // aapt resource value: 0x7f0e0279
+            public const int str_ProductNotFoundError = 2131624569;
+            
+            // aapt resource value: 0x7f0e027a
+            public const int str_procesErrorNoResult = 2131624570;
+            
+            // aapt resource value: 0x7f0e027b
+            public const int testConnection = 2131624571;
+            
+            // aapt resource value: 0x7f0e027c
+            public const int userPassError = 2131624572;
+            
+            // aapt resource value: 0x7f0e027d
+            public const int validation_number_format_quantity = 2131624573;
+            
+            // aapt resource value: 0x7f0e027e
+            public const int yesOption = 2131624574;
             static String() {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

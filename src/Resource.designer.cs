@@ -524,6 +524,42 @@ namespace DroidApp {
 			// aapt resource value: 0x7f0600a9
 			public const int window_background = 2131099817;
 			
+			// aapt resource value: 0x7f0600aa
+			public const int GreenColor = 2131099818;
+			
+			// aapt resource value: 0x7f0600ab
+			public const int GreyColor = 2131099819;
+			
+			// aapt resource value: 0x7f0600ac
+			public const int RedColor = 2131099820;
+			
+			// aapt resource value: 0x7f0600ad
+			public const int WhiteColor = 2131099821;
+			
+			// aapt resource value: 0x7f0600ae
+			public const int appbargreen = 2131099822;
+			
+			// aapt resource value: 0x7f0600af
+			public const int colorFireBrick = 2131099823;
+			
+			// aapt resource value: 0x7f0600b0
+			public const int colorGreyLight = 2131099824;
+			
+			// aapt resource value: 0x7f0600b1
+			public const int colorLightSlateBlue = 2131099825;
+			
+			// aapt resource value: 0x7f0600b2
+			public const int colorRed = 2131099826;
+			
+			// aapt resource value: 0x7f0600b3
+			public const int colorWhite = 2131099827;
+			
+			// aapt resource value: 0x7f0600b4
+			public const int deep_orange_lighter = 2131099828;
+			
+			// aapt resource value: 0x7f0600b5
+			public const int lime_light = 2131099829;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1253,6 +1289,890 @@ namespace DroidApp {
 			}
 			
 			private Dimension() {
+			}
+		}
+		
+		/// <summary>
+		///  Array
+		/// </summary>
+		public class Array {
+			
+			// aapt resource value: 0x7f030000
+			public const int SqlServerTypes = 2130903040;
+			
+			static Array() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array() {
+			}
+		}
+		
+		/// <summary>
+		///  Id
+		/// </summary>
+		public class Id {
+			
+			// aapt resource value: 0x7f0a0000
+			public const int AdvancedSearchLinearLayout = 2131361792;
+			
+			// aapt resource value: 0x7f0a0001
+			public const int AppInfoLayout = 2131361793;
+			
+			// aapt resource value: 0x7f0a0002
+			public const int CBExcel = 2131361794;
+			
+			// aapt resource value: 0x7f0a0003
+			public const int CBcsv = 2131361795;
+			
+			// aapt resource value: 0x7f0a0004
+			public const int CallUsLayout = 2131361796;
+			
+			// aapt resource value: 0x7f0a0005
+			public const int ConnectionStringLayout = 2131361797;
+			
+			// aapt resource value: 0x7f0a0006
+			public const int EmailLayout = 2131361798;
+			
+			// aapt resource value: 0x7f0a0007
+			public const int ExportXmlLayout = 2131361799;
+			
+			// aapt resource value: 0x7f0a0008
+			public const int FQALayout = 2131361800;
+			
+			// aapt resource value: 0x7f0a0009
+			public const int FileManagerView = 2131361801;
+			
+			// aapt resource value: 0x7f0a000a
+			public const int Fragment1BtnCancel = 2131361802;
+			
+			// aapt resource value: 0x7f0a000b
+			public const int Fragment1BtnDelete = 2131361803;
+			
+			// aapt resource value: 0x7f0a000c
+			public const int Fragment1BtnEdit = 2131361804;
+			
+			// aapt resource value: 0x7f0a000d
+			public const int Fragment1BtnSend = 2131361805;
+			
+			// aapt resource value: 0x7f0a000e
+			public const int Fragment_Holder_ID = 2131361806;
+			
+			// aapt resource value: 0x7f0a000f
+			public const int GooglePlayLayout = 2131361807;
+			
+			// aapt resource value: 0x7f0a0010
+			public const int ListDetailsBtnCancel = 2131361808;
+			
+			// aapt resource value: 0x7f0a0011
+			public const int ListDetailsBtnDelete = 2131361809;
+			
+			// aapt resource value: 0x7f0a0012
+			public const int ListDetailsBtnEdit = 2131361810;
+			
+			// aapt resource value: 0x7f0a0013
+			public const int ListDetailsDeleteIcon = 2131361811;
+			
+			// aapt resource value: 0x7f0a0014
+			public const int ListDetailsUploadIcon = 2131361812;
+			
+			// aapt resource value: 0x7f0a0015
+			public const int LoadingContainer = 2131361813;
+			
+			// aapt resource value: 0x7f0a0016
+			public const int MainMenuTitle = 2131361814;
+			
+			// aapt resource value: 0x7f0a0017
+			public const int NormaOsnovnogPakovanja = 2131361815;
+			
+			// aapt resource value: 0x7f0a0018
+			public const int PrivacyPolicyLayout = 2131361816;
+			
+			// aapt resource value: 0x7f0a0019
+			public const int RemoveHeadersFromCSVandExcel = 2131361817;
+			
+			// aapt resource value: 0x7f0a001a
+			public const int SQLSpiner1 = 2131361818;
+			
+			// aapt resource value: 0x7f0a001b
+			public const int SQLSpiner2 = 2131361819;
+			
+			// aapt resource value: 0x7f0a001c
+			public const int SQLSpiner3 = 2131361820;
+			
+			// aapt resource value: 0x7f0a001d
+			public const int SQLSpiner4 = 2131361821;
+			
+			// aapt resource value: 0x7f0a001e
+			public const int SQLSpiner5 = 2131361822;
+			
+			// aapt resource value: 0x7f0a001f
+			public const int SQLSpiner6 = 2131361823;
+			
+			// aapt resource value: 0x7f0a0020
+			public const int SQLSpinerTable = 2131361824;
+			
+			// aapt resource value: 0x7f0a0021
+			public const int ScreenLayout = 2131361825;
+			
+			// aapt resource value: 0x7f0a0022
+			public const int TipsLayout = 2131361826;
+			
+			// aapt resource value: 0x7f0a0023
+			public const int ViewHolder = 2131361827;
+			
+			// aapt resource value: 0x7f0a0024
+			public const int WebLayout = 2131361828;
+			
+			// aapt resource value: 0x7f0a0025
+			public const int appVersion = 2131361829;
+			
+			// aapt resource value: 0x7f0a0026
+			public const int barcodeInput = 2131361830;
+			
+			// aapt resource value: 0x7f0a0027
+			public const int btnAddToList = 2131361831;
+			
+			// aapt resource value: 0x7f0a0028
+			public const int btnAdvancedSearch = 2131361832;
+			
+			// aapt resource value: 0x7f0a0029
+			public const int btnAdvancedSearchBack_Ok = 2131361833;
+			
+			// aapt resource value: 0x7f0a002a
+			public const int btnBack = 2131361834;
+			
+			// aapt resource value: 0x7f0a002b
+			public const int btnBackDeviceId = 2131361835;
+			
+			// aapt resource value: 0x7f0a002c
+			public const int btnBackEmail = 2131361836;
+			
+			// aapt resource value: 0x7f0a002d
+			public const int btnBarcode = 2131361837;
+			
+			// aapt resource value: 0x7f0a002e
+			public const int btnCancel = 2131361838;
+			
+			// aapt resource value: 0x7f0a002f
+			public const int btnClearData = 2131361839;
+			
+			// aapt resource value: 0x7f0a0030
+			public const int btnClearSearchText = 2131361840;
+			
+			// aapt resource value: 0x7f0a0031
+			public const int btnClearText = 2131361841;
+			
+			// aapt resource value: 0x7f0a0032
+			public const int btnDelete = 2131361842;
+			
+			// aapt resource value: 0x7f0a0033
+			public const int btnDeselectImportData = 2131361843;
+			
+			// aapt resource value: 0x7f0a0034
+			public const int btnDrawerMenu = 2131361844;
+			
+			// aapt resource value: 0x7f0a0035
+			public const int btnEdit = 2131361845;
+			
+			// aapt resource value: 0x7f0a0036
+			public const int btnFileManager1 = 2131361846;
+			
+			// aapt resource value: 0x7f0a0037
+			public const int btnFileManager2 = 2131361847;
+			
+			// aapt resource value: 0x7f0a0038
+			public const int btnFormNewProductSave = 2131361848;
+			
+			// aapt resource value: 0x7f0a0039
+			public const int btnImportDataStart = 2131361849;
+			
+			// aapt resource value: 0x7f0a003a
+			public const int btnImportSettings = 2131361850;
+			
+			// aapt resource value: 0x7f0a003b
+			public const int btnInsertNewItem = 2131361851;
+			
+			// aapt resource value: 0x7f0a003c
+			public const int btnLoadData = 2131361852;
+			
+			// aapt resource value: 0x7f0a003d
+			public const int btnMakeXML = 2131361853;
+			
+			// aapt resource value: 0x7f0a003e
+			public const int btnManualBack = 2131361854;
+			
+			// aapt resource value: 0x7f0a003f
+			public const int btnParseQuery = 2131361855;
+			
+			// aapt resource value: 0x7f0a0040
+			public const int btnRunConfigureActivity = 2131361856;
+			
+			// aapt resource value: 0x7f0a0041
+			public const int btnSQL = 2131361857;
+			
+			// aapt resource value: 0x7f0a0042
+			public const int btnSave = 2131361858;
+			
+			// aapt resource value: 0x7f0a0043
+			public const int btnSaveFolder = 2131361859;
+			
+			// aapt resource value: 0x7f0a0044
+			public const int btnSaveManual = 2131361860;
+			
+			// aapt resource value: 0x7f0a0045
+			public const int btnSelectFile = 2131361861;
+			
+			// aapt resource value: 0x7f0a0046
+			public const int btnShowInstruction = 2131361862;
+			
+			// aapt resource value: 0x7f0a0047
+			public const int btnTable = 2131361863;
+			
+			// aapt resource value: 0x7f0a0048
+			public const int btn_back = 2131361864;
+			
+			// aapt resource value: 0x7f0a0049
+			public const int btn_configLTR_back = 2131361865;
+			
+			// aapt resource value: 0x7f0a004a
+			public const int btn_configLTR_save = 2131361866;
+			
+			// aapt resource value: 0x7f0a004b
+			public const int btn_dataImportInstructionsBack = 2131361867;
+			
+			// aapt resource value: 0x7f0a004c
+			public const int btn_next = 2131361868;
+			
+			// aapt resource value: 0x7f0a004d
+			public const int btn_save_fragment2 = 2131361869;
+			
+			// aapt resource value: 0x7f0a004e
+			public const int btn_skip = 2131361870;
+			
+			// aapt resource value: 0x7f0a004f
+			public const int buttonSyncBack = 2131361871;
+			
+			// aapt resource value: 0x7f0a0050
+			public const int button_fragment2_back = 2131361872;
+			
+			// aapt resource value: 0x7f0a0051
+			public const int checkLocalToRemoteConnection_layout = 2131361873;
+			
+			// aapt resource value: 0x7f0a0052
+			public const int checkLocalToRemoteConnection_layout_error = 2131361874;
+			
+			// aapt resource value: 0x7f0a0053
+			public const int checkLocalToRemoteConnection_layout_loading = 2131361875;
+			
+			// aapt resource value: 0x7f0a0054
+			public const int checkproduct_with_toolbar = 2131361876;
+			
+			// aapt resource value: 0x7f0a0055
+			public const int configureLocalToRemote_main = 2131361877;
+			
+			// aapt resource value: 0x7f0a0056
+			public const int contentLoadedFile = 2131361878;
+			
+			// aapt resource value: 0x7f0a0057
+			public const int content_frame = 2131361879;
+			
+			// aapt resource value: 0x7f0a0058
+			public const int coordinatorLayout = 2131361880;
+			
+			// aapt resource value: 0x7f0a0059
+			public const int csvFile = 2131361881;
+			
+			// aapt resource value: 0x7f0a005a
+			public const int danabarkod = 2131361882;
+			
+			// aapt resource value: 0x7f0a005b
+			public const int danacena = 2131361883;
+			
+			// aapt resource value: 0x7f0a005c
+			public const int date = 2131361884;
+			
+			// aapt resource value: 0x7f0a005d
+			public const int deleteList = 2131361885;
+			
+			// aapt resource value: 0x7f0a005e
+			public const int deviceCordinatorLayout = 2131361886;
+			
+			// aapt resource value: 0x7f0a005f
+			public const int deviceIdBtnSave = 2131361887;
+			
+			// aapt resource value: 0x7f0a0060
+			public const int deviceIdTxtBox1 = 2131361888;
+			
+			// aapt resource value: 0x7f0a0061
+			public const int device_coordinator_layout = 2131361889;
+			
+			// aapt resource value: 0x7f0a0062
+			public const int drawer_layout = 2131361890;
+			
+			// aapt resource value: 0x7f0a0063
+			public const int emailBtnSave = 2131361891;
+			
+			// aapt resource value: 0x7f0a0064
+			public const int emailTxtBox = 2131361892;
+			
+			// aapt resource value: 0x7f0a0065
+			public const int fab = 2131361893;
+			
+			// aapt resource value: 0x7f0a0066
+			public const int fabAddNewItem = 2131361894;
+			
+			// aapt resource value: 0x7f0a0067
+			public const int fileListView = 2131361895;
+			
+			// aapt resource value: 0x7f0a0068
+			public const int frag1HeaderTitle = 2131361896;
+			
+			// aapt resource value: 0x7f0a0069
+			public const int icon = 2131361897;
+			
+			// aapt resource value: 0x7f0a006a
+			public const int imageViewRotate = 2131361898;
+			
+			// aapt resource value: 0x7f0a006b
+			public const int imageWarning = 2131361899;
+			
+			// aapt resource value: 0x7f0a006c
+			public const int input_layout_barcode = 2131361900;
+			
+			// aapt resource value: 0x7f0a006d
+			public const int input_layout_item = 2131361901;
+			
+			// aapt resource value: 0x7f0a006e
+			public const int input_layout_munit = 2131361902;
+			
+			// aapt resource value: 0x7f0a006f
+			public const int input_layout_pcode = 2131361903;
+			
+			// aapt resource value: 0x7f0a0070
+			public const int input_layout_price = 2131361904;
+			
+			// aapt resource value: 0x7f0a0071
+			public const int input_layout_quantity = 2131361905;
+			
+			// aapt resource value: 0x7f0a0072
+			public const int inventuraToolbarBtn2 = 2131361906;
+			
+			// aapt resource value: 0x7f0a0073
+			public const int inventureCorLayout = 2131361907;
+			
+			// aapt resource value: 0x7f0a0074
+			public const int itemCount = 2131361908;
+			
+			// aapt resource value: 0x7f0a0075
+			public const int itemsTitle = 2131361909;
+			
+			// aapt resource value: 0x7f0a0076
+			public const int labelLeft = 2131361910;
+			
+			// aapt resource value: 0x7f0a0077
+			public const int labelRight = 2131361911;
+			
+			// aapt resource value: 0x7f0a0078
+			public const int layoutConnectionCheck = 2131361912;
+			
+			// aapt resource value: 0x7f0a0079
+			public const int layoutConnectionError = 2131361913;
+			
+			// aapt resource value: 0x7f0a007a
+			public const int layoutDataCheck = 2131361914;
+			
+			// aapt resource value: 0x7f0a007b
+			public const int layoutDots = 2131361915;
+			
+			// aapt resource value: 0x7f0a007c
+			public const int layoutFirst = 2131361916;
+			
+			// aapt resource value: 0x7f0a007d
+			public const int layoutImages = 2131361917;
+			
+			// aapt resource value: 0x7f0a007e
+			public const int layoutLoading = 2131361918;
+			
+			// aapt resource value: 0x7f0a007f
+			public const int layoutMain = 2131361919;
+			
+			// aapt resource value: 0x7f0a0080
+			public const int layoutScreenContainer = 2131361920;
+			
+			// aapt resource value: 0x7f0a0081
+			public const int lblBarcode = 2131361921;
+			
+			// aapt resource value: 0x7f0a0082
+			public const int lblDeviceIdTextCount = 2131361922;
+			
+			// aapt resource value: 0x7f0a0083
+			public const int lblFileName = 2131361923;
+			
+			// aapt resource value: 0x7f0a0084
+			public const int lblName = 2131361924;
+			
+			// aapt resource value: 0x7f0a0085
+			public const int lblPrice = 2131361925;
+			
+			// aapt resource value: 0x7f0a0086
+			public const int lblProductBarcodeText = 2131361926;
+			
+			// aapt resource value: 0x7f0a0087
+			public const int lblProductCodeText = 2131361927;
+			
+			// aapt resource value: 0x7f0a0088
+			public const int lblProductPriceText = 2131361928;
+			
+			// aapt resource value: 0x7f0a0089
+			public const int lblProductQuantityText = 2131361929;
+			
+			// aapt resource value: 0x7f0a008a
+			public const int lblProductText = 2131361930;
+			
+			// aapt resource value: 0x7f0a008b
+			public const int lblQuantity = 2131361931;
+			
+			// aapt resource value: 0x7f0a008c
+			public const int lbl_LColumnBarcode = 2131361932;
+			
+			// aapt resource value: 0x7f0a008d
+			public const int lbl_LColumnCode = 2131361933;
+			
+			// aapt resource value: 0x7f0a008e
+			public const int lbl_LColumnDate = 2131361934;
+			
+			// aapt resource value: 0x7f0a008f
+			public const int lbl_LColumnDeviceID = 2131361935;
+			
+			// aapt resource value: 0x7f0a0090
+			public const int lbl_LColumnListName = 2131361936;
+			
+			// aapt resource value: 0x7f0a0091
+			public const int lbl_LColumnQuantity = 2131361937;
+			
+			// aapt resource value: 0x7f0a0092
+			public const int lbl_NewInventureTextCount = 2131361938;
+			
+			// aapt resource value: 0x7f0a0093
+			public const int lbl_R2TableName = 2131361939;
+			
+			// aapt resource value: 0x7f0a0094
+			public const int lbl_RColumnBarcode = 2131361940;
+			
+			// aapt resource value: 0x7f0a0095
+			public const int lbl_RColumnCode = 2131361941;
+			
+			// aapt resource value: 0x7f0a0096
+			public const int lbl_RColumnMUnit = 2131361942;
+			
+			// aapt resource value: 0x7f0a0097
+			public const int lbl_RColumnPrice = 2131361943;
+			
+			// aapt resource value: 0x7f0a0098
+			public const int lbl_RColumnProductName = 2131361944;
+			
+			// aapt resource value: 0x7f0a0099
+			public const int lbl_RColumnQuantity = 2131361945;
+			
+			// aapt resource value: 0x7f0a009a
+			public const int lbl_RTableName = 2131361946;
+			
+			// aapt resource value: 0x7f0a009b
+			public const int listDetailsView = 2131361947;
+			
+			// aapt resource value: 0x7f0a009c
+			public const int listLayout = 2131361948;
+			
+			// aapt resource value: 0x7f0a009d
+			public const int listTitle = 2131361949;
+			
+			// aapt resource value: 0x7f0a009e
+			public const int listView1 = 2131361950;
+			
+			// aapt resource value: 0x7f0a009f
+			public const int ln_barcode = 2131361951;
+			
+			// aapt resource value: 0x7f0a00a0
+			public const int ln_ime = 2131361952;
+			
+			// aapt resource value: 0x7f0a00a1
+			public const int ln_jmjera = 2131361953;
+			
+			// aapt resource value: 0x7f0a00a2
+			public const int ln_kolicina = 2131361954;
+			
+			// aapt resource value: 0x7f0a00a3
+			public const int loadingData = 2131361955;
+			
+			// aapt resource value: 0x7f0a00a4
+			public const int loadingPanel = 2131361956;
+			
+			// aapt resource value: 0x7f0a00a5
+			public const int mailCoordinatorLayout = 2131361957;
+			
+			// aapt resource value: 0x7f0a00a6
+			public const int mainLayout = 2131361958;
+			
+			// aapt resource value: 0x7f0a00a7
+			public const int menu_about = 2131361959;
+			
+			// aapt resource value: 0x7f0a00a8
+			public const int menu_items_saved = 2131361960;
+			
+			// aapt resource value: 0x7f0a00a9
+			public const int menu_list_scanned = 2131361961;
+			
+			// aapt resource value: 0x7f0a00aa
+			public const int menu_product_search = 2131361962;
+			
+			// aapt resource value: 0x7f0a00ab
+			public const int menu_settings = 2131361963;
+			
+			// aapt resource value: 0x7f0a00ac
+			public const int menu_tasks = 2131361964;
+			
+			// aapt resource value: 0x7f0a00ad
+			public const int name = 2131361965;
+			
+			// aapt resource value: 0x7f0a00ae
+			public const int nav_view = 2131361966;
+			
+			// aapt resource value: 0x7f0a00af
+			public const int newInventureScrollView = 2131361967;
+			
+			// aapt resource value: 0x7f0a00b0
+			public const int newinventurecoordinatorLayout = 2131361968;
+			
+			// aapt resource value: 0x7f0a00b1
+			public const int offlineInfo = 2131361969;
+			
+			// aapt resource value: 0x7f0a00b2
+			public const int offlineLayout = 2131361970;
+			
+			// aapt resource value: 0x7f0a00b3
+			public const int offline_coordinator = 2131361971;
+			
+			// aapt resource value: 0x7f0a00b4
+			public const int pathScrollView = 2131361972;
+			
+			// aapt resource value: 0x7f0a00b5
+			public const int productBarcode = 2131361973;
+			
+			// aapt resource value: 0x7f0a00b6
+			public const int productBarcode_new = 2131361974;
+			
+			// aapt resource value: 0x7f0a00b7
+			public const int productCode = 2131361975;
+			
+			// aapt resource value: 0x7f0a00b8
+			public const int productCode_new = 2131361976;
+			
+			// aapt resource value: 0x7f0a00b9
+			public const int productMeasurementUnit_new = 2131361977;
+			
+			// aapt resource value: 0x7f0a00ba
+			public const int productMeasuremntUnit = 2131361978;
+			
+			// aapt resource value: 0x7f0a00bb
+			public const int productName = 2131361979;
+			
+			// aapt resource value: 0x7f0a00bc
+			public const int productName_new = 2131361980;
+			
+			// aapt resource value: 0x7f0a00bd
+			public const int productPrice = 2131361981;
+			
+			// aapt resource value: 0x7f0a00be
+			public const int productPrice_new = 2131361982;
+			
+			// aapt resource value: 0x7f0a00bf
+			public const int productQnt = 2131361983;
+			
+			// aapt resource value: 0x7f0a00c0
+			public const int productQuantity_new = 2131361984;
+			
+			// aapt resource value: 0x7f0a00c1
+			public const int proizvodToolbarBtn1 = 2131361985;
+			
+			// aapt resource value: 0x7f0a00c2
+			public const int quantityTextView = 2131361986;
+			
+			// aapt resource value: 0x7f0a00c3
+			public const int radLV = 2131361987;
+			
+			// aapt resource value: 0x7f0a00c4
+			public const int reklamnaTraka = 2131361988;
+			
+			// aapt resource value: 0x7f0a00c5
+			public const int relLayMasterSQLNetBanner = 2131361989;
+			
+			// aapt resource value: 0x7f0a00c6
+			public const int rootView = 2131361990;
+			
+			// aapt resource value: 0x7f0a00c7
+			public const int saveToRemoteServer = 2131361991;
+			
+			// aapt resource value: 0x7f0a00c8
+			public const int scrollView1 = 2131361992;
+			
+			// aapt resource value: 0x7f0a00c9
+			public const int scrollViewCheckProduct = 2131361993;
+			
+			// aapt resource value: 0x7f0a00ca
+			public const int scrollViewNewInventure = 2131361994;
+			
+			// aapt resource value: 0x7f0a00cb
+			public const int searchView = 2131361995;
+			
+			// aapt resource value: 0x7f0a00cc
+			public const int selectQuery = 2131361996;
+			
+			// aapt resource value: 0x7f0a00cd
+			public const int selectTable = 2131361997;
+			
+			// aapt resource value: 0x7f0a00ce
+			public const int sendMailBtn = 2131361998;
+			
+			// aapt resource value: 0x7f0a00cf
+			public const int serverTypeSpinner = 2131361999;
+			
+			// aapt resource value: 0x7f0a00d0
+			public const int sif_item = 2131362000;
+			
+			// aapt resource value: 0x7f0a00d1
+			public const int simpleListView = 2131362001;
+			
+			// aapt resource value: 0x7f0a00d2
+			public const int snackbarCoordinatorLayout = 2131362002;
+			
+			// aapt resource value: 0x7f0a00d3
+			public const int spinnerColumn1 = 2131362003;
+			
+			// aapt resource value: 0x7f0a00d4
+			public const int spinnerColumn2 = 2131362004;
+			
+			// aapt resource value: 0x7f0a00d5
+			public const int spinnerColumn3 = 2131362005;
+			
+			// aapt resource value: 0x7f0a00d6
+			public const int spinnerColumn4 = 2131362006;
+			
+			// aapt resource value: 0x7f0a00d7
+			public const int spinnerColumn5 = 2131362007;
+			
+			// aapt resource value: 0x7f0a00d8
+			public const int spinnerColumn6 = 2131362008;
+			
+			// aapt resource value: 0x7f0a00d9
+			public const int spinnerTable = 2131362009;
+			
+			// aapt resource value: 0x7f0a00da
+			public const int stanje = 2131362010;
+			
+			// aapt resource value: 0x7f0a00db
+			public const int syncDataContainer1 = 2131362011;
+			
+			// aapt resource value: 0x7f0a00dc
+			public const int title = 2131362012;
+			
+			// aapt resource value: 0x7f0a00dd
+			public const int toggleButton1 = 2131362013;
+			
+			// aapt resource value: 0x7f0a00de
+			public const int toggle_flashlight = 2131362014;
+			
+			// aapt resource value: 0x7f0a00df
+			public const int toolbar = 2131362015;
+			
+			// aapt resource value: 0x7f0a00e0
+			public const int toolbarBtnSave = 2131362016;
+			
+			// aapt resource value: 0x7f0a00e1
+			public const int toolbarBtnTestConnection = 2131362017;
+			
+			// aapt resource value: 0x7f0a00e2
+			public const int toolbarItems = 2131362018;
+			
+			// aapt resource value: 0x7f0a00e3
+			public const int toolbar_Btn2 = 2131362019;
+			
+			// aapt resource value: 0x7f0a00e4
+			public const int toolbar_Btn3 = 2131362020;
+			
+			// aapt resource value: 0x7f0a00e5
+			public const int torch_toggleButton = 2131362021;
+			
+			// aapt resource value: 0x7f0a00e6
+			public const int trajectoryToolbarBtn1 = 2131362022;
+			
+			// aapt resource value: 0x7f0a00e7
+			public const int txtBarcode = 2131362023;
+			
+			// aapt resource value: 0x7f0a00e8
+			public const int txtBarcodeInput = 2131362024;
+			
+			// aapt resource value: 0x7f0a00e9
+			public const int txtBazaIme = 2131362025;
+			
+			// aapt resource value: 0x7f0a00ea
+			public const int txtCijena = 2131362026;
+			
+			// aapt resource value: 0x7f0a00eb
+			public const int txtDate = 2131362027;
+			
+			// aapt resource value: 0x7f0a00ec
+			public const int txtError = 2131362028;
+			
+			// aapt resource value: 0x7f0a00ed
+			public const int txtFileName = 2131362029;
+			
+			// aapt resource value: 0x7f0a00ee
+			public const int txtIPadresa = 2131362030;
+			
+			// aapt resource value: 0x7f0a00ef
+			public const int txtInventuraName = 2131362031;
+			
+			// aapt resource value: 0x7f0a00f0
+			public const int txtItemListViewBarcode = 2131362032;
+			
+			// aapt resource value: 0x7f0a00f1
+			public const int txtItemListViewItem = 2131362033;
+			
+			// aapt resource value: 0x7f0a00f2
+			public const int txtItemListViewItemCode = 2131362034;
+			
+			// aapt resource value: 0x7f0a00f3
+			public const int txtItemListViewPrice = 2131362035;
+			
+			// aapt resource value: 0x7f0a00f4
+			public const int txtItemListViewStock = 2131362036;
+			
+			// aapt resource value: 0x7f0a00f5
+			public const int txtJedinicaMjere = 2131362037;
+			
+			// aapt resource value: 0x7f0a00f6
+			public const int txtKolicina = 2131362038;
+			
+			// aapt resource value: 0x7f0a00f7
+			public const int txtKorisnikIme = 2131362039;
+			
+			// aapt resource value: 0x7f0a00f8
+			public const int txtLozinka = 2131362040;
+			
+			// aapt resource value: 0x7f0a00f9
+			public const int txtMenuTitle = 2131362041;
+			
+			// aapt resource value: 0x7f0a00fa
+			public const int txtPathText = 2131362042;
+			
+			// aapt resource value: 0x7f0a00fb
+			public const int txtProductsCount = 2131362043;
+			
+			// aapt resource value: 0x7f0a00fc
+			public const int txtProizvod = 2131362044;
+			
+			// aapt resource value: 0x7f0a00fd
+			public const int txtProizvodCode = 2131362045;
+			
+			// aapt resource value: 0x7f0a00fe
+			public const int txtQueryText = 2131362046;
+			
+			// aapt resource value: 0x7f0a00ff
+			public const int txtSerial = 2131362047;
+			
+			// aapt resource value: 0x7f0a0100
+			public const int txtUser = 2131362048;
+			
+			// aapt resource value: 0x7f0a0101
+			public const int txtXMLTitle = 2131362049;
+			
+			// aapt resource value: 0x7f0a0102
+			public const int txtZalterexContact = 2131362050;
+			
+			// aapt resource value: 0x7f0a0103
+			public const int txt_ListUser = 2131362051;
+			
+			// aapt resource value: 0x7f0a0104
+			public const int txt_NewList = 2131362052;
+			
+			// aapt resource value: 0x7f0a0105
+			public const int txt_newList_counter = 2131362053;
+			
+			// aapt resource value: 0x7f0a0106
+			public const int txt_note = 2131362054;
+			
+			// aapt resource value: 0x7f0a0107
+			public const int txt_novaLista = 2131362055;
+			
+			// aapt resource value: 0x7f0a0108
+			public const int txt_user = 2131362056;
+			
+			// aapt resource value: 0x7f0a0109
+			public const int view_pager = 2131362057;
+			
+			// aapt resource value: 0x7f0a010a
+			public const int xlsWorkBook = 2131362058;
+			
+			// aapt resource value: 0x7f0a010b
+			public const int editTextBarcodeTrimLength = 2131362059;
+			
+			// aapt resource value: 0x7f0a010c
+			public const int rowConnectionString = 2131362060;
+			
+			// aapt resource value: 0x7f0a010d
+			public const int rowDeviceId = 2131362061;
+			
+			// aapt resource value: 0x7f0a010e
+			public const int rowEmail = 2131362062;
+			
+			// aapt resource value: 0x7f0a010f
+			public const int rowExportXml = 2131362063;
+			
+			// aapt resource value: 0x7f0a0110
+			public const int rowLocalToRemote = 2131362064;
+			
+			// aapt resource value: 0x7f0a0111
+			public const int rowRemoteToLocal = 2131362065;
+			
+			// aapt resource value: 0x7f0a0112
+			public const int spinnerGS1Country = 2131362066;
+			
+			// aapt resource value: 0x7f0a0113
+			public const int switchBarcodeAlphanumericAllowed = 2131362067;
+			
+			// aapt resource value: 0x7f0a0114
+			public const int switchDeleteProductList = 2131362068;
+			
+			// aapt resource value: 0x7f0a0115
+			public const int switchDisableAutoOpenkeyboard = 2131362069;
+			
+			// aapt resource value: 0x7f0a0116
+			public const int switchDoNotSumQuantityExport = 2131362070;
+			
+			// aapt resource value: 0x7f0a0117
+			public const int switchEnableGS1 = 2131362071;
+			
+			// aapt resource value: 0x7f0a0118
+			public const int switchKeepScreenOn = 2131362072;
+			
+			// aapt resource value: 0x7f0a0119
+			public const int switchLoadProductList = 2131362073;
+			
+			// aapt resource value: 0x7f0a011a
+			public const int switchRemoteDatabase = 2131362074;
+			
+			// aapt resource value: 0x7f0a011b
+			public const int tabLayout = 2131362075;
+			
+			// aapt resource value: 0x7f0a011c
+			public const int viewPager = 2131362076;
+			
+			static Id() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id() {
 			}
 		}
 	}

@@ -527,7 +527,7 @@ namespace DroidApp.Activities
             var alertDialog = new AndroidX.AppCompat.App.AlertDialog.Builder(this);
             alertDialog.SetTitle(title);
             alertDialog.SetMessage(message);
-            alertDialog.SetIcon(Resource.Drawable.icon);
+            alertDialog.SetIcon(Resource.Drawable.Icon);
             alertDialog.SetPositiveButton(buttonTitle, (senderAlert, args) =>
             {
             });

@@ -12,7 +12,6 @@ using Android.Graphics;
 
 using DroidApp.Adapter;
 using DroidApp.Helpers;
-using DroidApp.DatabaseClasses;
 using AndroidX.AppCompat.Widget;
 using Android.Content;
 using Android.Content.PM;

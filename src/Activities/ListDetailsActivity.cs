@@ -135,7 +135,7 @@ namespace DroidApp.Activities
 
                 int itemID = listDetailsAdapter.mListDetails[pos].ListDetailsId;
                 string name = listDetailsAdapter.mListDetails[pos].ListDetailsProductName;
-                string quantity = listDetailsAdapter.mListDetails[pos].ListDetailsProductQuantity;
+                decimal quantity = listDetailsAdapter.mListDetails[pos].ListDetailsProductQuantity;
 
 
 

@@ -515,7 +515,7 @@ namespace DroidApp.Activities
             return myDirectory;
         }
 
-        private void PopupMenu_MenuItemClick(object sender, PopupMenu.MenuItemClickEventArgs e)
+        private void PopupMenu_MenuItemClick(object sender, Android.Widget.PopupMenu.MenuItemClickEventArgs e)
         {
             if (e.Item.ItemId == Resource.Id.deleteList)
             {
