@@ -68,6 +68,10 @@ namespace Device
 
         void Do(string cmd, string a, string b, string line)
         {
+            // A window flagged NotTouchable takes no touches (keys such as back still arrive).
+            if (Host.Dialogs.Count == 0 && Top != null && (Top.Window.Flags & WindowManagerFlags.NotTouchable) != 0
+                && cmd is "tap" or "longtap" or "type" or "check" or "select" or "item" or "longitem" or "swipe" or "page" or "menu")
+                throw new InvalidOperationException("the screen takes no touches");
             switch (cmd)
             {
                 case "screen": break;
@@ -218,6 +222,8 @@ namespace Device
             }
             if (v is CompoundButton c) parts.Add(c.Checked ? "(on)" : "(off)");
             if (v is Spinner s && s.SelectedItem != null) parts.Add("[" + s.SelectedItem + "]");
+            if (v is Google.Android.Material.Tabs.TabLayout tl)
+                parts.Add(string.Join(" | ", tl.Tabs.Select((t, i) => "\"" + t + "\"" + (i == tl.SelectedTabPosition ? " (selected)" : ""))));
             if (!v.Enabled) parts.Add("(disabled)");
             return string.Join(" ", parts);
         }
