@@ -470,6 +470,7 @@ namespace DroidApp.Fragments
             FileExtension = fileExtension;
 
             lblFileName.Text = fileName;
+            Layout3Container.Visibility = ViewStates.Visible;
 
             if (FileExtension == "csv")
             {

@@ -113,6 +113,13 @@ namespace DroidApp.Tests
             Assert.Equal(("M1", "3850001", "l", 10m, 1.25m), (products[0].ProductCode, products[0].ProductBarcode,
                 products[0].ProductMeasurementUnit, products[0].ProductQuantity, products[0].ProductPrice));
             Assert.Equal((5.5m, 0.99m), (products[1].ProductQuantity, products[1].ProductPrice));
+
+            // The chosen file is shown, and btnImportDataStart imports it again.
+            Assert.Contains("#lblFileName \"products." + extension + "\"", screen);
+            using (var db = App.Db()) db.DeleteAll<Product>();
+            screen = device.Do("tap btnImportDataStart");
+            for (int i = 0; i < 100 && screen.Contains("dialog: Loading"); i++) screen += device.Do("wait 100");
+            Assert.Equal(2, Products().Length);
         }
 
         [Fact]
