@@ -150,12 +150,18 @@ namespace Device
             if (Top != null) yield return Top.Window.DecorView;
         }
 
+        /// <summary>The shown view with this id, or, for a name that is no id, the shown button with this icon.</summary>
         public View View(string idName)
         {
-            int id = ResourceTable.Id("Id", idName);
-            return Roots().SelectMany(r => r.Descendants()).FirstOrDefault(v => v.Id == id && v.Shown)
+            Func<View, bool> match;
+            try { int id = ResourceTable.Id("Id", idName); match = v => v.Id == id; }
+            catch (Android.Content.Res.Resources.NotFoundException) { match = v => Icons(v).Contains(idName); }
+            return Roots().SelectMany(r => r.Descendants()).FirstOrDefault(v => match(v) && v.Shown)
                 ?? throw new InvalidOperationException("no view " + idName + " on the screen");
         }
+
+        static IEnumerable<string> Icons(View v) =>
+            v is TextView t ? t.CompoundDrawables.Where(d => d != 0).Select(ResourceTable.NameOf) : Enumerable.Empty<string>();
 
         public T Find<T>(string idName) where T : View => (T)View(idName);
 
@@ -216,6 +222,7 @@ namespace Device
                 if (!string.IsNullOrEmpty(t.Text)) parts.Add("\"" + t.Text + "\"");
                 else if (!string.IsNullOrEmpty(t.Hint)) parts.Add("hint \"" + t.Hint + "\"");
             }
+            foreach (var icon in Icons(v)) parts.Add("icon " + icon);
             if (v is CompoundButton c) parts.Add(c.Checked ? "(on)" : "(off)");
             if (v is Spinner s && s.SelectedItem != null) parts.Add("[" + s.SelectedItem + "]");
             if (!v.Enabled) parts.Add("(disabled)");

@@ -22,7 +22,7 @@ namespace AndroidX.AppCompat.App
         public bool IsShowing => toolbar == null || toolbar.Visibility == ViewStates.Visible;
         public void Show() { if (toolbar != null) toolbar.Visibility = ViewStates.Visible; }
         public void Hide() { if (toolbar != null) toolbar.Visibility = ViewStates.Gone; }
-        public void SetTitle(int resId) { Title = ResourceTable.String(resId); }
+        public void SetTitle(int resId) { Title = resId != 0 ? ResourceTable.String(resId) : null; } // as the toolbar's action bar: 0 clears it
         public void SetDisplayHomeAsUpEnabled(bool value) { }
         public void SetDisplayShowHomeEnabled(bool value) { }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
