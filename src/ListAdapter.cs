@@ -116,8 +116,6 @@ namespace DroidApp
             {
                 string title = context.Resources.GetString(Resource.String.prompt_deleteInventure);
                 string message = context.Resources.GetString(Resource.String.prompt_deleteInventureInfo);
-                // The dialog's positive button carries the "No" label but returns true, so the
-                // label text and the result are crossed.
                 if(await ShowConfirmDialog(title, message))
                 {
                     string DatabasePath = "AppDB.db";
@@ -196,14 +194,14 @@ namespace DroidApp
             alert.SetTitle(title);
             alert.SetMessage(message);
             alert.SetIcon(Resource.Drawable.trashcan64);
-            alert.SetPositiveButton(yesNoNo, (senderAlert, args) =>
+            alert.SetPositiveButton(yesNoYes, (senderAlert, args) =>
             {
                 // SetResult is safe here because the button handler runs before the dismiss
                 // listener, which then only tries to set the result.
                 tcs.SetResult(true);
             });
 
-            alert.SetNegativeButton(yesNoYes, (senderAlert, args) =>
+            alert.SetNegativeButton(yesNoNo, (senderAlert, args) =>
             {
                 tcs.SetResult(false);
             });

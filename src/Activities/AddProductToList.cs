@@ -213,9 +213,8 @@ namespace DroidApp.Activities
                     check_Quantity = txtProizvodKolicina.Text;
 
                 EditedQuantity = Decimal.Zero;
-                // Quantity is parsed with the current culture, unlike the insert path, which swaps
-                // commas for dots and parses as en-US.
-                if (Decimal.TryParse(check_Quantity, out EditedQuantity) == false)
+                // As on insert, a comma is swapped for a dot and the quantity parsed as en-US.
+                if (Decimal.TryParse(check_Quantity.Replace(",", "."), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"), out EditedQuantity) == false)
                     throw new Exception(GetString(Resource.String.invalid_quantity));
 
                 string check_Price;
