@@ -414,12 +414,10 @@ namespace DroidApp.Fragments
                 //Database
                 SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData(), true);
 
-                // Reload always applies the 30-row cap, even when the query is empty. Returning
-                // from another screen with an empty search therefore shows at most 30 products,
-                // while a fresh load shows all of them.
+                // As in the search: an empty query shows every product, a search at most 30.
                 mItemsListNew = conn.Table<Product>().Where(x => x.ProductName.ToLower().Contains(Query.ToLower()) ||
                 x.ProductBarcode.ToLower().Contains(Query.ToLower()) || 
-                x.ProductCode.ToLower().Contains(Query.ToLower())).OrderBy(x => x.ProductName).Take(30).ToList();
+                x.ProductCode.ToLower().Contains(Query.ToLower())).OrderBy(x => x.ProductName).Take(Query == string.Empty ? int.MaxValue : 30).ToList();
 
                 conn.Close();
 
