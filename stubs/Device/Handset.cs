@@ -150,12 +150,23 @@ namespace Device
             if (Top != null) yield return Top.Window.DecorView;
         }
 
+        /// <summary>A shown view by its id's name; a view without an id (a swipe row's buttons) by its drawable's name.</summary>
         public View View(string idName)
         {
-            int id = ResourceTable.Id("Id", idName);
-            return Roots().SelectMany(r => r.Descendants()).FirstOrDefault(v => v.Id == id && v.Shown)
-                ?? throw new InvalidOperationException("no view " + idName + " on the screen");
+            var shown = Roots().SelectMany(r => r.Descendants()).Where(v => v.Shown);
+            var view = IsIdName(idName) ? shown.FirstOrDefault(v => v.Id == ResourceTable.Id("Id", idName))
+                : shown.FirstOrDefault(v => v.Id == Android.Views.View.NoId && Drawables(v).Contains(idName));
+            return view ?? throw new InvalidOperationException("no view " + idName + " on the screen");
         }
+
+        static bool IsIdName(string name)
+        {
+            try { ResourceTable.Id("Id", name); return true; }
+            catch (Android.Content.Res.Resources.NotFoundException) { return false; }
+        }
+
+        static IEnumerable<string> Drawables(View v) => v is TextView t
+            ? t.CompoundDrawables.Where(d => d != 0).Select(ResourceTable.NameOf) : Enumerable.Empty<string>();
 
         public T Find<T>(string idName) where T : View => (T)View(idName);
 
@@ -215,7 +226,10 @@ namespace Device
             {
                 if (!string.IsNullOrEmpty(t.Text)) parts.Add("\"" + t.Text + "\"");
                 else if (!string.IsNullOrEmpty(t.Hint)) parts.Add("hint \"" + t.Hint + "\"");
+                if (Drawables(v).Any()) parts.Add("[" + string.Join(" ", Drawables(v)) + "]");
             }
+            if (v is AndroidX.AppCompat.Widget.SearchView q && q.Query.Length > 0) parts.Add("\"" + q.Query + "\"");
+            if (v is Google.Android.Material.TextField.TextInputLayout til && til.Error != null) parts.Add("error \"" + til.Error + "\"");
             if (v is CompoundButton c) parts.Add(c.Checked ? "(on)" : "(off)");
             if (v is Spinner s && s.SelectedItem != null) parts.Add("[" + s.SelectedItem + "]");
             if (!v.Enabled) parts.Add("(disabled)");

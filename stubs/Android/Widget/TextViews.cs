@@ -51,7 +51,10 @@ namespace Android.Widget
         public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
         public void SetMaxLines(int maxLines) { }
         public void SetHorizontallyScrolling(bool whether) { }
-        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
+        /// <summary>The drawable resources beside the text: left, top, right, bottom (0: none).</summary>
+        public int[] CompoundDrawables { get; private set; } = new int[4];
+        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) =>
+            CompoundDrawables = new[] { left, top, right, bottom };
 
         bool SingleLine => ((int)InputType & 0x2000F) != 0x20001;
 
