@@ -62,5 +62,19 @@ namespace DroidApp.Tests
             Assert.False(screen.StartsWith("error:"), command + "\n" + screen);
             return screen;
         }
+
+        /// <summary>Runs a command, then looks again until the screen is done (the app's own threads
+        /// post their results when they finish); fails if it never is. Returns the last screen.</summary>
+        public static string DoUntil(this Handset device, string command, Func<string, bool> done)
+        {
+            var screen = device.Do(command);
+            for (int i = 0; i < 50 && !done(screen); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                screen = device.Do("screen");
+            }
+            Assert.True(done(screen), command + "\n" + screen);
+            return screen;
+        }
     }
 }
