@@ -76,6 +76,7 @@ namespace Device
                 case "type":
                     var v = View(a);
                     if (v is AndroidX.AppCompat.Widget.SearchView sv) sv.SetQuery(b ?? "", false);
+                    else if (v is EditText et) { et.Text = ""; et.TypeText(b ?? ""); }
                     else ((TextView)v).Text = b ?? "";
                     break;
                 case "key":
@@ -85,7 +86,10 @@ namespace Device
                     break;
                 case "check": ((CompoundButton)View(a)).Checked = b == "on"; break;
                 case "select": ((Spinner)View(a)).SetSelection(int.Parse(b)); break;
-                case "item": List(a).ClickItem(int.Parse(b)); break;
+                case "item":
+                    if (View(a) is ListView lv) lv.PerformItemClick(int.Parse(b));
+                    else List(a).ClickItem(int.Parse(b));
+                    break;
                 case "longitem": List(a).LongClickItem(int.Parse(b)); break;
                 case "swipe":
                     var p = b.Split(' ');
