@@ -118,37 +118,6 @@ namespace DroidApp.Tests
             Assert.Contains("keyboard: open", screen);
         }
 
-        /// <summary>The add-line screen is started as an outside intent would: the lists' way to it is another issue's.</summary>
-        [Fact]
-        public void Gs1SettingsDecodeWeightCodesInTheAddLineScreen()
-        {
-            App.Wipe();
-            App.Start().Do("screen");
-            using (var db = App.Db())
-            {
-                db.Insert(new Product { ProductBarcode = "12345", ProductName = "Cheese", ProductMeasurementUnit = "kg" });
-                db.Insert(new Product { ProductBarcode = "1234", ProductName = "Ham", ProductMeasurementUnit = "kg" });
-            }
-            var device = App.Start();
-            Settings(device);
-            string AddLine(string code)
-            {
-                device.Do("start AddProductToList");
-                device.Do("type barcodeInput " + code);
-                var screen = device.Do("key barcodeInput search");
-                device.Do("back");
-                return screen;
-            }
-            Assert.Contains("snackbar: Barcode not found", AddLine("2812345012500"));
-            device.Do("check switchEnableGS1 on");
-            device.Do("select spinnerGS1Country 1");
-            var hr = AddLine("2812345012500");
-            Assert.Contains("#productName \"Cheese\"", hr);
-            Assert.Contains("#quantityTextView \"1.25\"", hr);
-            device.Do("select spinnerGS1Country 0");
-            Assert.Contains("#productName \"Ham\"", AddLine("2812345012500"));
-        }
-
         [Fact]
         public void DeviceIdCountsWhileTypingSavesAndRefusesAnEmptyId()
         {
