@@ -107,7 +107,7 @@ namespace Device
                     break;
                 case "back": Back(); break;
                 case "scan": Answers.Camera.Answer(a); break;
-                case "pick": Answers.FilePicker.Answer(line.Substring(5).Trim()); break;
+                case "pick": Answers.FilePicker.Answer(line.Length > 5 ? line.Substring(5).Trim() : null); break;
                 case "start":
                     var intent = new Intent(null, Host.FindActivityType(a) ?? throw new InvalidOperationException("no activity " + a));
                     foreach (var kv in (b ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries))
