@@ -179,6 +179,13 @@ namespace Android.Content.Res
         }
     }
 
+    public class ColorStateList : Java.Lang.Object
+    {
+        ColorStateList(int color) { DefaultColor = color; }
+        public int DefaultColor { get; }
+        public static ColorStateList ValueOf(Android.Graphics.Color color) => new ColorStateList(color);
+    }
+
     /// <summary>The app's Assets/ folder, copied beside it.</summary>
     public class AssetManager : Java.Lang.Object
     {

@@ -16,6 +16,8 @@ namespace Android.OS
         public object Get(string key) => Values.TryGetValue(key, out var v) ? v : null;
     }
 
+    public interface IParcelable : Android.Runtime.IJavaObject { }
+
     public class Looper : Java.Lang.Object
     {
         public static Looper MainLooper { get; } = new Looper();

@@ -19,6 +19,7 @@ namespace Android.Views
     [Flags]
     public enum SoftInput { StateUnspecified = 0, StateHidden = 2, StateAlwaysHidden = 3, StateVisible = 4, AdjustResize = 16, AdjustPan = 32 }
 
+    public enum FocusSearchDirection { Left = 17, Right = 66 }
     public enum Keycode { Enter = 66, Back = 4 }
     public enum KeyEventActions { Down = 0, Up = 1 }
 
