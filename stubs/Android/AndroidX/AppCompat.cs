@@ -22,7 +22,8 @@ namespace AndroidX.AppCompat.App
         public bool IsShowing => toolbar == null || toolbar.Visibility == ViewStates.Visible;
         public void Show() { if (toolbar != null) toolbar.Visibility = ViewStates.Visible; }
         public void Hide() { if (toolbar != null) toolbar.Visibility = ViewStates.Gone; }
-        public void SetTitle(int resId) { Title = ResourceTable.String(resId); }
+        // A toolbar action bar takes 0 as "no title".
+        public void SetTitle(int resId) { Title = resId == 0 ? null : ResourceTable.String(resId); }
         public void SetDisplayHomeAsUpEnabled(bool value) { }
         public void SetDisplayShowHomeEnabled(bool value) { }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
