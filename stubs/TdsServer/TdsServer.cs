@@ -61,6 +61,7 @@ namespace TdsServer
         readonly uint mariaPort;
         MySqlConnection db;
         byte packetId;
+        bool broken;
 
         public Session(TcpClient client, string mariaHost, uint mariaPort)
         {
@@ -79,7 +80,7 @@ namespace TdsServer
                 SendPrelogin();
                 data = Receive(out type);
                 if (data == null || type != 0x10 || !Login(data)) return;
-                while ((data = Receive(out type)) != null)
+                while (!broken && (data = Receive(out type)) != null)
                 {
                     if (type == 0x01) Batch(data);
                     else if (type == 0x03) Rpc(data);
@@ -302,7 +303,9 @@ namespace TdsServer
             }
             catch (MySqlException ex)
             {
-                t.Error(SqlServerNumber(ex.Number), 16, ex.Message);
+                // A MariaDB connection that broke is fatal for the client's connection too.
+                broken = db.State != ConnectionState.Open;
+                t.Error(SqlServerNumber(ex.Number), (byte)(broken ? 20 : 16), ex.Message);
                 failed = true;
             }
             catch (Exception ex) when (ex is InvalidCastException || ex is OverflowException || ex is SqlTypeException || ex is ArgumentException || ex is FormatException)
