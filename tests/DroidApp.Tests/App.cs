@@ -50,6 +50,15 @@ namespace DroidApp.Tests
 
         public static string SettingsPath => Path.Combine(Private, "Settings.xml");
 
+        /// <summary>Writes settings (name, value, ...) into Settings.xml, which the app rereads on each use.</summary>
+        public static void Set(params string[] settings)
+        {
+            var doc = XDocument.Load(SettingsPath);
+            var setting = doc.Descendants("Setting").Single();
+            for (int i = 0; i < settings.Length; i += 2) setting.SetElementValue(settings[i], settings[i + 1]);
+            doc.Save(SettingsPath);
+        }
+
         public static string Setting(string name) =>
             XDocument.Load(SettingsPath).Descendants("Setting").Single().Element(name)?.Value;
 
@@ -64,11 +73,12 @@ namespace DroidApp.Tests
         }
 
         /// <summary>Runs a command, then looks again until the screen is done (the app's own threads
-        /// post their results when they finish); fails if it never is. Returns the last screen.</summary>
-        public static string DoUntil(this Handset device, string command, Func<string, bool> done)
+        /// post their results when they finish); fails if it never is within the seconds given.
+        /// Returns the last screen.</summary>
+        public static string DoUntil(this Handset device, string command, Func<string, bool> done, int seconds = 5)
         {
             var screen = device.Do(command);
-            for (int i = 0; i < 50 && !done(screen); i++)
+            for (int i = 0; i < seconds * 10 && !done(screen); i++)
             {
                 System.Threading.Thread.Sleep(100);
                 screen = device.Do("screen");

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Xml.Linq;
 using Device;
 using DroidApp.DataModel;
 using Xunit;
@@ -54,13 +53,6 @@ namespace DroidApp.Tests
         static List[] Lists() { using (var db = App.Db()) return db.Table<List>().ToArray(); }
         static ListDetails[] Lines() { using (var db = App.Db()) return db.Table<ListDetails>().ToArray(); }
         static string Top(Handset d) => d.Top.GetType().Name;
-
-        static void Set(string name, string value)
-        {
-            var doc = XDocument.Load(App.SettingsPath);
-            doc.Descendants("Setting").Single().SetElementValue(name, value);
-            doc.Save(App.SettingsPath);
-        }
 
         [Fact]
         public void CreatingAListOpensItAndTheListsScreenShowsItsDateUserAndCount()
@@ -243,9 +235,9 @@ namespace DroidApp.Tests
             // Prefix 29 is a weight code too; 12 digits are not; CZ-EU takes four digits; off, nothing is decoded.
             Assert.Contains("#quantityTextView \"0.75\"", Lookup(d, "2912345007509"));
             Assert.Contains("#productBarcode \"281234501250\"", Lookup(d, "281234501250"));
-            Set("GS1Country", "CZ-EU");
+            App.Set("GS1Country", "CZ-EU");
             Assert.Contains("#productBarcode \"1234\"", Lookup(d, "2812345012505"));
-            Set("EnableGS1", "0");
+            App.Set("EnableGS1", "0");
             screen = Lookup(d, "2812345012505");
             Assert.Contains("#productBarcode \"2812345012505\"", screen);
             Assert.Contains("snackbar: Barcode not found", screen);

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Xml.Linq;
 using Android.Widget;
 using Device;
 using DroidApp.DataModel;
@@ -185,7 +183,7 @@ namespace DroidApp.Tests
         public void TheBarcodeFilterIsJoinedToTheQuerysWhereWithAndAndAnUnmappedColumnStaysEmpty()
         {
             var device = Connected(Lookup);
-            Set("SQLQuery", "SELECT * FROM items WHERE price > 0", "LocalColumnProductPrice", "-");
+            App.Set("SQLQuery", "SELECT * FROM items WHERE price > 0", "LocalColumnProductPrice", "-");
             device.Do("tap toolbar_Btn2");
             device.Do("menu menu_product_search");
             device.Do("type txtBarcodeInput 3850002");
@@ -195,7 +193,7 @@ namespace DroidApp.Tests
             screen = CheckProduct(device, "3850001", "Remote Milk", false);
             Assert.DoesNotContain("#lblProductPriceText \"", screen);
 
-            Set("SQLQuery", "SELECT * FROM items");
+            App.Set("SQLQuery", "SELECT * FROM items");
             CheckProduct(device, "3850002", "Remote Bag", false);
         }
 
@@ -203,7 +201,7 @@ namespace DroidApp.Tests
         public void SendingAListInsertsARowPerProductWithSummedQuantitiesAndDeletesTheList()
         {
             Connected(Upload);
-            Set("DeviceId", "DEV7", "DeleteProductList", "1");
+            App.Set("DeviceId", "DEV7", "DeleteProductList", "1");
             SeedList(Lines);
             var device = SyncScreen();
             var before = DateTime.Now.AddSeconds(-1);
@@ -223,14 +221,14 @@ namespace DroidApp.Tests
         public void UnconfiguredSendingIsRefusedAndWithoutSummingEachLineGoesWithUnmappedColumnsLeftOut()
         {
             Connected();
-            Set("DeviceId", "DEV7", "DoNotSumQuantityExport", "1");
+            App.Set("DeviceId", "DEV7", "DoNotSumQuantityExport", "1");
             SeedList(Lines);
             var device = SyncScreen();
             Assert.Contains("dialog: Warning - The remote table and its columns are not configured.", device.Do("tap saveToRemoteServer"));
             device.Do("dialog positive");
 
-            Set(Upload);
-            Set("RemoteColumnDeviceID", "-", "RemoteColumnDateTime", "-");
+            App.Set(Upload);
+            App.Set("RemoteColumnDeviceID", "-", "RemoteColumnDateTime", "-");
             Await(device, "tap saveToRemoteServer", "snackbar: Sent 3 products");
             var rows = Db.Rows("SELECT device, counted_at, qty, barcode FROM stock_count ORDER BY id");
             Assert.Equal(new[] { 2m, 3m, 1m }, rows.Select(r => (decimal)r[2]));
@@ -246,18 +244,9 @@ namespace DroidApp.Tests
         protected Handset Connected(params string[] settings)
         {
             var device = App.Fresh();
-            Set("ServerIp", ServerIp, "DatabaseName", Db.Database, "DatabaseUser", Db.User, "DatabasePass", Db.Password, "SqlServerType", ServerType);
-            Set(settings);
+            App.Set("ServerIp", ServerIp, "DatabaseName", Db.Database, "DatabaseUser", Db.User, "DatabasePass", Db.Password, "SqlServerType", ServerType);
+            App.Set(settings);
             return device;
-        }
-
-        /// <summary>Writes settings (name, value, ...) into Settings.xml, which the app rereads on each use.</summary>
-        internal static void Set(params string[] settings)
-        {
-            var doc = XDocument.Load(App.SettingsPath);
-            var setting = doc.Descendants("Setting").Single();
-            for (int i = 0; i < settings.Length; i += 2) setting.SetElementValue(settings[i], settings[i + 1]);
-            doc.Save(App.SettingsPath);
         }
 
         /// <summary>The list "Shelf A" with lines "name;code;barcode" and quantities, unit l, price 1.99.</summary>
@@ -335,16 +324,7 @@ namespace DroidApp.Tests
 
         /// <summary>Runs the command, then looks at the screen until it passes the check: the app's
         /// worker threads may answer after the device has gone idle.</summary>
-        internal static string Await(Handset device, string command, Func<string, bool> ok)
-        {
-            var screen = device.Do(command);
-            for (var end = DateTime.UtcNow.AddSeconds(20); !ok(screen); screen = device.Do("screen"))
-            {
-                Assert.True(DateTime.UtcNow < end, "waited in vain after " + command + ":\n" + screen);
-                Thread.Sleep(100);
-            }
-            return screen;
-        }
+        internal static string Await(Handset device, string command, Func<string, bool> ok) => device.DoUntil(command, ok, 20);
 
         internal static string Await(Handset device, string command, string text) => Await(device, command, s => s.Contains(text));
     }
@@ -360,7 +340,7 @@ namespace DroidApp.Tests
         public void SendMailWritesCsvAndXlsxWithTheListsLinesAndShowsTheSendIntentWithBothFiles()
         {
             App.Fresh();
-            RemoteTests.Set("Email", "stock@example.com");
+            App.Set("Email", "stock@example.com");
             RemoteTests.SeedList(("Remote Milk;M-1;3850001", 2), ("Remote Milk;M-1;3850001", 3), ("Remote Bag;B-2;3850002", 1));
             var device = RemoteTests.SyncScreen();
             device.Do("check CBExcel on");

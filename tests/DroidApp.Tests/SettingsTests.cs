@@ -164,9 +164,7 @@ namespace DroidApp.Tests
         {
             App.Wipe();
             App.Start().Do("screen");
-            var doc = XDocument.Load(App.SettingsPath);
-            foreach (var (key, value) in values) doc.Descendants(key).Single().Value = value;
-            doc.Save(App.SettingsPath);
+            foreach (var (key, value) in values) App.Set(key, value);
             var device = App.Start();
             Settings(device);
             device.Do("tap rowExportXml");

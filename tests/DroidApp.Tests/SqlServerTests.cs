@@ -20,7 +20,7 @@ namespace DroidApp.Tests
         public void MappingScreensTellAFailedLoginFromAnUnknownDatabaseBySqlServersErrorNumbers()
         {
             var device = Connected();
-            Set("DatabasePass", "wrong");
+            App.Set("DatabasePass", "wrong");
             device.Do("tap toolbar_Btn2");
             device.Do("menu menu_settings");
             device.Do("tap rowRemoteToLocal");
@@ -28,7 +28,7 @@ namespace DroidApp.Tests
             device.Do("back");
             device.Do("back");
 
-            Set("DatabasePass", Db.Password, "DatabaseName", "nosuch");
+            App.Set("DatabasePass", Db.Password, "DatabaseName", "nosuch");
             device.Do("tap rowLocalToRemote");
             Await(device, "tap btnRunConfigureActivity", "#txtError \"Cannot open the database: check its name.\"");
         }
