@@ -32,7 +32,6 @@ namespace AndroidX.AppCompat.App
     /// <summary>A dialog the device prints and answers with `dialog positive|negative|neutral` or `back`.</summary>
     public class AlertDialog : Java.Lang.Object, IDialogInterface
     {
-        public const int ButtonPositive = -1, ButtonNegative = -2, ButtonNeutral = -3;
         public string Title { get; private set; }
         public string Message { get; private set; }
         public View View { get; private set; }

@@ -16,7 +16,6 @@ namespace AndroidX.Fragment.App
         internal int ContainerId;
         internal bool Created, Resumed;
         public string Tag { get; internal set; }
-        public Bundle Arguments { get; set; }
         public View View { get; private set; }
         public FragmentActivity Activity => Manager?.Host;
         public Context Context => Activity;
@@ -40,7 +39,6 @@ namespace AndroidX.Fragment.App
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
 
         public string GetString(int resId) => ResourceTable.String(resId);
-        public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment not attached to an activity.");
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
         public void StartActivityForResult(Intent intent, int requestCode) =>
             Phone.StartActivity(Activity, intent, requestCode, (rc, result, data) => OnActivityResult(rc, (int)result, data));
@@ -119,15 +117,12 @@ namespace AndroidX.Fragment.App
         public int BackStackEntryCount => backStack.Count;
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.ContainerId == id);
         public void AddOnBackStackChangedListener(IOnBackStackChangedListener l) => listeners.Add(l);
         public Fragment GetFragment(Bundle bundle, string key) => FindFragmentByTag(bundle.GetString(key));
         public IList<Fragment> Fragments => Added.ToList();
 
         /// <summary>Queued as on Android: the pop runs when the UI loop gets to it.</summary>
         public void PopBackStack() => Phone.Loop.Post(() => PopNow());
-
-        public bool PopBackStackImmediate() => PopNow();
 
         bool PopNow()
         {
@@ -175,7 +170,6 @@ namespace AndroidX.Fragment.App
             Phone.Loop.Post(Run);
             return 0;
         }
-        public void CommitNow() { committed = true; Run(); }
 
         void Run()
         {

@@ -22,7 +22,6 @@ namespace Android.App
         public string Icon { get; set; }
         public bool NoHistory { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Android.Views.SoftInput WindowSoftInputMode { get; set; }
     }
 
@@ -55,7 +54,6 @@ namespace Android.App
         public virtual string Title { get; set; }
         public LayoutInflater LayoutInflater => new LayoutInflater(this);
         public View CurrentFocus => content == null ? null : FindFocus(content);
-        public View ContentView => content;
 
         static View FindFocus(View v)
         {

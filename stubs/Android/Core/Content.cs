@@ -170,7 +170,6 @@ namespace Android.Content.Res
     {
         public static readonly Resources Instance = new Resources();
         public string GetString(int id) => ResourceTable.String(id);
-        public string[] GetStringArray(int id) => ResourceTable.Array(id);
         public Android.Util.DisplayMetrics DisplayMetrics => new Android.Util.DisplayMetrics();
 
         public class NotFoundException : Exception

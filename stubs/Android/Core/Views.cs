@@ -44,21 +44,18 @@ namespace Android.Views
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public bool Focusable { get; set; } = true;
-        public bool Clickable { get; set; }
         public bool Activated { get; set; }
         public virtual bool Selected { get; set; }
         public Java.Lang.Object Tag { get; set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public int Width { get; set; }
         public int Height { get; set; }
-        public float Alpha { get; set; } = 1;
         public bool IsFocused { get; private set; }
         public bool HasFocus => IsFocused;
         public Android.OS.IBinder WindowToken => RootView is Window.DecorRoot ? new Android.OS.IBinder() : null;
         public View RootView { get { View v = this; while (v.ParentGroup != null) v = v.ParentGroup; return v; } }
         public Android.Graphics.Drawables.Drawable Background { get; set; }
         public int BackgroundResource { get; private set; }
-        internal IOnCreateContextMenuListener ContextMenuListener;
 
         /// <summary>Visible, with every parent visible.</summary>
         public bool Shown
@@ -77,7 +74,6 @@ namespace Android.Views
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
         public bool HasClick => Click != null;
-        public bool HasLongClick => LongClick != null;
 
         public virtual bool PerformClick()
         {
@@ -138,7 +134,6 @@ namespace Android.Views
         public void StartAnimation(Android.Views.Animations.Animation animation) { }
         public bool Post(Action action) { Phone.Loop.Post(action); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Phone.Loop.Post(action, delayMillis); return true; }
-        public void SetOnCreateContextMenuListener(IOnCreateContextMenuListener l) { ContextMenuListener = l; }
 
         public View FindViewById(int id) => Descendants().FirstOrDefault(v => v.Id == id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
@@ -245,7 +240,6 @@ namespace Android.Views
 
     public class Display : Java.Lang.Object
     {
-        public void GetMetrics(Android.Util.DisplayMetrics metrics) { }
         public void GetSize(Android.Graphics.Point size) { size.X = 1080; size.Y = 1920; }
     }
 
@@ -367,7 +361,6 @@ namespace Android.Views.InputMethods
     {
         public static bool KeyboardShown;
         public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) { KeyboardShown = !KeyboardShown; }
-        public bool ShowSoftInput(View view, ShowFlags flags) { KeyboardShown = true; return true; }
         public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags)
         {
             if (windowToken == null) return false;

@@ -15,8 +15,6 @@ namespace Android.Host
         readonly Queue<string> early = new Queue<string>();
         TaskCompletionSource<string> waiting;
 
-        public bool IsOpen { get { lock (gate) return waiting != null; } }
-
         /// <summary>Called by the app's stand-in: completes with the device's answer (null = cancel).</summary>
         public Task<string> Open()
         {

@@ -66,11 +66,6 @@ namespace Android.Host
 
         public void Clear() { lock (gate) queue.Clear(); }
 
-        public void Remove(Action a)
-        {
-            lock (gate) queue.RemoveAll(q => q.act == a);
-        }
-
         /// <summary>Runs what is due; waits for posts until the queue has been quiet for quietMs
         /// (delayed posts due within maxMs count as pending). Exceptions of the app are rethrown.</summary>
         public void RunUntilIdle(int quietMs = 150, int maxMs = 30000)

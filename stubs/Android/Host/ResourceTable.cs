@@ -13,7 +13,6 @@ namespace Android.Host
     public static class ResourceTable
     {
         public static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
-        public static readonly XNamespace AppNs = "http://schemas.android.com/apk/res-auto";
         static Dictionary<int, (string type, string name)> byId;
         static Dictionary<string, int> byName;
         static Dictionary<string, XElement> values;
@@ -109,7 +108,6 @@ namespace Android.Host
         static XElement Root => root ??= XDocument.Load(Path.Combine(Phone.BaseDir, "Properties", "AndroidManifest.xml")).Root;
         public static string Package => (string)Root.Attribute("package");
         public static string VersionName => (string)Root.Attribute(ResourceTable.AndroidNs + "versionName");
-        public static int VersionCode => (int?)Root.Attribute(ResourceTable.AndroidNs + "versionCode") ?? 1;
         public static IEnumerable<string> Permissions =>
             Root.Elements("uses-permission").Select(e => (string)e.Attribute(ResourceTable.AndroidNs + "name"));
         public static IEnumerable<string> ProviderAuthorities =>
