@@ -152,7 +152,7 @@ namespace DroidApp.Fragments
 
         private void TxtBarcodeInput_KeyPress(object sender, View.KeyEventArgs e)
             {
-                if (e.KeyCode == Keycode.Enter)
+                if (e.KeyCode == Keycode.Enter && e.Event.Action == KeyEventActions.Down)
                 {
                     var barcode = "";
                     // A BarcodeTrimLength setting cuts that many characters off the end of the

@@ -146,8 +146,7 @@ namespace DroidApp.Fragments
         }
 
         /// <summary>
-        /// Any extension other than "csv" goes to the Excel reader, including the empty string left
-        /// by ResetView.
+        /// Any extension other than "csv" goes to the Excel reader.
         /// </summary>
         private void BtnImportData_Click(object sender, EventArgs e)
         {
@@ -416,13 +415,14 @@ namespace DroidApp.Fragments
         }
 
         /// <summary>
-        /// Empty strings send a later import-button press to ReadExcel.
+        /// Clears the chosen file and hides its panel with the import button.
         /// </summary>
         void ResetView()
         {
             FilePath = string.Empty;
             FileName = string.Empty;
             FileExtension = string.Empty;
+            Layout3Container.Visibility = ViewStates.Gone;
         }
 
         /// <summary>

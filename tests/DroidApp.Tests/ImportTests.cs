@@ -28,7 +28,13 @@ namespace DroidApp.Tests
         static string Pick(Handset device, string path)
         {
             device.Do("tap btnSelectFile");
-            var screen = device.Do("pick " + path);
+            return Import(device, "pick " + path);
+        }
+
+        /// <summary>Runs the command that starts an import and returns every screen until the loading dialog has closed.</summary>
+        static string Import(Handset device, string command)
+        {
+            var screen = device.Do(command);
             for (int i = 0; i < 100 && screen.Contains("dialog: Loading"); i++) screen += device.Do("wait 100");
             return screen;
         }
@@ -74,7 +80,9 @@ namespace DroidApp.Tests
             var path = Write("products.CSV", Header, "Milk;M1;3850001;l;10;1.25", "Bread;B2;3850002;pcs;5.5;0.99");
             var screen = Pick(device, path);
             Assert.Contains("snackbar: Imported 2 products.", screen);
-            Assert.DoesNotContain("dialog:", device.Do("screen"));
+            screen = device.Do("screen");
+            Assert.DoesNotContain("dialog:", screen);
+            Assert.DoesNotContain("#contentLoadedFile", screen);
             var products = Products();
             Assert.Equal(new[] { "Milk", "Bread" }, products.Select(p => p.ProductName));
             Assert.Equal(("M1", "3850001", "l", 10m, 1.25m), (products[0].ProductCode, products[0].ProductBarcode,
@@ -82,13 +90,10 @@ namespace DroidApp.Tests
             Assert.Equal(5.5m, products[1].ProductQuantity);
         }
 
-        [Theory]
-        [InlineData("xlsx")]
-        [InlineData("xls")]
-        public void SpreadsheetFirstSheetReplacesTheProducts(string extension)
+        /// <summary>Writes a workbook whose first sheet holds Milk and Bread and whose second sheet is not imported.</summary>
+        static string Workbook(string name)
         {
-            var device = Open();
-            IWorkbook book = extension == "xls" ? new HSSFWorkbook() : new XSSFWorkbook();
+            IWorkbook book = name.EndsWith(".xls") ? new HSSFWorkbook() : new XSSFWorkbook();
             var sheet = book.CreateSheet("Products");
             object[][] rows =
             {
@@ -103,23 +108,24 @@ namespace DroidApp.Tests
                     if (rows[r][c] is double d) cell.SetCellValue(d); else cell.SetCellValue((string)rows[r][c]);
                 }
             book.CreateSheet("Other").CreateRow(5).CreateCell(0).SetCellValue("Not imported");
-            var path = Path.Combine(App.Home, "products." + extension);
+            var path = Path.Combine(App.Home, name);
             using (var file = File.Create(path)) book.Write(file);
+            return path;
+        }
 
-            var screen = Pick(device, path);
+        [Theory]
+        [InlineData("xlsx")]
+        [InlineData("xls")]
+        public void SpreadsheetFirstSheetReplacesTheProducts(string extension)
+        {
+            var device = Open();
+            var screen = Pick(device, Workbook("products." + extension));
             Assert.Contains("snackbar: Imported 2 products.", screen);
             var products = Products();
             Assert.Equal(new[] { "Milk", "Bread" }, products.Select(p => p.ProductName));
             Assert.Equal(("M1", "3850001", "l", 10m, 1.25m), (products[0].ProductCode, products[0].ProductBarcode,
                 products[0].ProductMeasurementUnit, products[0].ProductQuantity, products[0].ProductPrice));
             Assert.Equal((5.5m, 0.99m), (products[1].ProductQuantity, products[1].ProductPrice));
-
-            // The chosen file is shown, and btnImportDataStart imports it again.
-            Assert.Contains("#lblFileName \"products." + extension + "\"", screen);
-            using (var db = App.Db()) db.DeleteAll<Product>();
-            screen = device.Do("tap btnImportDataStart");
-            for (int i = 0; i < 100 && screen.Contains("dialog: Loading"); i++) screen += device.Do("wait 100");
-            Assert.Equal(2, Products().Length);
         }
 
         [Fact]
@@ -136,7 +142,18 @@ namespace DroidApp.Tests
             Assert.Contains("snackbar: The file could not be imported.", screen);
             Assert.DoesNotContain("dialog:", device.Do("screen"));
             Assert.Equal("Old", Products().Single().ProductName);
-            Assert.Contains("Imported 1 products.", Pick(device, Write("one.csv", Header, "Tea;T1;3850003;box;1;2")));
+
+            // The failed file stays chosen: Import reads it again, and once imported the panel closes.
+            Assert.Contains("#lblFileName \"products.xlsx\"", screen);
+            File.Delete(Path.Combine(App.Home, "products.xlsx")); // the app still holds the failed file open
+            Workbook("products.xlsx");
+            screen = Import(device, "tap btnImportDataStart");
+            Assert.Contains("snackbar: Imported 2 products.", screen);
+            Assert.DoesNotContain("#contentLoadedFile", device.Do("screen"));
+
+            // Deselect closes the panel of a failed file.
+            Assert.Contains("#btnDeselectImportData", Pick(device, Write("short.csv", Header, "Tea;T1")));
+            Assert.DoesNotContain("#contentLoadedFile", device.Do("tap btnDeselectImportData"));
         }
 
         static void Fill(Handset device, params string[] values)
@@ -175,6 +192,9 @@ namespace DroidApp.Tests
             var device = Open();
             device.Do("page viewPager 1");
             Fill(device, "3850009", "Cheese", "C9", "kg", "2", "");
+            Assert.Contains("toast: Fill in all fields.", device.Do("tap btnFormNewProductSave"));
+            // The number fields take no letters, so the form asks for them.
+            Fill(device, "3851", "Flour", "F1", "kg", "a lot", "cheap");
             Assert.Contains("toast: Fill in all fields.", device.Do("tap btnFormNewProductSave"));
             Assert.Equal("Old", Products().Single().ProductName);
         }

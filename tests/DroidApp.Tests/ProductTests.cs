@@ -161,7 +161,7 @@ namespace DroidApp.Tests
         }
 
         [Fact]
-        public void TypedBarcodeWithTheSearchKeyShowsTheProduct()
+        public void TypedBarcodeWithSearchOrEnterShowsTheProduct()
         {
             var device = With(Bread, Milk);
             OpenCheck(device);
@@ -173,6 +173,16 @@ namespace DroidApp.Tests
             Assert.Contains("#lblProductPriceText \"1.99\"", screen);
             Assert.Contains("#lblProductCodeText \"M1\"", screen);
             Assert.Contains("#txtBarcodeInput hint", screen);
+
+            // Enter (a scanner's suffix) takes the barcode less the trim length, once for each code.
+            App.Set("BarcodeTrimLength", "2");
+            device.Do("type txtBarcodeInput 385000277");
+            screen = device.Do("key txtBarcodeInput enter");
+            Assert.Contains("#lblProductText \"Bread\"", screen);
+            device.Do("type txtBarcodeInput 385000177");
+            screen += device.Do("key txtBarcodeInput enter");
+            Assert.Contains("#lblProductText \"Milk\"", screen);
+            Assert.DoesNotContain("error:", screen);
         }
 
         [Fact]
