@@ -115,7 +115,6 @@ namespace Device
                         var i = kv.IndexOf('=');
                         intent.PutExtra(kv.Substring(0, i), kv.Substring(i + 1));
                     }
-                    var caller = Host.Top;
                     Host.Launch(intent, (rc, result, data) => Host.Show("result: " + result + (data == null ? "" : " " + data.Describe())), 0);
                     break;
                 case "wait": System.Threading.Thread.Sleep(a == null ? 500 : int.Parse(a)); break;
@@ -198,8 +197,7 @@ namespace Device
             {
                 sb.AppendLine("dialog: " + d.Title + (d.Message == null ? "" : " - " + d.Message)
                     + (d.ButtonTexts[0] != null ? " [positive: " + d.ButtonTexts[0] + "]" : "")
-                    + (d.ButtonTexts[1] != null ? " [negative: " + d.ButtonTexts[1] + "]" : "")
-                    + (d.ButtonTexts[2] != null ? " [neutral: " + d.ButtonTexts[2] + "]" : ""));
+                    + (d.ButtonTexts[1] != null ? " [negative: " + d.ButtonTexts[1] + "]" : ""));
                 if (d.View != null) Print(sb, d.View, 1);
             }
             if (Android.Views.InputMethods.InputMethodManager.KeyboardShown) sb.AppendLine("keyboard: open");

@@ -428,26 +428,24 @@ namespace TdsServer
 
         static ushort U16(byte[] d, ref int pos) { pos += 2; return BitConverter.ToUInt16(d, pos - 2); }
 
+        /// <summary>A parameter value of a type that the app's SqlClient sends: nvarchar (strings), datetime
+        /// (DateTime) or decimal.</summary>
         static object ReadValue(byte[] d, ref int pos)
         {
             byte type = d[pos++];
             switch (type)
             {
-                case 0x1F: return DBNull.Value;
-                case 0x30: return Fixed(d, ref pos, 0x26, 1);
-                case 0x34: return Fixed(d, ref pos, 0x26, 2);
-                case 0x38: return Fixed(d, ref pos, 0x26, 4);
-                case 0x7F: return Fixed(d, ref pos, 0x26, 8);
-                case 0x32: return Fixed(d, ref pos, 0x68, 1);
-                case 0x3B: return Fixed(d, ref pos, 0x6D, 4);
-                case 0x3E: return Fixed(d, ref pos, 0x6D, 8);
-                case 0x3D: return Fixed(d, ref pos, 0x6F, 8);
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:
-                    pos++; // maximum length
-                    return Fixed(d, ref pos, type, d[pos++]);
-                case 0x6A: case 0x6C:
+                case 0x6F: // DATETIMN
                 {
-                    pos++;
+                    pos++; // maximum length
+                    byte length = d[pos++];
+                    if (length == 0) return DBNull.Value;
+                    pos += length;
+                    return new SqlDateTime(BitConverter.ToInt32(d, pos - 8), BitConverter.ToInt32(d, pos - 4)).Value;
+                }
+                case 0x6C: // NUMERICN
+                {
+                    pos++; // maximum length
                     byte precision = d[pos++], scale = d[pos++], length = d[pos++];
                     if (length == 0) return DBNull.Value;
                     bool positive = d[pos] == 1;
@@ -456,88 +454,16 @@ namespace TdsServer
                     pos += length;
                     return new SqlDecimal(precision, scale, positive, ints).Value;
                 }
-                case 0x28: case 0x29: case 0x2A: case 0x2B:
+                case 0xE7: // NVARCHAR
                 {
-                    byte scale = type == 0x28 ? (byte)0 : d[pos++];
-                    byte length = d[pos++];
-                    if (length == 0) return DBNull.Value;
-                    int timeLength = type == 0x28 ? 0 : (scale <= 2 ? 3 : scale <= 4 ? 4 : 5);
-                    long units = 0;
-                    for (int k = timeLength - 1; k >= 0; k--) units = (units << 8) | d[pos + k];
-                    var time = TimeSpan.FromTicks(units * (long)Math.Pow(10, 7 - scale));
-                    int days = type == 0x29 ? 0 : d[pos + timeLength] | d[pos + timeLength + 1] << 8 | d[pos + timeLength + 2] << 16;
-                    short offset = type == 0x2B ? BitConverter.ToInt16(d, pos + timeLength + 3) : (short)0;
+                    pos += 2 + 5; // maximum length, collation
+                    ushort length = U16(d, ref pos);
+                    if (length == 0xFFFF) return DBNull.Value;
                     pos += length;
-                    if (type == 0x29) return time;
-                    var value = new DateTime(1, 1, 1).AddDays(days).Add(time);
-                    return type == 0x2B ? (object)new DateTimeOffset(value.AddMinutes(offset), TimeSpan.FromMinutes(offset)) : value;
-                }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
-                {
-                    ushort max = U16(d, ref pos);
-                    bool text = type != 0xA5 && type != 0xAD;
-                    if (text) pos += 5; // collation
-                    byte[] bytes;
-                    if (max == 0xFFFF) bytes = Plp(d, ref pos);
-                    else
-                    {
-                        ushort length = U16(d, ref pos);
-                        bytes = length == 0xFFFF ? null : d.AsSpan(pos, length).ToArray();
-                        if (bytes != null) pos += length;
-                    }
-                    if (bytes == null) return DBNull.Value;
-                    return !text ? bytes : (object)(type == 0xE7 || type == 0xEF ? Encoding.Unicode : Encoding.Latin1).GetString(bytes);
-                }
-                case 0x63: case 0x23: case 0x22:
-                {
-                    pos += 4;
-                    if (type != 0x22) pos += 5;
-                    int length = BitConverter.ToInt32(d, pos);
-                    pos += 4;
-                    if (length < 0) return DBNull.Value;
-                    var bytes = d.AsSpan(pos, length).ToArray();
-                    pos += length;
-                    return type == 0x22 ? bytes : (object)(type == 0x63 ? Encoding.Unicode : Encoding.Latin1).GetString(bytes);
+                    return Encoding.Unicode.GetString(d, pos - length, length);
                 }
                 default:
                     throw new NotSupportedException("TdsServer: parameter type 0x" + type.ToString("X2") + " is not supported.");
-            }
-        }
-
-        /// <summary>A value of a fixed-length type (given as its nullable form) with the given length; 0 is NULL.</summary>
-        static object Fixed(byte[] d, ref int pos, byte type, int length)
-        {
-            int at = pos;
-            pos += length;
-            if (length == 0) return DBNull.Value;
-            switch (type)
-            {
-                case 0x26: return length == 1 ? d[at] : length == 2 ? BitConverter.ToInt16(d, at) : length == 4 ? BitConverter.ToInt32(d, at) : (object)BitConverter.ToInt64(d, at);
-                case 0x68: return d[at] != 0;
-                case 0x6D: return length == 4 ? BitConverter.ToSingle(d, at) : (object)BitConverter.ToDouble(d, at);
-                case 0x6F:
-                    return length == 4
-                        ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(d, at)).AddMinutes(BitConverter.ToUInt16(d, at + 2))
-                        : new SqlDateTime(BitConverter.ToInt32(d, at), BitConverter.ToInt32(d, at + 4)).Value;
-                case 0x6E:
-                    return (length == 4 ? BitConverter.ToInt32(d, at) : ((long)BitConverter.ToInt32(d, at) << 32) | BitConverter.ToUInt32(d, at + 4)) / 10000m;
-                default: return new Guid(d.AsSpan(at, 16));
-            }
-        }
-
-        static byte[] Plp(byte[] d, ref int pos)
-        {
-            ulong total = BitConverter.ToUInt64(d, pos);
-            pos += 8;
-            if (total == ulong.MaxValue) return null;
-            var bytes = new MemoryStream();
-            while (true)
-            {
-                int chunk = BitConverter.ToInt32(d, pos);
-                pos += 4;
-                if (chunk == 0) return bytes.ToArray();
-                bytes.Write(d, pos, chunk);
-                pos += chunk;
             }
         }
     }

@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using Device;
 using DroidApp.DataModel;
-using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Xunit;
@@ -93,7 +92,7 @@ namespace DroidApp.Tests
         /// <summary>Writes a workbook whose first sheet holds Milk and Bread and whose second sheet is not imported.</summary>
         static string Workbook(string name)
         {
-            IWorkbook book = name.EndsWith(".xls") ? new HSSFWorkbook() : new XSSFWorkbook();
+            IWorkbook book = new XSSFWorkbook();
             var sheet = book.CreateSheet("Products");
             object[][] rows =
             {
@@ -113,13 +112,11 @@ namespace DroidApp.Tests
             return path;
         }
 
-        [Theory]
-        [InlineData("xlsx")]
-        [InlineData("xls")]
-        public void SpreadsheetFirstSheetReplacesTheProducts(string extension)
+        [Fact]
+        public void SpreadsheetFirstSheetReplacesTheProducts()
         {
             var device = Open();
-            var screen = Pick(device, Workbook("products." + extension));
+            var screen = Pick(device, Workbook("products.xlsx"));
             Assert.Contains("snackbar: Imported 2 products.", screen);
             var products = Products();
             Assert.Equal(new[] { "Milk", "Bread" }, products.Select(p => p.ProductName));

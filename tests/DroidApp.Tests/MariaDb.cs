@@ -13,13 +13,13 @@ namespace DroidApp.Tests
     /// <summary>
     /// A private MariaDB (Debian's mariadb-server) for the remote tests: its own data folder under
     /// /tmp, a free port on 127.0.0.1, and RemoteDb.sql run at each start (database, user, product
-    /// table <see cref="ProductTable"/>, stock table <see cref="StockTable"/>). Use it as an xunit
+    /// table items, stock table <see cref="StockTable"/>). Use it as an xunit
     /// class fixture; a server in front of it (the SQL Server stand-in) logs in with the same
     /// Host, Port, User, Password and Database.
     /// </summary>
     public sealed class MariaDb : IDisposable
     {
-        public const string ProductTable = "items", StockTable = "stock_count";
+        public const string StockTable = "stock_count";
         public string Host => "127.0.0.1";
         public int Port { get; }
         public string User => "droid";

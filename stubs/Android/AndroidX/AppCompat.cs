@@ -29,20 +29,17 @@ namespace AndroidX.AppCompat.App
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
     }
 
-    /// <summary>A dialog the device prints and answers with `dialog positive|negative|neutral` or `back`.</summary>
+    /// <summary>A dialog the device prints and answers with `dialog positive|negative` or `back`.</summary>
     public class AlertDialog : Java.Lang.Object, IDialogInterface
     {
         public string Title { get; private set; }
         public string Message { get; private set; }
         public View View { get; private set; }
         public bool Cancelable { get; private set; } = true;
-        public readonly string[] ButtonTexts = new string[3];
-        readonly EventHandler<DialogClickEventArgs>[] handlers = new EventHandler<DialogClickEventArgs>[3];
+        public readonly string[] ButtonTexts = new string[2];
+        readonly EventHandler<DialogClickEventArgs>[] handlers = new EventHandler<DialogClickEventArgs>[2];
         IDialogInterfaceOnDismissListener dismissListener;
         public bool IsShowing { get; private set; }
-
-        public void SetTitle(string title) { Title = title; }
-        public void SetMessage(string message) { Message = message; }
 
         public void Show()
         {
@@ -61,10 +58,10 @@ namespace AndroidX.AppCompat.App
 
         public void Cancel() => Dismiss();
 
-        /// <summary>The device taps a button: positive, negative or neutral. False when the dialog has no such button.</summary>
+        /// <summary>The device taps a button: positive or negative. False when the dialog has no such button.</summary>
         public bool Answer(string which)
         {
-            int i = which == "positive" ? 0 : which == "negative" ? 1 : which == "neutral" ? 2 : -1;
+            int i = which == "positive" ? 0 : which == "negative" ? 1 : -1;
             if (i < 0 || ButtonTexts[i] == null) return false;
             handlers[i]?.Invoke(this, new DialogClickEventArgs(-1 - i));
             Dismiss();
@@ -85,7 +82,6 @@ namespace AndroidX.AppCompat.App
             public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener l) { d.dismissListener = l; return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> h) => Button(0, text, h);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> h) => Button(1, text, h);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> h) => Button(2, text, h);
             Builder Button(int i, string text, EventHandler<DialogClickEventArgs> h) { d.ButtonTexts[i] = text; d.handlers[i] = h; return this; }
             public AlertDialog Create() => d;
             public AlertDialog Show() { d.Show(); return d; }

@@ -28,13 +28,8 @@ namespace AndroidX.Fragment.App
 
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnStart() { }
         public virtual void OnResume() { }
         public virtual void OnPause() { }
-        public virtual void OnStop() { }
-        public virtual void OnDestroyView() { }
-        public virtual void OnDestroy() { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
 
@@ -52,12 +47,7 @@ namespace AndroidX.Fragment.App
             Manager = manager;
             if (!Created) { Created = true; OnCreate(null); }
             View = OnCreateView(new LayoutInflater(Activity), container, null);
-            if (View != null)
-            {
-                container?.AddView(View);
-                OnViewCreated(View, null);
-            }
-            OnStart();
+            if (View != null) container?.AddView(View);
             Resume();
         }
 
@@ -67,11 +57,9 @@ namespace AndroidX.Fragment.App
         internal void Detach(bool destroy)
         {
             Pause();
-            OnStop();
-            OnDestroyView();
             if (View?.Parent is ViewGroup g) g.RemoveView(View);
             View = null;
-            if (destroy) { OnDestroy(); Created = false; }
+            if (destroy) Created = false;
             Manager = null;
         }
     }
@@ -119,7 +107,6 @@ namespace AndroidX.Fragment.App
         public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
         public void AddOnBackStackChangedListener(IOnBackStackChangedListener l) => listeners.Add(l);
         public Fragment GetFragment(Bundle bundle, string key) => FindFragmentByTag(bundle.GetString(key));
-        public IList<Fragment> Fragments => Added.ToList();
 
         /// <summary>Queued as on Android: the pop runs when the UI loop gets to it.</summary>
         public void PopBackStack() => Phone.Loop.Post(() => PopNow());
@@ -151,18 +138,15 @@ namespace AndroidX.Fragment.App
     public class FragmentTransaction : Java.Lang.Object
     {
         readonly FragmentManager manager;
-        readonly List<(int container, Fragment fragment, string tag, bool replace)> ops = new List<(int, Fragment, string, bool)>();
+        readonly List<(int container, Fragment fragment, string tag)> ops = new List<(int, Fragment, string)>();
         readonly List<Fragment> removed = new List<Fragment>(), added = new List<Fragment>();
         bool toBackStack, committed;
 
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { ops.Add((containerViewId, fragment, tag, true)); return this; }
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { ops.Add((containerViewId, fragment, tag, false)); return this; }
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { ops.Add((containerViewId, fragment, tag)); return this; }
         public FragmentTransaction AddToBackStack(string name) { toBackStack = true; return this; }
 
-        public int Commit() => CommitAllowingStateLoss();
         public int CommitAllowingStateLoss()
         {
             if (committed) throw new Java.Lang.IllegalStateException("commit already called");
@@ -176,13 +160,12 @@ namespace AndroidX.Fragment.App
             foreach (var op in ops)
             {
                 var container = manager.Container(op.container);
-                if (op.replace)
-                    foreach (var old in manager.Added.Where(f => f.ContainerId == op.container).ToList())
-                    {
-                        manager.Added.Remove(old);
-                        old.Detach(!toBackStack);
-                        removed.Add(old);
-                    }
+                foreach (var old in manager.Added.Where(f => f.ContainerId == op.container).ToList())
+                {
+                    manager.Added.Remove(old);
+                    old.Detach(!toBackStack);
+                    removed.Add(old);
+                }
                 op.fragment.ContainerId = op.container;
                 op.fragment.Tag = op.tag;
                 manager.Added.Add(op.fragment);

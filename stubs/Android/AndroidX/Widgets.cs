@@ -14,12 +14,10 @@ namespace AndroidX.DrawerLayout.Widget
         public const int LockModeLockedClosed = 1;
         public DrawerLayout(Context context) : base(context) { }
 
-        public int LockMode { get; private set; }
-        public View OpenDrawerView { get; private set; }
-        public bool IsOpen => OpenDrawerView != null;
+        View OpenDrawerView;
 
-        /// <summary>The lock stops the user's edge swipe only; the app may still open the drawer.</summary>
-        public void SetDrawerLockMode(int lockMode) { LockMode = lockMode; }
+        /// <summary>The lock stops the user's edge swipe only, and the device has none; the app may still open the drawer.</summary>
+        public void SetDrawerLockMode(int lockMode) { }
 
         public void OpenDrawer(int gravity)
         {
@@ -34,14 +32,6 @@ namespace AndroidX.DrawerLayout.Widget
             if (OpenDrawerView == null) return;
             if (Phone.OpenMenu == OpenDrawerView) Phone.OpenMenu = null;
             OpenDrawerView = null;
-        }
-
-        /// <summary>Device: the back key closes an open drawer before the activity sees it.</summary>
-        public bool HandleBack()
-        {
-            if (!IsOpen) return false;
-            CloseDrawers();
-            return true;
         }
     }
 }
@@ -72,40 +62,17 @@ namespace AndroidX.AppCompat.Widget
         public SearchView(Context context) : base(context) { }
 
         public string Query { get; private set; } = "";
-        public bool IconifiedByDefault { get; private set; } = true;
-        /// <summary>Collapsed to its search icon.</summary>
-        public bool Iconified { get; private set; } = true;
         public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
 
-        public void SetIconifiedByDefault(bool iconified)
-        {
-            IconifiedByDefault = iconified;
-            Iconified = iconified && Query.Length == 0;
-        }
+        /// <summary>The device shows the field open either way.</summary>
+        public void SetIconifiedByDefault(bool iconified) { }
 
         /// <summary>No submit listener is used by the app, so submit only sets the text.</summary>
-        public void SetQuery(string query, bool submit) => SetText(query ?? "");
-
-        void SetText(string text)
+        public void SetQuery(string query, bool submit)
         {
-            if (text == Query) return;
-            Query = text;
-            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, text));
-        }
-
-        /// <summary>Device: the user taps the field (expanding it) and types, one change per character.</summary>
-        public void Type(string text)
-        {
-            Iconified = false;
-            RequestFocus();
-            foreach (var c in text) SetText(Query + c);
-        }
-
-        /// <summary>Device: the user taps the field's clear (X) button.</summary>
-        public void Erase()
-        {
-            SetText("");
-            if (IconifiedByDefault) Iconified = true;
+            if ((query ?? "") == Query) return;
+            Query = query ?? "";
+            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, Query));
         }
 
         public class QueryTextChangeEventArgs : EventArgs

@@ -44,7 +44,6 @@ namespace Android.App
         internal Result ResultCode = Result.Canceled;
         internal Intent ResultData;
         internal bool Resumed, Created;
-        internal Action OnResumedHook;
         View content;
 
         public Intent Intent { get; set; }
@@ -63,11 +62,8 @@ namespace Android.App
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { Created = true; }
-        protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
-        protected virtual void OnDestroy() { }
         protected virtual void OnActivityResult(int requestCode, [Android.Runtime.GeneratedEnum] Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [Android.Runtime.GeneratedEnum] Android.Content.PM.Permission[] grantResults) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -112,11 +108,8 @@ namespace Android.App
         }
 
         internal virtual void PerformCreate(Bundle b) { OnCreate(b); }
-        internal virtual void PerformStart() { OnStart(); }
         internal virtual void PerformResume() { Resumed = true; OnResume(); }
         internal virtual void PerformPause() { Resumed = false; OnPause(); }
-        internal virtual void PerformStop() { OnStop(); }
-        internal virtual void PerformDestroy() { OnDestroy(); }
         internal void DeliverResult(int requestCode, Result result, Intent data) => OnActivityResult(requestCode, result, data);
     }
 }

@@ -132,8 +132,6 @@ namespace Android.Views
         public void SetBackgroundColor(Android.Graphics.Color color) { Background = new Android.Graphics.Drawables.ColorDrawable(color); }
         public void SetBackgroundResource(int resid) { BackgroundResource = resid; }
         public void StartAnimation(Android.Views.Animations.Animation animation) { }
-        public bool Post(Action action) { Phone.Loop.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Phone.Loop.Post(action, delayMillis); return true; }
 
         public View FindViewById(int id) => Descendants().FirstOrDefault(v => v.Id == id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);

@@ -33,9 +33,7 @@ namespace Android.Host
             Activities.Add(activity);
             activity.PerformCreate(null);
             if (activity.IsFinishing) return activity;
-            activity.PerformStart();
             activity.PerformResume();
-            if (top != null && !top.IsFinishing) top.PerformStop();
             return activity;
         }
 
@@ -45,16 +43,11 @@ namespace Android.Host
             bool wasTop = Top == activity;
             if (activity.Resumed) activity.PerformPause();
             Activities.Remove(activity);
-            activity.PerformStop();
-            activity.PerformDestroy();
             if (activity.Deliver != null && activity.RequestCode >= 0)
                 activity.Deliver(activity.RequestCode, activity.ResultCode, activity.ResultData);
             var top = Top;
             if (wasTop && top != null && !top.IsFinishing && !top.Resumed)
-            {
-                top.PerformStart();
                 top.PerformResume();
-            }
         }
     }
 }

@@ -42,8 +42,6 @@ namespace Java.Lang
 
         public Class(System.Type type) { Type = type; }
 
-        public static Class FromType(System.Type type) => new Class(type);
-
         public Reflect.Field GetDeclaredField(string name)
         {
             for (var t = Type; t != null; t = t.BaseType)

@@ -82,12 +82,9 @@ namespace Google.Android.Material.Snackbar
         public const int LengthIndefinite = -2, LengthShort = -1, LengthLong = 0;
 
         readonly View parent;
-        Snackbar(View parent, string text, int duration) { this.parent = parent; Text = text; Duration = duration; }
+        Snackbar(View parent, string text) { this.parent = parent; Text = text; }
 
         public string Text { get; }
-        public int Duration { get; }
-        public string ActionText { get; private set; }
-        Action<View> action;
 
         /// <summary>The snackbar goes into the nearest CoordinatorLayout above the view, else the outermost FrameLayout (the window's content).</summary>
         public static Snackbar Make(View view, Java.Lang.ICharSequence text, int duration)
@@ -100,29 +97,16 @@ namespace Google.Android.Material.Snackbar
             }
             if (parent == null)
                 throw new Java.Lang.IllegalArgumentException("No suitable parent found from the given view. Please provide a valid view.");
-            return new Snackbar(parent, text?.ToString() ?? "", duration);
+            return new Snackbar(parent, text?.ToString() ?? "");
         }
 
-        public Snackbar SetAction(string text, Action<View> listener) { ActionText = text; action = listener; return this; }
+        /// <summary>The device has no action button to tap.</summary>
+        public Snackbar SetAction(string text, Action<View> listener) => this;
         public Snackbar SetActionTextColor(global::Android.Graphics.Color color) => this;
-
-        /// <summary>The last snackbar shown, until its action is tapped.</summary>
-        public static Snackbar Current { get; private set; }
 
         public void Show()
         {
-            if (!(parent.RootView is Window.DecorRoot)) return;
-            Current = this;
-            Phone.Show("snackbar: " + Text);
-        }
-
-        /// <summary>Device: the user taps the action button, which runs the listener and dismisses the snackbar.</summary>
-        public bool TapAction()
-        {
-            if (action == null || Current != this) return false;
-            Current = null;
-            action(parent);
-            return true;
+            if (parent.RootView is Window.DecorRoot) Phone.Show("snackbar: " + Text);
         }
     }
 }
@@ -157,7 +141,7 @@ namespace Google.Android.Material.TextField
 
 namespace Google.Android.Material.Tabs
 {
-    /// <summary>Tabs titled by the pager adapter's page titles; the device taps one with SelectTab.</summary>
+    /// <summary>Tabs titled by the pager adapter's page titles; the device turns the pager's pages.</summary>
     public class TabLayout : ViewGroup
     {
         public TabLayout(Context context) : base(context) { }
@@ -176,12 +160,5 @@ namespace Google.Android.Material.Tabs
         }
 
         public void SetupWithViewPager(AndroidX.ViewPager.Widget.ViewPager viewPager) { pager = viewPager; }
-
-        /// <summary>Device: the user taps the tab at this index.</summary>
-        public void SelectTab(int index)
-        {
-            if (pager == null || index < 0 || index >= Tabs.Count) throw new ArgumentOutOfRangeException(nameof(index));
-            pager.CurrentItem = index;
-        }
     }
 }

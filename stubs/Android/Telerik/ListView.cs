@@ -54,7 +54,7 @@ namespace Com.Telerik.Widget.List
     }
 
     /// <summary>Rows are the adapter's holders' item views, laid out on the UI loop after a data change
-    /// (as on a layout pass). The device uses ClickItem, LongClickItem, Swipe and Rows.</summary>
+    /// (as on a layout pass). The device uses ClickItem, LongClickItem and Swipe.</summary>
     public class RadListView : ViewGroup
     {
         public RadListView(Context context) : base(context) { }
@@ -69,8 +69,6 @@ namespace Com.Telerik.Widget.List
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
-
-        public IReadOnlyList<View> Rows => holders.Select(h => h.ItemView).ToList();
 
         public ListViewAdapter GetAdapter() => adapter;
 
@@ -144,14 +142,14 @@ namespace Com.Telerik.Widget.List
             ItemLongClick?.Invoke(this, new ItemLongClickEventArgs(position));
         }
 
-        /// <summary>Device: the user swipes the row to the left (negative offsets) or right, by distance
-        /// pixels (0: across the screen) within the swipe limits. False when the list has no swipe behaviour.</summary>
-        public bool Swipe(int position, bool left, int distance = 0)
+        /// <summary>Device: the user swipes the row across the screen to the left (negative offsets) or right,
+        /// within the swipe limits. False when the list has no swipe behaviour.</summary>
+        public bool Swipe(int position, bool left)
         {
             CheckRow(position);
             var swipe = behaviors.OfType<SwipeExecuteBehavior>().FirstOrDefault();
             if (swipe == null) return false;
-            swipe.Swipe(position, left ? -(distance > 0 ? distance : ScreenWidth) : (distance > 0 ? distance : ScreenWidth));
+            swipe.Swipe(position, left ? -ScreenWidth : ScreenWidth);
             return true;
         }
 
@@ -183,9 +181,8 @@ namespace Com.Telerik.Widget.List
         public int SwipeLimitStart { get; set; } = int.MinValue;
         public int SwipeLimitEnd { get; set; } = int.MaxValue;
 
-        /// <summary>Device: the swiped row's position (-1: none) and its swipe content.</summary>
+        /// <summary>The swiped row's position (-1: none).</summary>
         public int SwipedPosition { get; private set; } = -1;
-        public View SwipeContent => SwipedPosition < 0 ? null : content.ItemView;
 
         public void AddListener(ISwipeExecuteListener listener) => listeners.Add(listener);
 
@@ -235,8 +232,6 @@ namespace Com.Telerik.Widget.List
 
         public enum SelectionMode { None, Single, Multiple }
 
-        /// <summary>Device: the selected positions.</summary>
-        public IReadOnlyCollection<int> Selected => selected;
         public bool InSelection { get; private set; }
 
         public void AddListener(ISelectionChangedListener listener) => listeners.Add(listener);

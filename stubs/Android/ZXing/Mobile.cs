@@ -1,6 +1,5 @@
 // Stand-in for ZXing.Net.Mobile's ZXing.Mobile.MobileBarcodeScanner (the camera scanner): Scan
 // returns the code the device gives with `scan CODE`, as a real ZXing.Result.
-using System.Linq;
 using System.Threading.Tasks;
 
 namespace ZXing.Mobile
@@ -20,19 +19,7 @@ namespace ZXing.Mobile
         {
             var code = await Android.Host.Answers.Camera.Open();
             IsTorchOn = false;
-            return code == null ? null : new Result(code, null, null, FormatOf(code));
-        }
-
-        static BarcodeFormat FormatOf(string code)
-        {
-            if (code.Length > 0 && code.All(char.IsDigit))
-                switch (code.Length)
-                {
-                    case 8: return BarcodeFormat.EAN_8;
-                    case 12: return BarcodeFormat.UPC_A;
-                    case 13: return BarcodeFormat.EAN_13;
-                }
-            return BarcodeFormat.CODE_128;
+            return code == null ? null : new Result(code, null, null, default);
         }
     }
 }
