@@ -43,7 +43,7 @@ namespace Android.App
         internal int RequestCode = -1;
         internal Result ResultCode = Result.Canceled;
         internal Intent ResultData;
-        internal bool Resumed, Created;
+        internal bool Resumed;
         View content;
 
         public Intent Intent { get; set; }
@@ -61,7 +61,7 @@ namespace Android.App
             return null;
         }
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { Created = true; }
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnActivityResult(int requestCode, [Android.Runtime.GeneratedEnum] Result resultCode, Intent data) { }
