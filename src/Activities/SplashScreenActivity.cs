@@ -75,10 +75,12 @@ namespace DroidApp.Activities
                 }
                 catch (Exception ex)
                 {
-                    // On a failed upgrade the handle is still closed and CheckTables is skipped,
-                    // but the app is started anyway.
+                    // On a failed upgrade the error is logged, the handle is still closed and the
+                    // tables are checked before the app starts.
+                    System.Console.WriteLine("Exception: " + ex);
                     db.Close();
                     System.GC.Collect();
+                    CheckTables();
                 }
             }
             else

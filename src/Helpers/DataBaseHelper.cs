@@ -21,7 +21,8 @@ using System.Diagnostics;
 namespace DroidApp.Helpers
 {
     /// <summary>
-    /// Opens the app database by name and runs a bundled SQL script when upgrading from version 0.
+    /// Opens the app database by name and runs a bundled SQL script when creating it or upgrading
+    /// from version 0.
     /// </summary>
     public class DatabaseHelper : SQLiteOpenHelper
     {
@@ -44,10 +45,11 @@ namespace DroidApp.Helpers
         }
 
         /// <summary>
-        /// Empty, so a fresh install gets no tables from this helper.
+        /// A fresh database is brought from version 0 by the same script as an upgrade.
         /// </summary>
         public override void OnCreate(SQLiteDatabase db)
         {
+            OnUpgrade(db, 0, DATABASE_VERSION);
         }
 
         public override void OnUpgrade(SQLiteDatabase db, int oldVersion, int newVersion)
@@ -62,8 +64,8 @@ namespace DroidApp.Helpers
         }
 
         /// <summary>
-        /// Opens the named asset and runs it as SQL. Errors are only logged, so a failed script
-        /// leaves the upgrade looking successful.
+        /// Opens the named asset and runs it as SQL. Errors are logged and thrown on, so a failed
+        /// script fails the upgrade.
         /// </summary>
         private void ReadAndExecuteSQLScript(SQLiteDatabase db, Context ctx, string fileName)
         {
@@ -91,6 +93,7 @@ namespace DroidApp.Helpers
                 catch(Exception ex)
                 {
                     System.Console.WriteLine("Exception:_____________________________________" + ex);
+                    throw;
                 }
                 finally
                 {
