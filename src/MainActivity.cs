@@ -433,7 +433,8 @@ namespace DroidApp
                     ZalterexContactPhone = SetStringValue(d,"ZalterexContactPhone", "+10000000000"),
                     ZalterexWebAddress = SetStringValue(d,"ZalterexWebAddress", "https://www.stockapp.example"),
                     ZalterexEmailAddress = SetStringValue(d,"ZalterexEmailAddress", "support@stockapp.example"),
-                    EnableGS1 = SetIntValue(d,"EnableGS1", 0)
+                    EnableGS1 = SetIntValue(d,"EnableGS1", 0),
+                    GS1Country = SetStringValue(d,"GS1Country", "")
 
             }
             };
@@ -473,7 +474,8 @@ namespace DroidApp
                  new XElement("ZalterexContactPhone", s.ZalterexContactPhone),
                  new XElement("ZalterexEmailAddress", s.ZalterexEmailAddress),
                  new XElement("ZalterexWebAddress", s.ZalterexWebAddress),
-                 new XElement("EnableGS1", s.EnableGS1)
+                 new XElement("EnableGS1", s.EnableGS1),
+                 new XElement("GS1Country", s.GS1Country)
              )
                  );
 

@@ -43,5 +43,6 @@ namespace DroidApp.DataModel
         public string ZalterexWebAddress { get; set; }
         public string ZalterexEmailAddress { get; set; }
         public int EnableGS1 { get; set; }
+        public string GS1Country { get; set; }
     }
 }
