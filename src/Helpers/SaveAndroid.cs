@@ -42,17 +42,27 @@ namespace DroidApp.Helpers
                 file.Delete();
             }
 
+            FileOutputStream outs = null;
             try
             {
-                var outs = new FileOutputStream(file);
+                outs = new FileOutputStream(file);
                 outs.Write(stream.ToArray());
                 outs.Flush();
-                outs.Close();
             }
             catch (System.Exception e)
             {
-                // Write errors are swallowed, so the caller gets no sign that the save failed.
+                // A failed write leaves no file behind, so a caller that looks for the file sees
+                // that the save failed.
                 e.ToString();
+                file.Delete();
+            }
+            finally
+            {
+                // The stream is closed on the error path too.
+                if (outs != null)
+                {
+                    outs.Close();
+                }
             }
         }
     }
