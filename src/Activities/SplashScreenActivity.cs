@@ -114,10 +114,11 @@ namespace DroidApp.Activities
         /// </summary>
         private void StartApplication()
         {
-            // The splash activity is not finished here, so it stays on the back stack under
-            // MainActivity.
+            // The splash activity is finished, so Back from MainActivity leaves the app instead of
+            // returning to it.
             Intent intent = new Intent(this, typeof(MainActivity));
             StartActivity(intent);
+            Finish();
         }
     }
 }
