@@ -323,6 +323,11 @@ namespace DroidApp
                               SettingZalterexEmailAddress = TryToGetValue(node.Element("ZalterexEmailAddress")),
                               SettingEnableGS1 = TryToGetValue(node.Element("EnableGS1")),
                               SettingGS1Country = TryToGetValue(node.Element("GS1Country")),
+                              SettingSqlServerType = TryToGetValue(node.Element("SqlServerType")),
+                              SettingBarcodeAlphanumericAllowed = TryToGetValue(node.Element("BarcodeAlphanumericAllowed")),
+                              SettingBarcodeTrimLength = TryToGetValue(node.Element("BarcodeTrimLength")),
+                              SettingDoNotSumQuantityExport = TryToGetValue(node.Element("DoNotSumQuantityExport")),
+                              SettingRemoveHeadersFromCSVandExcel = TryToGetValue(node.Element("RemoveHeadersFromCSVandExcel")),
                           };
 
             // Dictionary.Add throws ArgumentException on a duplicate key, so a file with more than
@@ -364,6 +369,11 @@ namespace DroidApp
                 settingsData.Add("RemoteDatabase", item.SettingRemoteDatabase);
                 settingsData.Add("EnableGS1", item.SettingEnableGS1);
                 settingsData.Add("GS1Country", item.SettingGS1Country);
+                settingsData.Add("SqlServerType", item.SettingSqlServerType);
+                settingsData.Add("BarcodeAlphanumericAllowed", item.SettingBarcodeAlphanumericAllowed);
+                settingsData.Add("BarcodeTrimLength", item.SettingBarcodeTrimLength);
+                settingsData.Add("DoNotSumQuantityExport", item.SettingDoNotSumQuantityExport);
+                settingsData.Add("RemoveHeadersFromCSVandExcel", item.SettingRemoveHeadersFromCSVandExcel);
 
 
             }
@@ -434,7 +444,12 @@ namespace DroidApp
                     ZalterexWebAddress = SetStringValue(d,"ZalterexWebAddress", "https://www.stockapp.example"),
                     ZalterexEmailAddress = SetStringValue(d,"ZalterexEmailAddress", "support@stockapp.example"),
                     EnableGS1 = SetIntValue(d,"EnableGS1", 0),
-                    GS1Country = SetStringValue(d,"GS1Country", "")
+                    GS1Country = SetStringValue(d,"GS1Country", ""),
+                    SqlServerType = SetStringValue(d,"SqlServerType", ""),
+                    BarcodeAlphanumericAllowed = SetIntValue(d,"BarcodeAlphanumericAllowed", 0),
+                    BarcodeTrimLength = SetStringValue(d,"BarcodeTrimLength", ""),
+                    DoNotSumQuantityExport = SetIntValue(d,"DoNotSumQuantityExport", 0),
+                    RemoveHeadersFromCSVandExcel = SetStringValue(d,"RemoveHeadersFromCSVandExcel", "")
 
             }
             };
@@ -475,7 +490,12 @@ namespace DroidApp
                  new XElement("ZalterexEmailAddress", s.ZalterexEmailAddress),
                  new XElement("ZalterexWebAddress", s.ZalterexWebAddress),
                  new XElement("EnableGS1", s.EnableGS1),
-                 new XElement("GS1Country", s.GS1Country)
+                 new XElement("GS1Country", s.GS1Country),
+                 new XElement("SqlServerType", s.SqlServerType),
+                 new XElement("BarcodeAlphanumericAllowed", s.BarcodeAlphanumericAllowed),
+                 new XElement("BarcodeTrimLength", s.BarcodeTrimLength),
+                 new XElement("DoNotSumQuantityExport", s.DoNotSumQuantityExport),
+                 new XElement("RemoveHeadersFromCSVandExcel", s.RemoveHeadersFromCSVandExcel)
              )
                  );
 

@@ -44,5 +44,10 @@ namespace DroidApp.DataModel
         public string ZalterexEmailAddress { get; set; }
         public int EnableGS1 { get; set; }
         public string GS1Country { get; set; }
+        public string SqlServerType { get; set; }
+        public int BarcodeAlphanumericAllowed { get; set; }
+        public string BarcodeTrimLength { get; set; }
+        public int DoNotSumQuantityExport { get; set; }
+        public string RemoveHeadersFromCSVandExcel { get; set; }
     }
 }

@@ -49,13 +49,16 @@ namespace DroidApp.Tests
             App.Wipe();
             new XElement("Settings", new XElement("Setting",
                 new XElement("XmlVersion", "1.0.1"), new XElement("FirstRun", "0"),
-                new XElement("DeviceId", "DEV7"), new XElement("ServerIp", "10.0.0.9"), new XElement("GS1Country", "HR-EU"))).Save(App.SettingsPath);
+                new XElement("DeviceId", "DEV7"), new XElement("ServerIp", "10.0.0.9"), new XElement("GS1Country", "HR-EU"),
+                new XElement("SqlServerType", "MySQL"), new XElement("BarcodeTrimLength", "2"))).Save(App.SettingsPath);
             var device = App.Start(skipTour: false);
             Assert.Equal("MainActivity", device.Top.GetType().Name);
             Assert.Equal("1.0.8", App.Setting("XmlVersion"));
             Assert.Equal("DEV7", App.Setting("DeviceId"));
             Assert.Equal("10.0.0.9", App.Setting("ServerIp"));
             Assert.Equal("HR-EU", App.Setting("GS1Country"));
+            Assert.Equal("MySQL", App.Setting("SqlServerType"));
+            Assert.Equal("2", App.Setting("BarcodeTrimLength"));
             Assert.NotNull(App.Setting("EnableGS1"));
         }
 
