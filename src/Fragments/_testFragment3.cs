@@ -65,7 +65,7 @@ namespace DroidApp.Fragments
         {
             if (IsDataRedy())
             {
-                SQLiteConnection connection = new SQLiteConnection(SqlConnectionHelpers.SQLiteDatabasePath());
+                using SQLiteConnection connection = new SQLiteConnection(SqlConnectionHelpers.SQLiteDatabasePath());
                 string productQuantity = txtKolicina.Text;
                 string productPrice = txtCijena.Text;
 
@@ -94,8 +94,9 @@ namespace DroidApp.Fragments
 
         }
         /// <summary>
-        /// Returns false when any field is empty or exactly one space; two spaces or other
-        /// whitespace counts as filled.
+        /// Returns false when any field is empty or exactly one space, or when the quantity or the
+        /// price is not a number as InsertnewProduct reads it; two spaces or other whitespace
+        /// counts as filled in the text fields.
         /// </summary>
         bool IsDataRedy()
         {
@@ -103,8 +104,8 @@ namespace DroidApp.Fragments
             if (txtbarcode.Text == "" || txtbarcode.Text == " ") counter++;
             if (txtProizvod.Text == "" || txtProizvod.Text == " ") counter++;
             if (txtJedinicaMjere.Text == "" || txtJedinicaMjere.Text == " ") counter++;
-            if (txtKolicina.Text == "" || txtKolicina.Text == " ") counter++;
-            if (txtCijena.Text == "" || txtCijena.Text == " ") counter++;
+            if (!decimal.TryParse(txtKolicina.Text.Replace(",", "."), NumberStyles.Number, CultureInfo.CreateSpecificCulture("en-US"), out _)) counter++;
+            if (!decimal.TryParse(txtCijena.Text.Replace(",", "."), NumberStyles.Number, CultureInfo.CreateSpecificCulture("en-US"), out _)) counter++;
             if (txtProizvodCode.Text == "" || txtProizvodCode.Text == " ") counter++;
             if (counter > 0)
                 return false;
