@@ -61,8 +61,8 @@ namespace DroidApp.Fragments
         string FileExtension;
 
         /// <summary>
-        /// Kept so the background import can reopen the picked file's stream; only the picker path
-        /// sets it.
+        /// Kept so the background import can reopen the chosen file's stream; set with each
+        /// readable file, from the picker or the activity result.
         /// </summary>
         FileResult fileResult;
 
@@ -115,12 +115,8 @@ namespace DroidApp.Fragments
             // Završetak procesa
             if (result == null) return;
 
-            // Stored before the extension check, so an unsupported pick still replaces the earlier
-            // result used by the import buttons.
-            fileResult = result;
-
-            string filePath = fileResult.FullPath;
-            string fileName = fileResult.FileName;
+            string filePath = result.FullPath;
+            string fileName = result.FileName;
 
             // razdvajanje stringa iz Uri koji nam u sebi nosi nastavak fajla koji je zadat
             string fileExtension = System.IO.Path.GetExtension(fileName).TrimStart('.').ToLower();
@@ -129,6 +125,7 @@ namespace DroidApp.Fragments
 
             if (fileExtension == "csv" || fileExtension == "xlsx" || fileExtension == "xls")
             {
+                fileResult = result;
                 LoadDataPath(filePath, fileName, fileExtension);
             }
             else
@@ -181,14 +178,14 @@ namespace DroidApp.Fragments
                 try
                 {
 
-                    ExcelEngine excelEngine = new ExcelEngine();
+                    using ExcelEngine excelEngine = new ExcelEngine();
 
                     Console.WriteLine(FilePath);
 
                     //Create a workbook
                     IWorkbooks workbooks = excelEngine.Excel.Workbooks;
 
-                    var Stream = await fileResult.OpenReadAsync();
+                    using var Stream = await fileResult.OpenReadAsync();
                     // Only the first sheet is read; other sheets are ignored.
                     IWorksheet worksheet = workbooks.Open(Stream).Worksheets[0];
 
@@ -197,7 +194,10 @@ namespace DroidApp.Fragments
                     NumberStyles style = NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent | NumberStyles.AllowThousands;
 
                     //Establish connection with database
-                    SQLiteConnection connection = new SQLiteConnection(SqlConnectionHelpers.SQLiteDatabasePath());
+                    using SQLiteConnection connection = new SQLiteConnection(SqlConnectionHelpers.SQLiteDatabasePath());
+                    // The delete and the inserts are one transaction, committed only when rows were
+                    // read: a failure or an empty file leaves the table as it was.
+                    connection.BeginTransaction();
                     // Izbriši tabelu prije 
                     connection.Query<Product>("DELETE FROM Product");
 
@@ -230,10 +230,11 @@ namespace DroidApp.Fragments
                         counter++;
                     }
 
+                    if (counter > 0) connection.Commit();
                     connection.Close();
 
-                    // A sheet with only a header gives zero rows and is shown as an error, though
-                    // the table has already been emptied.
+                    // A sheet with only a header gives zero rows and is shown as an error; its
+                    // delete was not committed.
                     if (counter == 0)
                     {
                         throw new InvalidOperationException("Invalid file");
@@ -309,22 +310,25 @@ namespace DroidApp.Fragments
                 int counter = 0;
                 try
                 {
-                    var Stream = await fileResult.OpenReadAsync();
+                    using var Stream = await fileResult.OpenReadAsync();
 
-                    StreamReader reader = new StreamReader(Stream);
+                    using StreamReader reader = new StreamReader(Stream);
 
                     // ignore header line
                     reader.ReadLine();
 
                     //Establish connection with database
-                    SQLiteConnection connection = new SQLiteConnection(SqlConnectionHelpers.SQLiteDatabasePath());
+                    using SQLiteConnection connection = new SQLiteConnection(SqlConnectionHelpers.SQLiteDatabasePath());
+                    // The delete and the inserts are one transaction, committed only when rows were
+                    // read: a failure or an empty file leaves the table as it was.
+                    connection.BeginTransaction();
                     // Izbriši tabelu prije 
                     connection.Query<Product>("DELETE FROM Product");
 
                     while (!reader.EndOfStream)
                     {
                         // Each line needs at least six fields, or the index below throws and the
-                        // import stops with rows already written.
+                        // import stops, its rows not committed.
                         string[] itemDetails = reader.ReadLine().Split(';');
                         // Counted before insert, so the success number equals the lines read after
                         // the header, blank lines included.
@@ -350,11 +354,12 @@ namespace DroidApp.Fragments
                         connection.Insert(ProductDetails);
                     }
 
+                    if (counter > 0) connection.Commit();
                     reader.Close();
                     connection.Close();
 
-                    // Only a file with just a header line reaches this, after the table has been
-                    // emptied.
+                    // Only a file with just a header line reaches this; its delete was not
+                    // committed.
                     if (counter == 0)
                     {
                         throw new InvalidOperationException("Invalid file");
@@ -448,6 +453,7 @@ namespace DroidApp.Fragments
 
                 if (fileExtension == "csv" || fileExtension == "xlsx" || fileExtension == "xls")
                 {
+                    fileResult = new FileResult(filePath);
                     LoadDataPath(filePath, fileName, fileExtension.ToLower());
                 }
                 else
