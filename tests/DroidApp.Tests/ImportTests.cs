@@ -142,15 +142,17 @@ namespace DroidApp.Tests
 
             // The failed file stays chosen: Import reads it again, and once imported the panel closes.
             Assert.Contains("#lblFileName \"products.xlsx\"", screen);
-            File.Delete(Path.Combine(App.Home, "products.xlsx")); // the app still holds the failed file open
             Workbook("products.xlsx");
             screen = Import(device, "tap btnImportDataStart");
             Assert.Contains("snackbar: Imported 2 products.", screen);
             Assert.DoesNotContain("#contentLoadedFile", device.Do("screen"));
 
-            // Deselect closes the panel of a failed file.
-            Assert.Contains("#btnDeselectImportData", Pick(device, Write("short.csv", Header, "Tea;T1")));
+            // Deselect closes the panel of a failed file. A file failing on a short line or holding only its header
+            // leaves the products as they were.
+            Assert.Contains("#btnDeselectImportData", Pick(device, Write("short.csv", Header, "Tea;T1;4000003;kom;1;2", "Tea;T1")));
             Assert.DoesNotContain("#contentLoadedFile", device.Do("tap btnDeselectImportData"));
+            Assert.Contains("snackbar: The file could not be imported.", Pick(device, Write("header.csv", Header)));
+            Assert.Equal(new[] { "Milk", "Bread" }, Products().Select(p => p.ProductName));
         }
 
         static void Fill(Handset device, params string[] values)
@@ -192,6 +194,9 @@ namespace DroidApp.Tests
             Assert.Contains("toast: Fill in all fields.", device.Do("tap btnFormNewProductSave"));
             // The number fields take no letters, so the form asks for them.
             Fill(device, "3851", "Flour", "F1", "kg", "a lot", "cheap");
+            Assert.Contains("toast: Fill in all fields.", device.Do("tap btnFormNewProductSave"));
+            // Nor a number with a thousands separator.
+            Fill(device, "3851", "Flour", "F1", "kg", "1,234.50", "2");
             Assert.Contains("toast: Fill in all fields.", device.Do("tap btnFormNewProductSave"));
             Assert.Equal("Old", Products().Single().ProductName);
         }
