@@ -157,12 +157,12 @@ namespace DroidApp.Fragments
                     var barcode = "";
                     // A BarcodeTrimLength setting cuts that many characters off the end of the
                     // input, for example "12345678X" with 1 becomes "12345678". A value longer
-                    // than the text makes Substring throw, and a non-numeric setting makes
+                    // than the text leaves no barcode, and a non-numeric setting makes
                     // Int32.Parse throw.
                     if (!String.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
                         int barcodeTrimLength = Int32.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
-                        barcode = this.txtBarcodeInput.Text.Substring(0, this.txtBarcodeInput.Text.Length - barcodeTrimLength);
+                        barcode = this.txtBarcodeInput.Text.Substring(0, Math.Max(0, this.txtBarcodeInput.Text.Length - barcodeTrimLength));
                     }
                     else
                     {
@@ -263,21 +263,26 @@ namespace DroidApp.Fragments
         {
             if (res != null && !String.IsNullOrEmpty(res.Text))
             {
-                // Plays a beep on a successful scan. The player and the asset descriptor are never
-                // released here.
+                // Plays a beep on a successful scan. The asset descriptor is closed once the player
+                // has its data, and the player is released when the beep has played.
                 MediaPlayer player = new MediaPlayer();
                 AssetFileDescriptor afd = Android.App.Application.Context.Assets.OpenFd("Beep.mp3");
                 player.Prepared += (s, e) =>
                 {
                     player.Start();
                 };
+                player.Completion += (s, e) =>
+                {
+                    player.Release();
+                };
                 player.SetDataSource(afd.FileDescriptor, afd.StartOffset, afd.Length);
+                afd.Close();
                 player.Prepare();
 
                 if (!String.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                 {
                     int barcodeTrimLength = Int32.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
-                    this.barcodeScan = res.Text.Substring(0, res.Text.Length - barcodeTrimLength);
+                    this.barcodeScan = res.Text.Substring(0, Math.Max(0, res.Text.Length - barcodeTrimLength));
                 }
                 else
                 {
@@ -445,7 +450,7 @@ namespace DroidApp.Fragments
                     {
                         try
                         {
-                            SqlConnection connection = new SqlConnection(SqlConnectionHelpers.GetConnectionString(2));
+                            using SqlConnection connection = new SqlConnection(SqlConnectionHelpers.GetConnectionString(2));
                             var command = new System.Data.SqlClient.SqlCommand()
 							{
 								CommandText = FinalQuery,
@@ -456,7 +461,7 @@ namespace DroidApp.Fragments
 
 							connection.Open();
 
-							System.Data.SqlClient.SqlDataReader sqlDataReader = command.ExecuteReader();             
+							using System.Data.SqlClient.SqlDataReader sqlDataReader = command.ExecuteReader();             
                             
 							// When several rows match, each Read overwrites the same locals, so
 							// the values from the last row are the ones shown.
@@ -524,12 +529,12 @@ namespace DroidApp.Fragments
 							}
 							else
 							{
-								// This branch runs on the worker thread but calls the snackbar
-								// helper directly, without RunOnUiThread.
+								// This branch runs on the worker thread, so the snackbar goes
+								// through RunOnUiThread.
 								string noProduct = GetString(Resource.String.str_ProductNotFoundError);
 								string labelOK = GetString(Resource.String.str_OK);
-								InterfaceHelpers.ShowCustomSnackbar(noProduct, labelOK, this.snackbarCoordinatorLayout, Color.Red, Color.White,
-									Android.Graphics.TypefaceStyle.Bold, CustomSnackbarLenght.LengthShort);
+								Activity.RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(noProduct, labelOK, this.snackbarCoordinatorLayout, Color.Red, Color.White,
+									Android.Graphics.TypefaceStyle.Bold, CustomSnackbarLenght.LengthShort));
 								productFound = false;
 							}
 							sqlDataReader.Close();
@@ -640,7 +645,7 @@ namespace DroidApp.Fragments
 						{
 
 							//MySQL
-							MySql.Data.MySqlClient.MySqlConnection connection = new MySql.Data.MySqlClient.MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(2));
+							using MySql.Data.MySqlClient.MySqlConnection connection = new MySql.Data.MySqlClient.MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(2));
 
 							MySqlCommand command = new MySqlCommand()
 							{
@@ -652,7 +657,7 @@ namespace DroidApp.Fragments
 
 							connection.Open();
 
-							MySql.Data.MySqlClient.MySqlDataReader sqlDataReader = command.ExecuteReader();
+							using MySql.Data.MySqlClient.MySqlDataReader sqlDataReader = command.ExecuteReader();
 
 							if (sqlDataReader.HasRows)
 							{
@@ -714,8 +719,8 @@ namespace DroidApp.Fragments
 							{
 								string noProduct = GetString(Resource.String.str_ProductNotFoundError);
 								string labelOK = GetString(Resource.String.str_OK);
-								InterfaceHelpers.ShowCustomSnackbar(noProduct, labelOK, this.snackbarCoordinatorLayout, Color.Red, Color.White,
-									Android.Graphics.TypefaceStyle.Bold, CustomSnackbarLenght.LengthShort);
+								Activity.RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(noProduct, labelOK, this.snackbarCoordinatorLayout, Color.Red, Color.White,
+									Android.Graphics.TypefaceStyle.Bold, CustomSnackbarLenght.LengthShort));
 								productFound = false;
 							}
 							sqlDataReader.Close();
@@ -818,7 +823,7 @@ namespace DroidApp.Fragments
                     if (!String.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
                         int barcodeTrimLength = Int32.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
-                        this.barcodeTextInput = this.txtBarcodeInput.Text.Substring(0, this.txtBarcodeInput.Text.Length - barcodeTrimLength);
+                        this.barcodeTextInput = this.txtBarcodeInput.Text.Substring(0, Math.Max(0, this.txtBarcodeInput.Text.Length - barcodeTrimLength));
                     }
                     else
                     {

@@ -183,6 +183,13 @@ namespace DroidApp.Tests
             screen += device.Do("key txtBarcodeInput enter");
             Assert.Contains("#lblProductText \"Milk\"", screen);
             Assert.DoesNotContain("error:", screen);
+
+            // A code shorter than the trim length leaves no barcode.
+            device.Do("type txtBarcodeInput 7");
+            Assert.Contains("#lblProductText \"Milk\"", device.Do("key txtBarcodeInput enter"));
+            Assert.Contains("snackbar: Product not found", device.Do("key txtBarcodeInput search"));
+            device.Do("tap trajectoryToolbarBtn1");
+            device.Do("scan 7");
         }
 
         [Fact]

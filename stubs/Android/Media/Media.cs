@@ -16,6 +16,9 @@ namespace Android.Content.Res
         public Java.IO.FileDescriptor FileDescriptor { get; }
         public long StartOffset => 0;
         public long Length { get; }
+
+        /// <summary>Nothing is held open here, so there is nothing to close.</summary>
+        public void Close() { }
     }
 }
 
@@ -23,10 +26,12 @@ namespace Android.Media
 {
     public class MediaPlayer : Java.Lang.Object
     {
-        enum State { Idle, Initialized, Prepared, Started }
+        enum State { Idle, Initialized, Prepared, Started, End }
         State state = State.Idle;
 
         public event EventHandler Prepared;
+        /// <summary>Raised on the UI loop when playback ends; no sound is played, so right after Start.</summary>
+        public event EventHandler Completion;
 
         public void SetDataSource(Java.IO.FileDescriptor fd, long offset, long length)
         {
@@ -48,6 +53,9 @@ namespace Android.Media
             if (state != State.Prepared && state != State.Started)
                 throw new Java.Lang.IllegalStateException("start in state " + state);
             state = State.Started;
+            Android.Host.Phone.Loop.Post(() => { if (state == State.Started) Completion?.Invoke(this, EventArgs.Empty); });
         }
+
+        public void Release() => state = State.End;
     }
 }
