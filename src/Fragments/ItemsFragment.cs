@@ -295,18 +295,19 @@ namespace DroidApp.Fragments
             try
             {
                 // The query runs on a new thread for every keystroke, and the threads are not
-                // cancelled. The adapter may end up showing whichever query finishes last, not the
-                // latest text.
+                // cancelled. A result is shown only while its text is still the search box's, so a
+                // slower query for older text does not replace the latest one.
                 Thread threadLoadList = new Thread(delegate ()
                 {
                     SQLite.SQLiteConnection conn = new SQLite.SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData(), true);
+                    List<Product> items = mItemsListNew;
 
                     // An empty query takes the unlimited branch and returns every product sorted
                     // by name, because every string contains the empty string. A non-empty query
                     // is capped at 30 results. A null query leaves mItemsListNew unchanged.
                     if ((e.NewText != null) && (e.NewText == string.Empty))
                     {
-                        mItemsListNew = conn.Table<Product>()
+                        items = conn.Table<Product>()
                         .Where(x => x.ProductName.ToLower().Contains(e.NewText.ToLower()) ||
                         x.ProductBarcode.ToLower().Contains(e.NewText.ToLower()) ||
                         x.ProductCode.ToLower().Contains(e.NewText.ToLower()))
@@ -314,7 +315,7 @@ namespace DroidApp.Fragments
                     }
                     else if ((e.NewText != null) && (e.NewText != string.Empty))
                     {
-                        mItemsListNew = conn.Table<Product>()
+                        items = conn.Table<Product>()
                         .Where(x => x.ProductName.ToLower().Contains(e.NewText.ToLower()) ||
                         x.ProductBarcode.ToLower().Contains(e.NewText.ToLower()) ||
                         x.ProductCode.ToLower().Contains(e.NewText.ToLower()))
@@ -322,12 +323,14 @@ namespace DroidApp.Fragments
                     }
                     conn.Close();
 
-                    ((Activity)Activity).RunOnUiThread(() =>
+                    ((Activity)Activity)?.RunOnUiThread(() =>
                     {
+                        if (e.NewText != searchView.Query) return;
+                        mItemsListNew = items;
                         listAdapter.mItemsList = mItemsListNew;
                     });
 
-                    ((Activity)Activity).RunOnUiThread(() =>
+                    ((Activity)Activity)?.RunOnUiThread(() =>
                     {
                         listAdapter.NotifyDataSetChanged();
                     });
@@ -357,7 +360,8 @@ namespace DroidApp.Fragments
 
             conn.Close();
 
-            ((Activity)Activity).RunOnUiThread(() =>
+            // Null once the fragment has left its activity; the list is then not shown.
+            ((Activity)Activity)?.RunOnUiThread(() =>
             {
                 ShowList();
             });
@@ -425,7 +429,7 @@ namespace DroidApp.Fragments
                 // index see the same rows the adapter shows.
                 mItemsList = mItemsListNew;
 
-                ((Activity)Activity).RunOnUiThread(() =>
+                ((Activity)Activity)?.RunOnUiThread(() =>
                 {
                     ShowList();
                 });

@@ -158,6 +158,20 @@ namespace DroidApp.Tests
             device.Do("type txtProizvod Product 99");
             device.Do("tap btnSave");
             Assert.Equal(36, Rows(device.DoUntil("tap btnBack", s => Rows(s) != 35)));
+
+            // In a large catalogue the cleared search's slower query ends after the next text's: the latest text's rows stay.
+            using (var db = App.Db()) db.InsertAll(Enumerable.Range(0, 100000).Select(i => P("9" + i, "Bulk " + i, "K" + i)));
+            device.DoUntil("type searchView bulk", s => Rows(s) == 30);
+            device.Do("type searchView");
+            device.DoUntil("type searchView pRODUCT 07", s => Rows(s) == 1);
+            Assert.Equal(1, Rows(device.Do("wait 3000")));
+
+            // Leaving the catalogue while it still loads.
+            device.Do("back");
+            device.Do("tap toolbar_Btn2");
+            device.Do("menu menu_items_saved");
+            device.Do("back");
+            Assert.Contains("#toolbar_Btn2", device.Do("wait 3000"));
         }
 
         [Fact]
