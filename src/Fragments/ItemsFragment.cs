@@ -325,14 +325,15 @@ namespace DroidApp.Fragments
 
                     ((Activity)Activity)?.RunOnUiThread(() =>
                     {
-                        if (e.NewText != searchView.Query) return;
+                        // Before the first load has made the adapter, ShowList shows that load instead.
+                        if (e.NewText != searchView.Query || listAdapter == null) return;
                         mItemsListNew = items;
                         listAdapter.mItemsList = mItemsListNew;
                     });
 
                     ((Activity)Activity)?.RunOnUiThread(() =>
                     {
-                        listAdapter.NotifyDataSetChanged();
+                        listAdapter?.NotifyDataSetChanged();
                     });
                     
                 });
