@@ -267,10 +267,11 @@ namespace DroidApp.Activities
                     string barcodeTrimStr;
                     if (!string.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
-                        int barcodeTrimLength = int.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
+                        int.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
                         // BarcodeTrimLength removes that many characters from the end of the
-                        // input. Input shorter than the trim length makes Substring throw.
-                        barcodeTrimStr = barcodeStr.Substring(0, barcodeStr.Length - barcodeTrimLength);
+                        // input; a non-numeric setting removes none, and input no longer than the
+                        // trim length leaves nothing to look up.
+                        barcodeTrimStr = barcodeStr.Substring(0, Math.Max(0, barcodeStr.Length - barcodeTrimLength));
                     }
                     else
                         barcodeTrimStr = barcodeStr;
@@ -470,8 +471,8 @@ namespace DroidApp.Activities
 
                 if (!string.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                 {
-                    int barcodeTrimLength = int.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
-                    barcodeScan = res.Text.Substring(0, res.Text.Length - barcodeTrimLength);
+                    int.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
+                    barcodeScan = res.Text.Substring(0, Math.Max(0, res.Text.Length - barcodeTrimLength));
                 }
                 else
                     barcodeScan = res.Text;
@@ -540,9 +541,9 @@ namespace DroidApp.Activities
                 {
                     if (!string.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
-                        int barcodeTrimLength = int.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
+                        int.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
                         // This uses the same end-trimming rule as for scans and the Enter key.
-                        barcodeTextInput = txtBarcodeInput.Text.Substring(0, txtBarcodeInput.Text.Length - barcodeTrimLength);
+                        barcodeTextInput = txtBarcodeInput.Text.Substring(0, Math.Max(0, txtBarcodeInput.Text.Length - barcodeTrimLength));
 
                     }
                     else

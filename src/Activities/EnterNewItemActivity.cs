@@ -473,13 +473,13 @@ namespace DroidApp.Activities
                     var trimmLenght = XmlHelpers.GetXmlData("BarcodeTrimLength");
                     if (!string.IsNullOrEmpty(trimmLenght))
                     {
-                        int trimmLenghValue = int.Parse(trimmLenght);
+                        int.TryParse(trimmLenght, out int trimmLenghValue);
 
                         // Removes trimmLenghValue characters from the end and keeps the start,
-                        // e.g. scanned "1234567890" with a setting of "2" becomes "12345678". The
-                        // value is parsed with int.Parse and used as a length, so it must be an
-                        // integer from 0 to the scanned length; anything else throws.
-                        txtBarcode.Text = res.Text.Substring(0, res.Text.Length - trimmLenghValue);
+                        // e.g. scanned "1234567890" with a setting of "2" becomes "12345678". A
+                        // non-numeric setting removes nothing, and a code no longer than the
+                        // setting leaves the field empty.
+                        txtBarcode.Text = res.Text.Substring(0, Math.Max(0, res.Text.Length - trimmLenghValue));
                     }
                     else
                     {

@@ -189,6 +189,14 @@ namespace DroidApp.Tests
             screen = Lookup(d, "999");
             Assert.Contains("snackbar: Barcode not found", screen);
             Assert.Contains("#productName hint", screen);
+
+            // A trim length cuts the code's end; a code no longer than it looks nothing up.
+            App.Set("BarcodeTrimLength", "3");
+            d.Do("type barcodeInput 3850001999");
+            Assert.Contains("#productName \"Milk\"", d.Do("key barcodeInput enter"));
+            d.Do("type barcodeInput 12");
+            Assert.Contains("#productName hint", d.Do("key barcodeInput enter"));
+            Assert.Contains("#productName hint", Lookup(d, "12"));
             d.Do("tap btnBack");
             Assert.Contains("#ln_ime \"Milk\"", d.Screen());
             Assert.Contains("#txtProductsCount \" 1\"", d.Do("back"));
@@ -211,6 +219,10 @@ namespace DroidApp.Tests
             d.Do("tap proizvodToolbarBtn1");
             Assert.Contains("#productName hint", d.Do("scan"));
             Assert.Single(Lines());
+
+            App.Set("BarcodeTrimLength", "3");
+            d.Do("tap proizvodToolbarBtn1");
+            Assert.Contains("#productName hint", d.Do("scan 12"));
         }
 
         [Fact]

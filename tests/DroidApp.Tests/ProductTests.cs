@@ -47,6 +47,13 @@ namespace DroidApp.Tests
             var device = With();
             OpenCatalogue(device, 0);
             device.Do("tap fabAddNewItem");
+            // A scan loses the trim length's characters at its end: all of a shorter code; a non-numeric setting trims none.
+            App.Set("BarcodeTrimLength", "3");
+            device.Do("tap btnBarcode");
+            Assert.Contains("#txtBarcode hint", device.Do("scan 12"));
+            App.Set("BarcodeTrimLength", "x");
+            device.Do("tap btnBarcode");
+            Assert.Contains("#txtBarcode \"3850001\"", device.Do("scan 3850001"));
             foreach (var (field, text) in new[] { ("txtBarcode", "3850001"), ("txtProizvod", "Milk"), ("txtProizvodCode", "M1"), ("txtJedinicaMjere", "l"), ("txtKolicina", "2.5"), ("txtCijena", "1.99") })
                 device.Do("type " + field + " " + text);
             var screen = device.Do("tap btnSave");
