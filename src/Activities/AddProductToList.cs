@@ -700,10 +700,11 @@ namespace DroidApp.Activities
                 string changeQuery;
                 string tablename = "FROM";
                 int tablenameindex = SQLQuery.IndexOf(tablename);
-                // The table alias is taken as the first word after the first "FROM" in the
-                // configured query. In "SELECT ... FROM Items i" that word is "Items", which is
-                // then used to qualify the barcode column.
-                string tableAlias = SQLQuery.Substring(tablenameindex + tablename.Length).TrimStart().Split(' ')[0].Trim();
+                // The barcode column is qualified with the table's alias: the word after the table
+                // name that follows the first "FROM" (or after its AS), so "SELECT ... FROM Items i"
+                // gives "i". Without an alias, as in "FROM Items WHERE ...", the table name is used.
+                var fromMatch = System.Text.RegularExpressions.Regex.Match(SQLQuery.Substring(tablenameindex + tablename.Length), @"^\s*(?<table>\S+)(\s+(AS\s+)?(?!(WHERE|JOIN|INNER|LEFT|RIGHT|CROSS|FULL|NATURAL|ORDER|GROUP|HAVING|LIMIT|UNION|WITH)\b)(?<alias>\w+))?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                string tableAlias = fromMatch.Groups["alias"].Success ? fromMatch.Groups["alias"].Value : fromMatch.Groups["table"].Value;
                 string FinalQuery = "";
                 changeQuery = SQLQuery;
 

@@ -349,7 +349,10 @@ namespace DroidApp.Activities
                 string key = "FROM";
                 int index = ss.IndexOf(key);
 
-                string table1 = ss.Substring(index + key.Length).TrimStart().Split(' ')[0].Trim();
+                // The columns are qualified with the table's alias (the word after the table name,
+                // or after its AS), else with the table name.
+                var fromMatch = System.Text.RegularExpressions.Regex.Match(ss.Substring(index + key.Length), @"^\s*(?<table>\S+)(\s+(AS\s+)?(?!(WHERE|JOIN|INNER|LEFT|RIGHT|CROSS|FULL|NATURAL|ORDER|GROUP|HAVING|LIMIT|UNION|WITH)\b)(?<alias>\w+))?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                string table1 = fromMatch.Groups["alias"].Success ? fromMatch.Groups["alias"].Value : fromMatch.Groups["table"].Value;
 
                 // Only the configured query text is concatenated here; the user's input reaches
                 // the database solely through the @search parameter. A column setting of "-" means

@@ -153,6 +153,15 @@ namespace DroidApp.Tests
             screen = Await(device, "key txtSerial search", s => !s.Contains("Remote Bag"));
             Assert.Contains("#txtItemListViewItem \"Remote Milk\"", screen);
             Assert.DoesNotContain("#offlineInfo", screen);
+
+            // A table alias in the query qualifies the look-up's and the search's columns.
+            App.Set("SQLQuery", "SELECT * FROM items i WHERE i.price > 0");
+            device.Do("back");
+            device.Do("type barcodeInput 3850001");
+            Assert.DoesNotContain("#offlineLayout", Await(device, "key barcodeInput search", "#productCode \"M-1\""));
+            screen = Await(device, "tap btnAdvancedSearch", "#txtItemListViewItem \"Remote Milk\"");
+            Assert.DoesNotContain("Remote Bag", screen);
+            Assert.DoesNotContain("#offlineInfo", screen);
         }
 
         [Fact]
