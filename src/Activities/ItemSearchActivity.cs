@@ -285,7 +285,7 @@ namespace DroidApp.Activities
                 {
                     var db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData(), true);
 
-                    mProductList = db.Table<Product>()
+                    var products = db.Table<Product>()
                         .Where(v => v.ProductName.ToLower().Contains(s.ToLower()) ||
                         v.ProductBarcode.ToLower().Contains(s.ToLower()) ||
                         v.ProductCode.ToLower().Contains(s.ToLower()))
@@ -293,7 +293,7 @@ namespace DroidApp.Activities
 
                     db.Close();
 
-                    if (mProductList.Count == 0)
+                    if (products.Count == 0)
                     {
                         var text = GetString(Resource.String.listEmpty);
                         RunOnUiThread(() =>
@@ -302,9 +302,12 @@ namespace DroidApp.Activities
                         });
                     }
 
-                    var listViewAdapter = new ItemSearchListAdapter(mProductList);
+                    var listViewAdapter = new ItemSearchListAdapter(products);
+                    // The list the row handlers index is swapped on the UI thread with the adapter
+                    // built from it.
                     RunOnUiThread(() =>
                     {
+                        mProductList = products;
                         ListView.SetAdapter(listViewAdapter);
                     });
 
@@ -404,12 +407,13 @@ namespace DroidApp.Activities
 
             System.Console.WriteLine(FinalQuery);
 
-            // Network I/O runs off the UI thread. mProductList is replaced on this thread, so a
-            // long press while a search is running can index a list that is being cleared and
-            // refilled.
+            // Network I/O runs off the UI thread. The rows are read into a list of this thread's
+            // own, which replaces mProductList on the UI thread together with the adapter, so a
+            // long press or swipe always indexes the list that is shown.
             new Thread(() =>
             {
                 int errors = 0;
+                List<Product> products = new List<Product>();
 
                 string sqlType = XmlHelpers.GetXmlData("SqlServerType");
                 // An empty SqlServerType setting is treated as SQL Server; any other value except
@@ -428,10 +432,6 @@ namespace DroidApp.Activities
                         command.Connection = conn;
                         conn.Open();
                         SqlDataReader reader = command.ExecuteReader();
-                        // The list is cleared only after the reader opens. A connection failure
-                        // therefore leaves the previous results in mProductList until the offline
-                        // search replaces them.
-                        mProductList.Clear();
 
                         if (reader.HasRows)
                         {
@@ -523,7 +523,7 @@ namespace DroidApp.Activities
                                     PPriceData = Math.Round(data, 2);
                                 }
 
-                                mProductList.Add(new Product
+                                products.Add(new Product
                                 {
                                     ProductBarcode = PBarcodeData,
                                     ProductName = PNameData,
@@ -591,7 +591,7 @@ namespace DroidApp.Activities
                         if (errors == 0)
                         {
 
-                            if (mProductList.Count == 0)
+                            if (products.Count == 0)
                             {
                                 var text = GetString(Resource.String.listEmpty);
                                 RunOnUiThread(() =>
@@ -600,9 +600,10 @@ namespace DroidApp.Activities
                                 });
                             }
 
-                            var listViewAdapter = new ItemSearchListAdapter(mProductList);
+                            var listViewAdapter = new ItemSearchListAdapter(products);
                             RunOnUiThread(() =>
                             {
+                                mProductList = products;
                                 ListView.SetAdapter(listViewAdapter);
                             });
 
@@ -632,7 +633,6 @@ namespace DroidApp.Activities
                         command.Connection = conn;
                         conn.Open();
                         MySqlDataReader reader = command.ExecuteReader();
-                        mProductList.Clear();
 
                         if (reader.HasRows)
                         {
@@ -714,7 +714,7 @@ namespace DroidApp.Activities
                                     PPriceData = Math.Round(data, 2);
                                 }
 
-                                mProductList.Add(new Product
+                                products.Add(new Product
                                 {
                                     ProductBarcode = PBarcodeData,
                                     ProductName = PNameData,
@@ -742,7 +742,7 @@ namespace DroidApp.Activities
                         if (errors == 0)
                         {
 
-                            if (mProductList.Count == 0)
+                            if (products.Count == 0)
                             {
                                 var text = GetString(Resource.String.listEmpty);
                                 RunOnUiThread(() =>
@@ -751,9 +751,10 @@ namespace DroidApp.Activities
                                 });
                             }
 
-                            var listViewAdapter = new ItemSearchListAdapter(mProductList);
+                            var listViewAdapter = new ItemSearchListAdapter(products);
                             RunOnUiThread(() =>
                             {
+                                mProductList = products;
                                 ListView.SetAdapter(listViewAdapter);
                             });
 
