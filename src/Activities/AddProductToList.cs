@@ -181,7 +181,7 @@ namespace DroidApp.Activities
                 else
                     nazivProizvoda = lbl_Proizvod.Text;
 
-                SQLiteConnection db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
+                using SQLiteConnection db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
 
                 // The name falls back to the barcode, as it does on insert. The quantity and price
                 // values come from ValidateData, which has to run first.
@@ -737,7 +737,7 @@ namespace DroidApp.Activities
                         case "":
                             try
                             {
-                                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(SqlConnectionHelpers.GetConnectionString(2));
+                                using System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(SqlConnectionHelpers.GetConnectionString(2));
 
                                 SqlCommand cmd = new SqlCommand();
                                 cmd.CommandText = FinalQuery;
@@ -749,7 +749,7 @@ namespace DroidApp.Activities
                                 cmd.Connection = conn;
                                 conn.Open();
 
-                                SqlDataReader readID = cmd.ExecuteReader();
+                                using SqlDataReader readID = cmd.ExecuteReader();
 
                                 if (readID.HasRows)
                                 {
@@ -906,7 +906,7 @@ namespace DroidApp.Activities
                         default:
                             try
                             {
-                                MySqlConnection mconn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(2));
+                                using MySqlConnection mconn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(2));
                                 MySqlCommand mCmd = new MySqlCommand();
                                 mCmd.CommandText = FinalQuery;
                                 mCmd.CommandType = System.Data.CommandType.Text;
@@ -914,7 +914,7 @@ namespace DroidApp.Activities
                                 mCmd.Connection = mconn;
                                 mconn.Open();
 
-                                MySqlDataReader mReader = mCmd.ExecuteReader();
+                                using MySqlDataReader mReader = mCmd.ExecuteReader();
 
                                 if (mReader.HasRows)
                                 {

@@ -423,7 +423,7 @@ namespace DroidApp.Activities
 
                     try
                     {
-                        SqlConnection conn = new SqlConnection(SqlConnectionHelpers.GetConnectionString(5));
+                        using SqlConnection conn = new SqlConnection(SqlConnectionHelpers.GetConnectionString(5));
 
                         SqlCommand command = new SqlCommand();
                         command.CommandText = FinalQuery;
@@ -431,7 +431,7 @@ namespace DroidApp.Activities
                         command.Parameters.AddWithValue("@search", searchPattern);
                         command.Connection = conn;
                         conn.Open();
-                        SqlDataReader reader = command.ExecuteReader();
+                        using SqlDataReader reader = command.ExecuteReader();
 
                         if (reader.HasRows)
                         {
@@ -624,7 +624,7 @@ namespace DroidApp.Activities
                 {
                     try
                     {
-                        MySqlConnection conn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(5));
+                        using MySqlConnection conn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(5));
 
                         MySqlCommand command = new MySqlCommand();
                         command.CommandText = FinalQuery;
@@ -632,7 +632,7 @@ namespace DroidApp.Activities
                         command.Parameters.AddWithValue("@search", searchPattern);
                         command.Connection = conn;
                         conn.Open();
-                        MySqlDataReader reader = command.ExecuteReader();
+                        using MySqlDataReader reader = command.ExecuteReader();
 
                         if (reader.HasRows)
                         {
