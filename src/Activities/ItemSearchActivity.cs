@@ -118,7 +118,8 @@ namespace DroidApp.Activities
                 // Each keystroke restarts the one-second debounce. The callback runs on a
                 // thread-pool thread, which is why BtnLoadData_Click wraps its view updates in
                 // RunOnUiThread. The period argument would repeat the search, but TimerElapsed
-                // disposes the timer after the first run.
+                // disposes the timer before it runs the search, so a timer started by typing
+                // during that search is kept.
                 timer = new Timer(TimerElapsed, null, SEARCH_DELAY, SEARCH_DELAY);
             };
 
@@ -158,8 +159,8 @@ namespace DroidApp.Activities
 
         private void TimerElapsed(object state)
         {
-            BtnLoadData_Click(this, null);
             DisposeTimer();
+            BtnLoadData_Click(this, null);
         }
 
         void BtnLoadData_Click(object sender, EventArgs e)
