@@ -403,6 +403,7 @@ namespace DroidApp.Activities
             {
 
                 string text = GetString(Resource.String.quErEs);
+                RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(text, null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong));
                 System.Console.WriteLine("EXCEPTION INFO (ex): " + ex);
             }
 
@@ -537,10 +538,9 @@ namespace DroidApp.Activities
                         }
                         else
                         {
-                            // This branch runs on the worker thread and touches views directly,
-                            // outside RunOnUiThread. The finally block also shows the listEmpty
-                            // snackbar for the same case.
-                            InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
+                            // The finally block also shows the listEmpty snackbar for the same
+                            // case.
+                            RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong));
                         }
                         reader.Close();
                         conn.Close();
@@ -728,7 +728,7 @@ namespace DroidApp.Activities
                         }
                         else
                         {
-                            InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
+                            RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong));
                         }
                         reader.Close();
                         conn.Close();
