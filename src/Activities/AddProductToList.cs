@@ -459,14 +459,17 @@ namespace DroidApp.Activities
         {
             if (res != null && !string.IsNullOrEmpty(res.Text))
             {
-                // The beep is played through a new MediaPlayer for every successful scan.
+                // The beep is played through a new MediaPlayer for every successful scan, which
+                // is released when the beep ends.
                 MediaPlayer player = new MediaPlayer();
                 AssetFileDescriptor AFD = Android.App.Application.Context.Assets.OpenFd("Beep.mp3");
                 player.Prepared += (s, e) =>
                 {
                     player.Start();
                 };
+                player.Completion += (s, e) => player.Release();
                 player.SetDataSource(AFD.FileDescriptor, AFD.StartOffset, AFD.Length);
+                AFD.Close();
                 player.Prepare();
 
                 if (!string.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))

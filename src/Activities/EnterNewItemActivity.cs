@@ -458,14 +458,16 @@ namespace DroidApp.Activities
                 if (!string.IsNullOrEmpty(res.Text))
                 {
                     // A new player is created for every successful scan, and it starts from its
-                    // Prepared handler once Prepare returns.
+                    // Prepared handler once Prepare returns; it is released when the beep ends.
                     var player = new MediaPlayer();
                     var assetDescriptor = Android.App.Application.Context.Assets.OpenFd("Beep.mp3");
                     player.Prepared += (s, e) =>
                     {
                         player.Start();
                     };
+                    player.Completion += (s, e) => player.Release();
                     player.SetDataSource(assetDescriptor.FileDescriptor, assetDescriptor.StartOffset, assetDescriptor.Length);
+                    assetDescriptor.Close();
                     player.Prepare();
 
                     // Trimming applies only to scanned barcodes; a barcode typed into the field is

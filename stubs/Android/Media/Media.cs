@@ -16,6 +16,9 @@ namespace Android.Content.Res
         public Java.IO.FileDescriptor FileDescriptor { get; }
         public long StartOffset => 0;
         public long Length { get; }
+
+        /// <summary>Nothing is held open: the descriptor only names the file.</summary>
+        public void Close() { }
     }
 }
 
@@ -23,10 +26,11 @@ namespace Android.Media
 {
     public class MediaPlayer : Java.Lang.Object
     {
-        enum State { Idle, Initialized, Prepared, Started }
+        enum State { Idle, Initialized, Prepared, Started, End }
         State state = State.Idle;
 
         public event EventHandler Prepared;
+        public event EventHandler Completion;
 
         public void SetDataSource(Java.IO.FileDescriptor fd, long offset, long length)
         {
@@ -48,6 +52,10 @@ namespace Android.Media
             if (state != State.Prepared && state != State.Started)
                 throw new Java.Lang.IllegalStateException("start in state " + state);
             state = State.Started;
+            // No sound is played, so playback is over at once; the player reports it on the UI loop.
+            Android.Host.Phone.Loop.Post(() => Completion?.Invoke(this, EventArgs.Empty));
         }
+
+        public void Release() => state = State.End;
     }
 }
