@@ -181,7 +181,7 @@ namespace DroidApp.Activities
                 else
                     nazivProizvoda = lbl_Proizvod.Text;
 
-                SQLiteConnection db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
+                using SQLiteConnection db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
 
                 // The name falls back to the barcode, as it does on insert. The quantity and price
                 // values come from ValidateData, which has to run first.
@@ -267,10 +267,11 @@ namespace DroidApp.Activities
                     string barcodeTrimStr;
                     if (!string.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
-                        int barcodeTrimLength = int.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
+                        int.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
                         // BarcodeTrimLength removes that many characters from the end of the
-                        // input. Input shorter than the trim length makes Substring throw.
-                        barcodeTrimStr = barcodeStr.Substring(0, barcodeStr.Length - barcodeTrimLength);
+                        // input; a non-numeric setting removes none, and input no longer than the
+                        // trim length leaves nothing to look up.
+                        barcodeTrimStr = barcodeStr.Substring(0, Math.Max(0, barcodeStr.Length - barcodeTrimLength));
                     }
                     else
                         barcodeTrimStr = barcodeStr;
@@ -458,20 +459,23 @@ namespace DroidApp.Activities
         {
             if (res != null && !string.IsNullOrEmpty(res.Text))
             {
-                // The beep is played through a new MediaPlayer for every successful scan.
+                // The beep is played through a new MediaPlayer for every successful scan, which
+                // is released when the beep ends.
                 MediaPlayer player = new MediaPlayer();
                 AssetFileDescriptor AFD = Android.App.Application.Context.Assets.OpenFd("Beep.mp3");
                 player.Prepared += (s, e) =>
                 {
                     player.Start();
                 };
+                player.Completion += (s, e) => player.Release();
                 player.SetDataSource(AFD.FileDescriptor, AFD.StartOffset, AFD.Length);
+                AFD.Close();
                 player.Prepare();
 
                 if (!string.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                 {
-                    int barcodeTrimLength = int.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
-                    barcodeScan = res.Text.Substring(0, res.Text.Length - barcodeTrimLength);
+                    int.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
+                    barcodeScan = res.Text.Substring(0, Math.Max(0, res.Text.Length - barcodeTrimLength));
                 }
                 else
                     barcodeScan = res.Text;
@@ -540,9 +544,9 @@ namespace DroidApp.Activities
                 {
                     if (!string.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
-                        int barcodeTrimLength = int.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
+                        int.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
                         // This uses the same end-trimming rule as for scans and the Enter key.
-                        barcodeTextInput = txtBarcodeInput.Text.Substring(0, txtBarcodeInput.Text.Length - barcodeTrimLength);
+                        barcodeTextInput = txtBarcodeInput.Text.Substring(0, Math.Max(0, txtBarcodeInput.Text.Length - barcodeTrimLength));
 
                     }
                     else
@@ -699,10 +703,11 @@ namespace DroidApp.Activities
                 string changeQuery;
                 string tablename = "FROM";
                 int tablenameindex = SQLQuery.IndexOf(tablename);
-                // The table alias is taken as the first word after the first "FROM" in the
-                // configured query. In "SELECT ... FROM Items i" that word is "Items", which is
-                // then used to qualify the barcode column.
-                string tableAlias = SQLQuery.Substring(tablenameindex + tablename.Length).TrimStart().Split(' ')[0].Trim();
+                // The barcode column is qualified with the table's alias: the word after the table
+                // name that follows the first "FROM" (or after its AS), so "SELECT ... FROM Items i"
+                // gives "i". Without an alias, as in "FROM Items WHERE ...", the table name is used.
+                var fromMatch = System.Text.RegularExpressions.Regex.Match(SQLQuery.Substring(tablenameindex + tablename.Length), @"^\s*(?<table>\S+)(\s+(AS\s+)?(?!(WHERE|JOIN|INNER|LEFT|RIGHT|CROSS|FULL|NATURAL|ORDER|GROUP|HAVING|LIMIT|UNION|WITH)\b)(?<alias>\w+))?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                string tableAlias = fromMatch.Groups["alias"].Success ? fromMatch.Groups["alias"].Value : fromMatch.Groups["table"].Value;
                 string FinalQuery = "";
                 changeQuery = SQLQuery;
 
@@ -735,7 +740,7 @@ namespace DroidApp.Activities
                         case "":
                             try
                             {
-                                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(SqlConnectionHelpers.GetConnectionString(2));
+                                using System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(SqlConnectionHelpers.GetConnectionString(2));
 
                                 SqlCommand cmd = new SqlCommand();
                                 cmd.CommandText = FinalQuery;
@@ -747,7 +752,7 @@ namespace DroidApp.Activities
                                 cmd.Connection = conn;
                                 conn.Open();
 
-                                SqlDataReader readID = cmd.ExecuteReader();
+                                using SqlDataReader readID = cmd.ExecuteReader();
 
                                 if (readID.HasRows)
                                 {
@@ -904,7 +909,7 @@ namespace DroidApp.Activities
                         default:
                             try
                             {
-                                MySqlConnection mconn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(2));
+                                using MySqlConnection mconn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(2));
                                 MySqlCommand mCmd = new MySqlCommand();
                                 mCmd.CommandText = FinalQuery;
                                 mCmd.CommandType = System.Data.CommandType.Text;
@@ -912,7 +917,7 @@ namespace DroidApp.Activities
                                 mCmd.Connection = mconn;
                                 mconn.Open();
 
-                                MySqlDataReader mReader = mCmd.ExecuteReader();
+                                using MySqlDataReader mReader = mCmd.ExecuteReader();
 
                                 if (mReader.HasRows)
                                 {

@@ -118,7 +118,8 @@ namespace DroidApp.Activities
                 // Each keystroke restarts the one-second debounce. The callback runs on a
                 // thread-pool thread, which is why BtnLoadData_Click wraps its view updates in
                 // RunOnUiThread. The period argument would repeat the search, but TimerElapsed
-                // disposes the timer after the first run.
+                // disposes the timer before it runs the search, so a timer started by typing
+                // during that search is kept.
                 timer = new Timer(TimerElapsed, null, SEARCH_DELAY, SEARCH_DELAY);
             };
 
@@ -158,8 +159,8 @@ namespace DroidApp.Activities
 
         private void TimerElapsed(object state)
         {
-            BtnLoadData_Click(this, null);
             DisposeTimer();
+            BtnLoadData_Click(this, null);
         }
 
         void BtnLoadData_Click(object sender, EventArgs e)
@@ -285,7 +286,7 @@ namespace DroidApp.Activities
                 {
                     var db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData(), true);
 
-                    mProductList = db.Table<Product>()
+                    var products = db.Table<Product>()
                         .Where(v => v.ProductName.ToLower().Contains(s.ToLower()) ||
                         v.ProductBarcode.ToLower().Contains(s.ToLower()) ||
                         v.ProductCode.ToLower().Contains(s.ToLower()))
@@ -293,7 +294,7 @@ namespace DroidApp.Activities
 
                     db.Close();
 
-                    if (mProductList.Count == 0)
+                    if (products.Count == 0)
                     {
                         var text = GetString(Resource.String.listEmpty);
                         RunOnUiThread(() =>
@@ -302,9 +303,12 @@ namespace DroidApp.Activities
                         });
                     }
 
-                    var listViewAdapter = new ItemSearchListAdapter(mProductList);
+                    var listViewAdapter = new ItemSearchListAdapter(products);
+                    // The list the row handlers index is swapped on the UI thread with the adapter
+                    // built from it.
                     RunOnUiThread(() =>
                     {
+                        mProductList = products;
                         ListView.SetAdapter(listViewAdapter);
                     });
 
@@ -349,7 +353,10 @@ namespace DroidApp.Activities
                 string key = "FROM";
                 int index = ss.IndexOf(key);
 
-                string table1 = ss.Substring(index + key.Length).TrimStart().Split(' ')[0].Trim();
+                // The columns are qualified with the table's alias (the word after the table name,
+                // or after its AS), else with the table name.
+                var fromMatch = System.Text.RegularExpressions.Regex.Match(ss.Substring(index + key.Length), @"^\s*(?<table>\S+)(\s+(AS\s+)?(?!(WHERE|JOIN|INNER|LEFT|RIGHT|CROSS|FULL|NATURAL|ORDER|GROUP|HAVING|LIMIT|UNION|WITH)\b)(?<alias>\w+))?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                string table1 = fromMatch.Groups["alias"].Success ? fromMatch.Groups["alias"].Value : fromMatch.Groups["table"].Value;
 
                 // Only the configured query text is concatenated here; the user's input reaches
                 // the database solely through the @search parameter. A column setting of "-" means
@@ -396,17 +403,19 @@ namespace DroidApp.Activities
             {
 
                 string text = GetString(Resource.String.quErEs);
+                RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(text, null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong));
                 System.Console.WriteLine("EXCEPTION INFO (ex): " + ex);
             }
 
             System.Console.WriteLine(FinalQuery);
 
-            // Network I/O runs off the UI thread. mProductList is replaced on this thread, so a
-            // long press while a search is running can index a list that is being cleared and
-            // refilled.
+            // Network I/O runs off the UI thread. The rows are read into a list of this thread's
+            // own, which replaces mProductList on the UI thread together with the adapter, so a
+            // long press or swipe always indexes the list that is shown.
             new Thread(() =>
             {
                 int errors = 0;
+                List<Product> products = new List<Product>();
 
                 string sqlType = XmlHelpers.GetXmlData("SqlServerType");
                 // An empty SqlServerType setting is treated as SQL Server; any other value except
@@ -416,7 +425,7 @@ namespace DroidApp.Activities
 
                     try
                     {
-                        SqlConnection conn = new SqlConnection(SqlConnectionHelpers.GetConnectionString(5));
+                        using SqlConnection conn = new SqlConnection(SqlConnectionHelpers.GetConnectionString(5));
 
                         SqlCommand command = new SqlCommand();
                         command.CommandText = FinalQuery;
@@ -424,11 +433,7 @@ namespace DroidApp.Activities
                         command.Parameters.AddWithValue("@search", searchPattern);
                         command.Connection = conn;
                         conn.Open();
-                        SqlDataReader reader = command.ExecuteReader();
-                        // The list is cleared only after the reader opens. A connection failure
-                        // therefore leaves the previous results in mProductList until the offline
-                        // search replaces them.
-                        mProductList.Clear();
+                        using SqlDataReader reader = command.ExecuteReader();
 
                         if (reader.HasRows)
                         {
@@ -520,7 +525,7 @@ namespace DroidApp.Activities
                                     PPriceData = Math.Round(data, 2);
                                 }
 
-                                mProductList.Add(new Product
+                                products.Add(new Product
                                 {
                                     ProductBarcode = PBarcodeData,
                                     ProductName = PNameData,
@@ -533,10 +538,9 @@ namespace DroidApp.Activities
                         }
                         else
                         {
-                            // This branch runs on the worker thread and touches views directly,
-                            // outside RunOnUiThread. The finally block also shows the listEmpty
-                            // snackbar for the same case.
-                            InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
+                            // The finally block also shows the listEmpty snackbar for the same
+                            // case.
+                            RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong));
                         }
                         reader.Close();
                         conn.Close();
@@ -588,7 +592,7 @@ namespace DroidApp.Activities
                         if (errors == 0)
                         {
 
-                            if (mProductList.Count == 0)
+                            if (products.Count == 0)
                             {
                                 var text = GetString(Resource.String.listEmpty);
                                 RunOnUiThread(() =>
@@ -597,9 +601,10 @@ namespace DroidApp.Activities
                                 });
                             }
 
-                            var listViewAdapter = new ItemSearchListAdapter(mProductList);
+                            var listViewAdapter = new ItemSearchListAdapter(products);
                             RunOnUiThread(() =>
                             {
+                                mProductList = products;
                                 ListView.SetAdapter(listViewAdapter);
                             });
 
@@ -620,7 +625,7 @@ namespace DroidApp.Activities
                 {
                     try
                     {
-                        MySqlConnection conn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(5));
+                        using MySqlConnection conn = new MySqlConnection(SqlConnectionHelpers.GetConnectionStringMySql(5));
 
                         MySqlCommand command = new MySqlCommand();
                         command.CommandText = FinalQuery;
@@ -628,8 +633,7 @@ namespace DroidApp.Activities
                         command.Parameters.AddWithValue("@search", searchPattern);
                         command.Connection = conn;
                         conn.Open();
-                        MySqlDataReader reader = command.ExecuteReader();
-                        mProductList.Clear();
+                        using MySqlDataReader reader = command.ExecuteReader();
 
                         if (reader.HasRows)
                         {
@@ -711,7 +715,7 @@ namespace DroidApp.Activities
                                     PPriceData = Math.Round(data, 2);
                                 }
 
-                                mProductList.Add(new Product
+                                products.Add(new Product
                                 {
                                     ProductBarcode = PBarcodeData,
                                     ProductName = PNameData,
@@ -724,7 +728,7 @@ namespace DroidApp.Activities
                         }
                         else
                         {
-                            InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
+                            RunOnUiThread(() => InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.listEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong));
                         }
                         reader.Close();
                         conn.Close();
@@ -739,7 +743,7 @@ namespace DroidApp.Activities
                         if (errors == 0)
                         {
 
-                            if (mProductList.Count == 0)
+                            if (products.Count == 0)
                             {
                                 var text = GetString(Resource.String.listEmpty);
                                 RunOnUiThread(() =>
@@ -748,9 +752,10 @@ namespace DroidApp.Activities
                                 });
                             }
 
-                            var listViewAdapter = new ItemSearchListAdapter(mProductList);
+                            var listViewAdapter = new ItemSearchListAdapter(products);
                             RunOnUiThread(() =>
                             {
+                                mProductList = products;
                                 ListView.SetAdapter(listViewAdapter);
                             });
 
