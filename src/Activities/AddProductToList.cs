@@ -706,8 +706,7 @@ namespace DroidApp.Activities
                 // The barcode column is qualified with the table's alias: the word after the table
                 // name that follows the first "FROM" (or after its AS), so "SELECT ... FROM Items i"
                 // gives "i". Without an alias, as in "FROM Items WHERE ...", the table name is used.
-                var fromMatch = System.Text.RegularExpressions.Regex.Match(SQLQuery.Substring(tablenameindex + tablename.Length), @"^\s*(?<table>\S+)(\s+(AS\s+)?(?!(WHERE|JOIN|INNER|LEFT|RIGHT|CROSS|FULL|NATURAL|ORDER|GROUP|HAVING|LIMIT|UNION|WITH)\b)(?<alias>\w+))?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                string tableAlias = fromMatch.Groups["alias"].Success ? fromMatch.Groups["alias"].Value : fromMatch.Groups["table"].Value;
+                string tableAlias = SqlConnectionHelpers.TableAlias(SQLQuery.Substring(tablenameindex + tablename.Length));
                 string FinalQuery = "";
                 changeQuery = SQLQuery;
 

@@ -355,8 +355,7 @@ namespace DroidApp.Activities
 
                 // The columns are qualified with the table's alias (the word after the table name,
                 // or after its AS), else with the table name.
-                var fromMatch = System.Text.RegularExpressions.Regex.Match(ss.Substring(index + key.Length), @"^\s*(?<table>\S+)(\s+(AS\s+)?(?!(WHERE|JOIN|INNER|LEFT|RIGHT|CROSS|FULL|NATURAL|ORDER|GROUP|HAVING|LIMIT|UNION|WITH)\b)(?<alias>\w+))?", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                string table1 = fromMatch.Groups["alias"].Success ? fromMatch.Groups["alias"].Value : fromMatch.Groups["table"].Value;
+                string table1 = SqlConnectionHelpers.TableAlias(ss.Substring(index + key.Length));
 
                 // Only the configured query text is concatenated here; the user's input reaches
                 // the database solely through the @search parameter. A column setting of "-" means

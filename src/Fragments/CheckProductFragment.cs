@@ -157,11 +157,10 @@ namespace DroidApp.Fragments
                     var barcode = "";
                     // A BarcodeTrimLength setting cuts that many characters off the end of the
                     // input, for example "12345678X" with 1 becomes "12345678". A value longer
-                    // than the text leaves no barcode, and a non-numeric setting makes
-                    // Int32.Parse throw.
+                    // than the text leaves no barcode, and a non-numeric setting cuts nothing.
                     if (!String.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
-                        int barcodeTrimLength = Int32.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
+                        Int32.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
                         barcode = this.txtBarcodeInput.Text.Substring(0, Math.Max(0, this.txtBarcodeInput.Text.Length - barcodeTrimLength));
                     }
                     else
@@ -281,7 +280,7 @@ namespace DroidApp.Fragments
 
                 if (!String.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                 {
-                    int barcodeTrimLength = Int32.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
+                    Int32.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
                     this.barcodeScan = res.Text.Substring(0, Math.Max(0, res.Text.Length - barcodeTrimLength));
                 }
                 else
@@ -404,14 +403,12 @@ namespace DroidApp.Fragments
                 string FinalQuery = "";
                 string from = "FROM";
                 // The remote query is built by appending to the configured SQLQuery text: the
-                // first word after the first "FROM" is taken as the table name and qualifies the
-                // barcode column. Example: "SELECT * FROM Stock s" gives "Stock", so the filter
-                // becomes "Stock.<barcode column>". The match on "FROM" and "WHERE" is
-                // case-sensitive.
+                // table's alias after the first "FROM", else its name, qualifies the barcode
+                // column. Example: "SELECT * FROM Stock s" gives "s", so the filter becomes
+                // "s.<barcode column>". The match on "FROM" and "WHERE" is case-sensitive.
                 int fromPosition = query.IndexOf(from);
                 string rest = query.Substring(fromPosition + from.Length).TrimStart();
-                string[] parts = rest.Split(' ');
-                string tableName = parts[0].Trim();
+                string tableName = SqlConnectionHelpers.TableAlias(rest);
                 // If the configured query already has a WHERE clause the barcode filter is joined
                 // with AND; otherwise a WHERE is added. Any clause after the filter point, such as
                 // ORDER BY, would end up before the appended filter.
@@ -822,7 +819,7 @@ namespace DroidApp.Fragments
                 {
                     if (!String.IsNullOrEmpty(XmlHelpers.GetXmlData("BarcodeTrimLength")))
                     {
-                        int barcodeTrimLength = Int32.Parse(XmlHelpers.GetXmlData("BarcodeTrimLength"));
+                        Int32.TryParse(XmlHelpers.GetXmlData("BarcodeTrimLength"), out int barcodeTrimLength);
                         this.barcodeTextInput = this.txtBarcodeInput.Text.Substring(0, Math.Max(0, this.txtBarcodeInput.Text.Length - barcodeTrimLength));
                     }
                     else

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace DroidApp.Helpers
 {
@@ -91,6 +92,17 @@ namespace DroidApp.Helpers
             string databaseName = "AppDB.db";
             string DatabasePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), databaseName);
             return DatabasePath;
+        }
+
+        /// <summary>
+        /// The name that qualifies the columns of the configured query, given the text after its
+        /// first "FROM": the table's alias ("Items i" or "Items AS i" gives "i"), else the table's
+        /// name ("Items WHERE ..." gives "Items").
+        /// </summary>
+        public static string TableAlias(string afterFrom)
+        {
+            var match = Regex.Match(afterFrom, @"^\s*(?<table>\S+)(\s+(AS\s+)?(?!(WHERE|JOIN|INNER|LEFT|RIGHT|CROSS|FULL|NATURAL|ORDER|GROUP|HAVING|LIMIT|UNION|WITH)\b)(?<alias>\w+))?", RegexOptions.IgnoreCase);
+            return match.Groups["alias"].Success ? match.Groups["alias"].Value : match.Groups["table"].Value;
         }
 
         public static string GetConnectionStringMySql()

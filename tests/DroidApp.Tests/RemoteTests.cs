@@ -154,7 +154,7 @@ namespace DroidApp.Tests
             Assert.Contains("#txtItemListViewItem \"Remote Milk\"", screen);
             Assert.DoesNotContain("#offlineInfo", screen);
 
-            // A table alias in the query qualifies the look-up's and the search's columns.
+            // A table alias in the query qualifies the look-ups' and the search's columns.
             App.Set("SQLQuery", "SELECT * FROM items i WHERE i.price > 0");
             device.Do("back");
             device.Do("type barcodeInput 3850001");
@@ -162,6 +162,7 @@ namespace DroidApp.Tests
             screen = Await(device, "tap btnAdvancedSearch", "#txtItemListViewItem \"Remote Milk\"");
             Assert.DoesNotContain("Remote Bag", screen);
             Assert.DoesNotContain("#offlineInfo", screen);
+            Assert.DoesNotContain("#offlineLayout", CheckProduct(App.Start(), "3850001", "Remote Milk"));
         }
 
         [Fact]
