@@ -211,6 +211,11 @@ namespace DroidApp.Tests
             Assert.Contains("snackbar: Product not found", device.Do("key txtBarcodeInput search"));
             device.Do("tap trajectoryToolbarBtn1");
             device.Do("scan 7");
+
+            // A non-numeric trim length cuts nothing.
+            App.Set("BarcodeTrimLength", "x");
+            device.Do("type txtBarcodeInput 3850002");
+            Assert.Contains("#lblProductText \"Bread\"", device.Do("key txtBarcodeInput enter"));
         }
 
         [Fact]
