@@ -128,8 +128,9 @@ namespace DroidApp.Activities
             if (SqlServerType == "MSSQL" || SqlServerType == "")
             {
                 // A five-second timeout keeps the loading dialog from blocking for the provider's
-                // default wait when the server is unreachable.
-                string connetionString = "Server=" + IPadressa + ";Database=" + BazaPodataka + ";User Id=" + ImeKorisnika + ";Password=" + Lozinka + ";Connection Timeout=5";
+                // default wait when the server is unreachable. The builder quotes a value that
+                // holds ';' or '=', so it stays one value.
+                string connetionString = new DbConnectionStringBuilder { { "Server", IPadressa }, { "Database", BazaPodataka }, { "User Id", ImeKorisnika }, { "Password", Lozinka }, { "Connection Timeout", 5 } }.ConnectionString;
 
                 ShowAlertDialog();
 
@@ -174,11 +175,11 @@ namespace DroidApp.Activities
                 {
                     string IPPrvi = IPadressa.Substring(0, IPadressa.IndexOf(':'));
                     string IPDrugi = IPadressa.Substring(IPadressa.IndexOf(':') + 1);
-                    connetionString = "server=" + IPPrvi + ";port=" + IPDrugi + ";user id=" + ImeKorisnika + ";password=" + Lozinka + ";database=" + BazaPodataka + ";SslMode=Preferred;";
+                    connetionString = new DbConnectionStringBuilder { { "server", IPPrvi }, { "port", IPDrugi }, { "user id", ImeKorisnika }, { "password", Lozinka }, { "database", BazaPodataka }, { "SslMode", "Preferred" } }.ConnectionString;
                 }
                 else
                 {
-                    connetionString = "server=" + IPadressa + ";user id=" + ImeKorisnika + ";password=" + Lozinka + ";database=" + BazaPodataka + ";SslMode=Preferred;";
+                    connetionString = new DbConnectionStringBuilder { { "server", IPadressa }, { "user id", ImeKorisnika }, { "password", Lozinka }, { "database", BazaPodataka }, { "SslMode", "Preferred" } }.ConnectionString;
                 }
 
                 ShowAlertDialog();

@@ -1,3 +1,4 @@
+using System.Data.Common;
 using System.IO;
 
 namespace DroidApp.Helpers
@@ -10,14 +11,14 @@ namespace DroidApp.Helpers
     {
         public static string GetConnectionString()
         {
-            // Values go into the string unescaped, so a ';' inside any setting would split it into
+            // The builder quotes a value that holds ';' or '=', so a setting never splits into
             // extra keys.
             var ServerIp = XmlHelpers.GetXmlData("ServerIp");
             var Database = XmlHelpers.GetXmlData("DatabaseName");
             var User = XmlHelpers.GetXmlData("DatabaseUser");
             var Pass = XmlHelpers.GetXmlData("DatabasePass");
 
-            string conn = $"Server={ServerIp};Database={Database};User Id={User};Password={Pass};";
+            string conn = new DbConnectionStringBuilder { { "Server", ServerIp }, { "Database", Database }, { "User Id", User }, { "Password", Pass } }.ConnectionString;
             return conn;
         }
 
@@ -31,7 +32,7 @@ namespace DroidApp.Helpers
             var Database = XmlHelpers.GetXmlData("DatabaseName");
             var User = XmlHelpers.GetXmlData("DatabaseUser");
             var Pass = XmlHelpers.GetXmlData("DatabasePass");
-            string conn = $"Server={ServerIp};Database={Database};User Id={User};Password={Pass};Connection Timeout={timeout.ToString()}";
+            string conn = new DbConnectionStringBuilder { { "Server", ServerIp }, { "Database", Database }, { "User Id", User }, { "Password", Pass }, { "Connection Timeout", timeout } }.ConnectionString;
             return conn;
         }
 
@@ -108,11 +109,11 @@ namespace DroidApp.Helpers
                 int count = ServerIp.IndexOf(':');
                 string server = ServerIp.Substring(0, count);
                 string port = ServerIp.Substring((count + 1));
-                conStr = $"server={server};port={port};user id={User};password={Pass};database={Database};SslMode=Preferred;";
+                conStr = new DbConnectionStringBuilder { { "server", server }, { "port", port }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" } }.ConnectionString;
             }
             else
             {
-                conStr = $"server={ServerIp};user id={User};password={Pass};database={Database};SslMode=Preferred;";
+                conStr = new DbConnectionStringBuilder { { "server", ServerIp }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" } }.ConnectionString;
             }
            
             return conStr;
@@ -135,11 +136,11 @@ namespace DroidApp.Helpers
                 int count = ServerIp.IndexOf(':');
                 string server = ServerIp.Substring(0, count);
                 string port = ServerIp.Substring((count + 1));
-                conStr = $"server={server};port={port};user id={User};password={Pass};database={Database};SslMode=Preferred;Connection Timeout={timeout.ToString()};";
+                conStr = new DbConnectionStringBuilder { { "server", server }, { "port", port }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" }, { "Connection Timeout", timeout } }.ConnectionString;
             }
             else
             {
-                conStr = $"server={ServerIp};user id={User};password={Pass};database={Database};SslMode=Preferred;Connection Timeout={timeout.ToString()};";
+                conStr = new DbConnectionStringBuilder { { "server", ServerIp }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" }, { "Connection Timeout", timeout } }.ConnectionString;
             }
             return conStr;
         }

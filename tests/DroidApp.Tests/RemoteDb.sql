@@ -3,6 +3,9 @@
 CREATE DATABASE IF NOT EXISTS stock CHARACTER SET utf8mb4;
 CREATE USER IF NOT EXISTS 'droid'@'%' IDENTIFIED BY 'droid-pw';
 GRANT ALL ON stock.* TO 'droid'@'%';
+-- A second login whose password holds ';' and '=' (the connection screen's test).
+CREATE USER IF NOT EXISTS 'droid2'@'%' IDENTIFIED BY 'pw;x=1';
+GRANT ALL ON stock.* TO 'droid2'@'%';
 -- Products the app looks up (ConfigureRemoteToLocal maps its columns).
 CREATE TABLE IF NOT EXISTS stock.items (id INT AUTO_INCREMENT PRIMARY KEY, item_name VARCHAR(100), ean VARCHAR(40),
   unit VARCHAR(10), stock_qty DECIMAL(12,3), price DECIMAL(10,2), sku VARCHAR(20));

@@ -51,6 +51,10 @@ namespace DroidApp.Tests
             device.Do("type txtLozinka wrong-" + Db.Password);
             Await(device, "tap toolbarBtnTestConnection", "dialog: Connection error - ");
             device.Do("dialog positive");
+            device.Do("type txtKorisnikIme droid2");
+            device.Do("type txtLozinka pw;x=1");
+            Await(device, "tap toolbarBtnTestConnection", "snackbar: Connected successfully");
+            device.Do("type txtKorisnikIme " + Db.User);
             device.Do("type txtLozinka " + Db.Password);
             Await(device, "key txtLozinka done", "snackbar: Connected successfully");
 
