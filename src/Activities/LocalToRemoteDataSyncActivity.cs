@@ -190,28 +190,35 @@ namespace DroidApp.Activities
                 else
                 {
                     ShowAlertDialog(GetString(Resource.String.PleaseWaitLabelText));
-                    // File generation runs off the UI thread. The dialog and toast are sent back
-                    // with RunOnUiThread.
+                    // File generation runs off the UI thread. The dialog, the toast, the mail and
+                    // a generation error are sent back with RunOnUiThread.
                     new Thread(() =>
                     {
-                        bool sendCSV = false;
-                        bool sendExcel = false;
-                        if (chBox1.Checked == true)
+                        try
                         {
-                            // Excel is generated before CSV. Each generator sets its file name
-                            // field, which SendMail(bool, bool) then reads.
-                            GenerateEXCELFile();
-                            sendExcel = true;
-                        }
-                        if (chBox2.Checked == true)
-                        {
-                            GenerateCSVFile();
-                            sendCSV = true;
-                        }
-                        RunOnUiThread(() => { DismissDialog(); });
-                        RunOnUiThread(() => { ShowFilesSavedToast(GetFilePath().AbsolutePath); });
+                            bool sendCSV = false;
+                            bool sendExcel = false;
+                            if (chBox1.Checked == true)
+                            {
+                                // Excel is generated before CSV. Each generator sets its file name
+                                // field, which SendMail(bool, bool) then reads.
+                                GenerateEXCELFile();
+                                sendExcel = true;
+                            }
+                            if (chBox2.Checked == true)
+                            {
+                                GenerateCSVFile();
+                                sendCSV = true;
+                            }
+                            RunOnUiThread(() => { DismissDialog(); });
+                            RunOnUiThread(() => { ShowFilesSavedToast(GetFilePath().AbsolutePath); });
 
-                        SendMail(sendCSV, sendExcel);
+                            RunOnUiThread(() => { SendMail(sendCSV, sendExcel); });
+                        }
+                        catch (System.Exception ex)
+                        {
+                            RunOnUiThread(() => { DismissDialog(); ShowAlert("Error", ex.Message); });
+                        }
                     }).Start();
                 }
             }

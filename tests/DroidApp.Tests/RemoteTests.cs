@@ -361,6 +361,12 @@ namespace DroidApp.Tests
             Assert.Contains("SUBJECT=Shelf A(2).csv Shelf A(2).xlsx ", RemoteTests.Await(device, "tap sendMailBtn", "intent: "));
             Assert.Equal(lines, File.ReadAllLines(Export("Shelf A(2).csv")));
             Assert.Equal(lines, Sheet(Export("Shelf A(2).xlsx")));
+
+            // A list name that can't name a file: the error is shown, and the app goes on.
+            using (var db = App.Db()) db.Execute("UPDATE List SET ListTitle = 'Aisle 3/4'");
+            device = RemoteTests.SyncScreen();
+            device.Do("check CBcsv on");
+            RemoteTests.Await(device, "tap sendMailBtn", "dialog: Error - ");
         }
 
         static string Export(string file) => Path.Combine(App.Home, "Android/data/hr.zalterex.brzainventura/files/Export", file);
