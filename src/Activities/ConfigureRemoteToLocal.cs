@@ -313,7 +313,9 @@ namespace DroidApp.Activities
             if (selectTable.Visibility == ViewStates.Visible)
             {
                 Console.WriteLine("Trenutno se prikazuje selectTable");
-                string tableName = SQLSpinerTable.SelectedItem.ToString();
+                // No table is selected when reading the table list failed before the adapter
+                // was set; the probe query then fails and shows its error.
+                string tableName = SQLSpinerTable.SelectedItem?.ToString();
                 string query = "";
                 string SqlServerType = XmlHelpers.GetXmlData("SqlServerType");
                 if (SqlServerType == "MSSQL" || SqlServerType == "")
@@ -633,11 +635,13 @@ namespace DroidApp.Activities
         }
 
         /// <summary>
-        /// Adds table names to mTableList after its "-" placeholder. Every call appends, so the
-        /// placeholder list is rebuilt only by UpdateMainView.
+        /// Rebuilds mTableList as the "-" placeholder followed by the table names, so choosing
+        /// table mode again lists each table once.
         /// </summary>
         private void GetTablesRemoteToLocal()
         {
+            mTableList.Clear();
+            mTableList.Add("-");
             string SqlServerType = XmlHelpers.GetXmlData("SqlServerType");
             if (SqlServerType == "MSSQL" || SqlServerType == "")
             {

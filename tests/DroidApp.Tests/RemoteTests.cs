@@ -69,6 +69,25 @@ namespace DroidApp.Tests
             var device = Connected();
             Open(device, "rowRemoteToLocal");
             Await(device, "tap btnRunConfigureActivity", "#btnTable");
+            // The server gone after the check: Read columns in table mode shows the error.
+            Db.Stop();
+            try
+            {
+                device.Do("tap btnTable");
+                Assert.Contains("toast: ", device.Do("tap btnParseQuery"));
+            }
+            finally
+            {
+                Db.Start();
+                // SqlClient's pool repeats a failed open for a few seconds; start it afresh, as Start does MySQL's.
+#pragma warning disable CS0618
+                System.Data.SqlClient.SqlConnection.ClearAllPools();
+#pragma warning restore CS0618
+            }
+            device.Do("tap btnSQL");
+            device.Do("tap btnTable");
+            Assert.Equal(new[] { "-", "items", "stock_count" }, Items(device, "SQLSpinerTable"));
+            device.Do("tap btnSQL");
             device.Do("tap btnTable");
             Assert.Equal(new[] { "-", "items", "stock_count" }, Items(device, "SQLSpinerTable"));
             Pick(device, "SQLSpinerTable", "items");
