@@ -208,6 +208,7 @@ namespace DroidApp.Activities
                         // If the query fails, the error is only logged, and the spinners keep
                         // whatever columns were already in the list.
                         Console.WriteLine("Exception information: {0}", ex);
+                        conn.Close();
                     }
                 }
                 else
@@ -244,6 +245,7 @@ namespace DroidApp.Activities
                     catch (Exception ex)
                     {
                         Console.WriteLine("Exception information: {0}", ex);
+                        conn.Close();
                     }
                 }
             }
@@ -679,6 +681,8 @@ namespace DroidApp.Activities
                 catch (Exception ex)
                 {
                     Console.WriteLine("Exception information: {0}", ex);
+                    Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
             else
@@ -718,6 +722,8 @@ namespace DroidApp.Activities
                 catch (Exception ex)
                 {
                     Console.WriteLine("Exception information: {0}", ex);
+                    Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
         }
@@ -778,6 +784,7 @@ namespace DroidApp.Activities
                 {
                     Console.WriteLine("Exception information: {0}", ex);
                     Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
             else
@@ -817,6 +824,7 @@ namespace DroidApp.Activities
                 {
                     Console.WriteLine("Exception information: {0}", ex);
                     Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
         }
