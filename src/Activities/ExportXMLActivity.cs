@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -480,8 +481,8 @@ namespace DroidApp.Activities
 
         /// <summary>
         /// Import reads the three sections by the same tag names SaveXml writes; if a section
-        /// appears more than once, the last one wins, and a missing child element throws, so
-        /// nothing is stored.
+        /// appears more than once, the last one wins, and a missing section or child element
+        /// throws, so nothing is stored.
         /// </summary>
         private async void ReadXML(FileResult fileResult) 
         {
@@ -512,6 +513,13 @@ namespace DroidApp.Activities
 
                 var streamReader = await fileResult.OpenReadAsync();
                 System.Xml.Linq.XDocument xDoc = System.Xml.Linq.XDocument.Load(streamReader);
+
+                // A file that lacks a whole section is refused like one that lacks an element, so
+                // no setting is blanked.
+                if (!xDoc.Descendants("SettingSQLProperties").Any() || !xDoc.Descendants("SettingRemoteToLocal").Any() || !xDoc.Descendants("SettingLocalToRemote").Any())
+                {
+                    throw new XmlException("A settings section is missing.");
+                }
 
                 foreach (System.Xml.Linq.XElement element in xDoc.Descendants("SettingSQLProperties"))
                 {

@@ -206,6 +206,14 @@ namespace DroidApp.Tests
             device.Do("tap btnImportSettings");
             Assert.Contains("snackbar: Wrong file type.", device.Do("pick " + Path.Combine(App.Home, "incomplete.xml")));
             Assert.Equal("10.1.1.5", App.Setting("ServerIp"));
+
+            // A file without a whole section is refused too, and nothing is blanked.
+            incomplete = new XDocument(doc);
+            incomplete.Root.Element("SettingLocalToRemote").Remove();
+            incomplete.Save(Path.Combine(App.Home, "nosection.xml"));
+            device.Do("tap btnImportSettings");
+            Assert.Contains("snackbar: Wrong file type.", device.Do("pick " + Path.Combine(App.Home, "nosection.xml")));
+            Assert.Equal("Stock", App.Setting("RemoteTableName"));
         }
 
         static int Row(string screen, string name) =>
