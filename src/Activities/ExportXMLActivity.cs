@@ -353,8 +353,7 @@ namespace DroidApp.Activities
                     ShowAlert(titleError_Label, e.Message);
                 }
 
-                // On an exception the stream is left open, because Close is reached only on the
-                // success path.
+                // The stream is closed in finally, after a write error as well.
                 var file = new FileStream(wholePath, FileMode.Create);
                 var serializer = Android.Util.Xml.NewSerializer();
                 try
@@ -466,9 +465,13 @@ namespace DroidApp.Activities
                 {
                     var titleError_Label = GetString(Resource.String.GeneralErrorAlert);
                     ShowAlert(titleError_Label, e.Message);
+                    return;
                 }
-                // This runs even when the inner catch has already shown a write error, so the
-                // saved-at message can appear next to a failure alert.
+                finally
+                {
+                    file.Close();
+                }
+                // Reached only when the file was written; a write error returns after its alert.
                 InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.fileSavedAt_ExportXml) + " " + directoryPath, null, ScreenLayout, Color.White, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
                 
             }
@@ -511,7 +514,7 @@ namespace DroidApp.Activities
             try
             {
 
-                var streamReader = await fileResult.OpenReadAsync();
+                using var streamReader = await fileResult.OpenReadAsync();
                 System.Xml.Linq.XDocument xDoc = System.Xml.Linq.XDocument.Load(streamReader);
 
                 // A file that lacks a whole section is refused like one that lacks an element, so
