@@ -593,6 +593,11 @@ namespace DroidApp.Activities
                 ColumnDeviceID = XmlHelpers.GetXmlData("RemoteColumnDeviceID"); ;//Naziv za kolonu device-a u remote bazi podataka
                 ColumnListName = XmlHelpers.GetXmlData("RemoteColumnListName"); ;//Naziv za kolonu naziva inventure u remote bazi podataka.
                 ColumnListProductCode = XmlHelpers.GetXmlData("RemoteColumnProductCode"); ;//Naziv za kolonu sifre proizvoda u remote bazi podataka.
+                // An optional column left unset is left out of the insert, as "-" is.
+                if (ColumnDateTime == "") { ColumnDateTime = "-"; }
+                if (ColumnDeviceID == "") { ColumnDeviceID = "-"; }
+                if (ColumnListName == "") { ColumnListName = "-"; }
+                if (ColumnListProductCode == "") { ColumnListProductCode = "-"; }
 
                 // Quantity, barcode and table must be configured. Otherwise the admin notice is
                 // shown and nothing is sent.
@@ -657,9 +662,9 @@ namespace DroidApp.Activities
 
                                     //kolone u koje se upisuje
                                     string columns = "";
-                                    // A column configured as "-" is left out of the insert. For
-                                    // example, with the device column set to "-" and the others
-                                    // named, the list starts with the date column:
+                                    // A column configured as "-" (or left unset) is left out of
+                                    // the insert. For example, with the device column set to "-"
+                                    // and the others named, the list starts with the date column:
                                     // "Date,Qty,Barcode,ListName,Code".
                                     if (ColumnDeviceID != "-") { columns = columns + c1 + ","; }
                                     if (ColumnDateTime != "-") { columns = columns + c2 + ","; }

@@ -259,6 +259,11 @@ namespace DroidApp.Tests
             using (var db = App.Db())
                 Assert.Equal(3, db.Table<ListDetails>().Count());
             Assert.Equal("LocalToRemoteDataSyncActivity", device.Top.GetType().Name);
+
+            // Optional columns left unset are left out as well.
+            App.Set("RemoteColumnListName", "", "RemoteColumnProductCode", "");
+            Await(device, "tap saveToRemoteServer", "snackbar: Sent 3 products");
+            Assert.Equal(6, Db.Rows("SELECT qty FROM stock_count").Count);
         }
 
         // ---- helpers ----
