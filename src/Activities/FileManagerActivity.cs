@@ -190,7 +190,8 @@ namespace DroidApp.Activities
 
                         //Odvajanje filtera za xlsx, xls, csv
 
-                        string pSegment = Android.Net.Uri.Parse(path).LastPathSegment.Split('.')[1].ToLower();  //<< obavezno '.' 
+                        // The type is the text after the last dot; a name without one has none.
+                        string pSegment = System.IO.Path.GetExtension(path).TrimStart('.').ToLower();
 
 
 

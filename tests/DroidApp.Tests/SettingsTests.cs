@@ -225,7 +225,7 @@ namespace DroidApp.Tests
             var device = App.Fresh();
             var folder = Path.Combine(App.Home, "Download");
             Directory.CreateDirectory(Path.Combine(folder, "old"));
-            foreach (var name in new[] { "items.csv", "notes.txt", "prices.xlsx" }) File.WriteAllText(Path.Combine(folder, name), "1");
+            foreach (var name in new[] { "items.csv", "notes.txt", "prices.xlsx", "old/README", "old/stock.2024.csv" }) File.WriteAllText(Path.Combine(folder, name), "1");
 
             var screen = device.Do("start FileManagerActivity INTENT_MODE=1 INRENT_FILE_TYPE=csv");
             Assert.Contains("#txtPathText \"" + App.Home + "\"", screen);
@@ -246,6 +246,13 @@ namespace DroidApp.Tests
             Assert.Contains("FILE_PATH=" + Path.Combine(folder, "prices.xlsx"), device.Do("item fileListView " + Row(screen, "prices.xlsx")));
             device.Do("start FileManagerActivity INTENT_MODE=1 INRENT_FILE_TYPE=csv");
             Assert.Contains("result: Canceled", device.Do("back"));
+
+            // The type is the text after the last dot; a name without a dot is the wrong type.
+            screen = device.Do("start FileManagerActivity INTENT_MODE=1 INRENT_FILE_TYPE=csv");
+            screen = device.Do("item fileListView " + Row(screen, "Download"));
+            screen = device.Do("item fileListView " + Row(screen, "old"));
+            Assert.Contains("snackbar: Wrong file type.", device.Do("item fileListView " + Row(screen, "README")));
+            Assert.Contains("FILE_PATH=" + Path.Combine(folder, "old", "stock.2024.csv"), device.Do("item fileListView " + Row(screen, "stock.2024.csv")));
         }
 
         [Fact]
