@@ -117,6 +117,10 @@ namespace DroidApp.Activities
 
             pathScrollView = FindViewById<HorizontalScrollView>(Resource.Id.pathScrollView);
             pathScrollView.HorizontalScrollBarEnabled = false;
+            // Subscribed once here; each listing's layout change scrolls the path to its end.
+            pathScrollView.LayoutChange += (s, e) => {
+                pathScrollView.FullScroll(Android.Views.FocusSearchDirection.Right);
+            };
 
 
             btnSaveFolder = FindViewById<FloatingActionButton>(Resource.Id.btnSaveFolder);
@@ -243,6 +247,7 @@ namespace DroidApp.Activities
             catch (System.Exception ex)
             {
                 string message = ex.Message;
+                Toast.MakeText(this, message, ToastLength.Long).Show();
             }
         }
 
@@ -259,12 +264,6 @@ namespace DroidApp.Activities
                 
                 curFolder = f;
                 txtPathText.Text = f.Path;
-
-                // A new handler is added on every listing, so the handlers pile up as the user
-                // navigates.
-                pathScrollView.LayoutChange += (s, e) => {
-                    pathScrollView.FullScroll(Android.Views.FocusSearchDirection.Right);
-                };
 
                 var fileListing = new List<System.IO.FileSystemInfo>();
 
