@@ -289,7 +289,7 @@ namespace DroidApp.Activities
         }
         /// <summary>
         /// Runs on the UI thread after a good check, so the query blocks the screen while it runs.
-        /// Failures are only written to the console, which leaves the table spinner empty.
+        /// A failure is shown in a toast and leaves the table spinner empty.
         /// </summary>
         private void GetTablesRemoteToLocal(string connetionString)
         {
@@ -336,6 +336,8 @@ namespace DroidApp.Activities
                 catch (System.Exception ex)
                 {
                     System.Console.WriteLine("Exception information: {0}", ex);
+                    Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    sqlconn.Close();
                 }
             }
             else
@@ -378,6 +380,8 @@ namespace DroidApp.Activities
                 catch (System.Exception ex)
                 {
                     System.Console.WriteLine("Exception information: {0}", ex);
+                    Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    sqlconn.Close();
                 }
             }
 
@@ -444,6 +448,11 @@ namespace DroidApp.Activities
                 catch (System.Exception ex)
                 {
                     System.Console.WriteLine("Exception information: {0}", ex);
+                    sqlconn.Close();
+                    // No columns of another table stay on offer.
+                    mColumnList.Clear();
+                    mColumnList.Add("-");
+                    mColumnListToSpiner();
                 }
             }
             else
@@ -491,6 +500,11 @@ namespace DroidApp.Activities
                 catch (System.Exception ex)
                 {
                     System.Console.WriteLine("Exception information: {0}", ex);
+                    sqlconn.Close();
+                    // No columns of another table stay on offer.
+                    mColumnList.Clear();
+                    mColumnList.Add("-");
+                    mColumnListToSpiner();
                 }
             }
 
