@@ -208,6 +208,7 @@ namespace DroidApp.Activities
                         // If the query fails, the error is only logged, and the spinners keep
                         // whatever columns were already in the list.
                         Console.WriteLine("Exception information: {0}", ex);
+                        conn.Close();
                     }
                 }
                 else
@@ -244,6 +245,7 @@ namespace DroidApp.Activities
                     catch (Exception ex)
                     {
                         Console.WriteLine("Exception information: {0}", ex);
+                        conn.Close();
                     }
                 }
             }
@@ -313,7 +315,9 @@ namespace DroidApp.Activities
             if (selectTable.Visibility == ViewStates.Visible)
             {
                 Console.WriteLine("Trenutno se prikazuje selectTable");
-                string tableName = SQLSpinerTable.SelectedItem.ToString();
+                // No table is selected when reading the table list failed before the adapter
+                // was set; the probe query then fails and shows its error.
+                string tableName = SQLSpinerTable.SelectedItem?.ToString();
                 string query = "";
                 string SqlServerType = XmlHelpers.GetXmlData("SqlServerType");
                 if (SqlServerType == "MSSQL" || SqlServerType == "")
@@ -633,11 +637,13 @@ namespace DroidApp.Activities
         }
 
         /// <summary>
-        /// Adds table names to mTableList after its "-" placeholder. Every call appends, so the
-        /// placeholder list is rebuilt only by UpdateMainView.
+        /// Rebuilds mTableList as the "-" placeholder followed by the table names, so choosing
+        /// table mode again lists each table once.
         /// </summary>
         private void GetTablesRemoteToLocal()
         {
+            mTableList.Clear();
+            mTableList.Add("-");
             string SqlServerType = XmlHelpers.GetXmlData("SqlServerType");
             if (SqlServerType == "MSSQL" || SqlServerType == "")
             {
@@ -675,6 +681,8 @@ namespace DroidApp.Activities
                 catch (Exception ex)
                 {
                     Console.WriteLine("Exception information: {0}", ex);
+                    Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
             else
@@ -714,6 +722,8 @@ namespace DroidApp.Activities
                 catch (Exception ex)
                 {
                     Console.WriteLine("Exception information: {0}", ex);
+                    Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
         }
@@ -774,6 +784,7 @@ namespace DroidApp.Activities
                 {
                     Console.WriteLine("Exception information: {0}", ex);
                     Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
             else
@@ -813,6 +824,7 @@ namespace DroidApp.Activities
                 {
                     Console.WriteLine("Exception information: {0}", ex);
                     Toast.MakeText(this, ex.Message, ToastLength.Short).Show();
+                    conn.Close();
                 }
             }
         }

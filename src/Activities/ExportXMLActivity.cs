@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -352,8 +353,7 @@ namespace DroidApp.Activities
                     ShowAlert(titleError_Label, e.Message);
                 }
 
-                // On an exception the stream is left open, because Close is reached only on the
-                // success path.
+                // The stream is closed in finally, after a write error as well.
                 var file = new FileStream(wholePath, FileMode.Create);
                 var serializer = Android.Util.Xml.NewSerializer();
                 try
@@ -465,9 +465,13 @@ namespace DroidApp.Activities
                 {
                     var titleError_Label = GetString(Resource.String.GeneralErrorAlert);
                     ShowAlert(titleError_Label, e.Message);
+                    return;
                 }
-                // This runs even when the inner catch has already shown a write error, so the
-                // saved-at message can appear next to a failure alert.
+                finally
+                {
+                    file.Close();
+                }
+                // Reached only when the file was written; a write error returns after its alert.
                 InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.fileSavedAt_ExportXml) + " " + directoryPath, null, ScreenLayout, Color.White, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
                 
             }
@@ -480,8 +484,8 @@ namespace DroidApp.Activities
 
         /// <summary>
         /// Import reads the three sections by the same tag names SaveXml writes; if a section
-        /// appears more than once, the last one wins, and a missing child element throws, so
-        /// nothing is stored.
+        /// appears more than once, the last one wins, and a missing section or child element
+        /// throws, so nothing is stored.
         /// </summary>
         private async void ReadXML(FileResult fileResult) 
         {
@@ -510,8 +514,15 @@ namespace DroidApp.Activities
             try
             {
 
-                var streamReader = await fileResult.OpenReadAsync();
+                using var streamReader = await fileResult.OpenReadAsync();
                 System.Xml.Linq.XDocument xDoc = System.Xml.Linq.XDocument.Load(streamReader);
+
+                // A file that lacks a whole section is refused like one that lacks an element, so
+                // no setting is blanked.
+                if (!xDoc.Descendants("SettingSQLProperties").Any() || !xDoc.Descendants("SettingRemoteToLocal").Any() || !xDoc.Descendants("SettingLocalToRemote").Any())
+                {
+                    throw new XmlException("A settings section is missing.");
+                }
 
                 foreach (System.Xml.Linq.XElement element in xDoc.Descendants("SettingSQLProperties"))
                 {

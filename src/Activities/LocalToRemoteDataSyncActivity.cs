@@ -190,28 +190,35 @@ namespace DroidApp.Activities
                 else
                 {
                     ShowAlertDialog(GetString(Resource.String.PleaseWaitLabelText));
-                    // File generation runs off the UI thread. The dialog and toast are sent back
-                    // with RunOnUiThread.
+                    // File generation runs off the UI thread. The dialog, the toast, the mail and
+                    // a generation error are sent back with RunOnUiThread.
                     new Thread(() =>
                     {
-                        bool sendCSV = false;
-                        bool sendExcel = false;
-                        if (chBox1.Checked == true)
+                        try
                         {
-                            // Excel is generated before CSV. Each generator sets its file name
-                            // field, which SendMail(bool, bool) then reads.
-                            GenerateEXCELFile();
-                            sendExcel = true;
-                        }
-                        if (chBox2.Checked == true)
-                        {
-                            GenerateCSVFile();
-                            sendCSV = true;
-                        }
-                        RunOnUiThread(() => { DismissDialog(); });
-                        RunOnUiThread(() => { ShowFilesSavedToast(GetFilePath().AbsolutePath); });
+                            bool sendCSV = false;
+                            bool sendExcel = false;
+                            if (chBox1.Checked == true)
+                            {
+                                // Excel is generated before CSV. Each generator sets its file name
+                                // field, which SendMail(bool, bool) then reads.
+                                GenerateEXCELFile();
+                                sendExcel = true;
+                            }
+                            if (chBox2.Checked == true)
+                            {
+                                GenerateCSVFile();
+                                sendCSV = true;
+                            }
+                            RunOnUiThread(() => { DismissDialog(); });
+                            RunOnUiThread(() => { ShowFilesSavedToast(GetFilePath().AbsolutePath); });
 
-                        SendMail(sendCSV, sendExcel);
+                            RunOnUiThread(() => { SendMail(sendCSV, sendExcel); });
+                        }
+                        catch (System.Exception ex)
+                        {
+                            RunOnUiThread(() => { DismissDialog(); ShowAlert("Error", ex.Message); });
+                        }
                     }).Start();
                 }
             }
@@ -586,6 +593,11 @@ namespace DroidApp.Activities
                 ColumnDeviceID = XmlHelpers.GetXmlData("RemoteColumnDeviceID"); ;//Naziv za kolonu device-a u remote bazi podataka
                 ColumnListName = XmlHelpers.GetXmlData("RemoteColumnListName"); ;//Naziv za kolonu naziva inventure u remote bazi podataka.
                 ColumnListProductCode = XmlHelpers.GetXmlData("RemoteColumnProductCode"); ;//Naziv za kolonu sifre proizvoda u remote bazi podataka.
+                // An optional column left unset is left out of the insert, as "-" is.
+                if (ColumnDateTime == "") { ColumnDateTime = "-"; }
+                if (ColumnDeviceID == "") { ColumnDeviceID = "-"; }
+                if (ColumnListName == "") { ColumnListName = "-"; }
+                if (ColumnListProductCode == "") { ColumnListProductCode = "-"; }
 
                 // Quantity, barcode and table must be configured. Otherwise the admin notice is
                 // shown and nothing is sent.
@@ -650,9 +662,9 @@ namespace DroidApp.Activities
 
                                     //kolone u koje se upisuje
                                     string columns = "";
-                                    // A column configured as "-" is left out of the insert. For
-                                    // example, with the device column set to "-" and the others
-                                    // named, the list starts with the date column:
+                                    // A column configured as "-" (or left unset) is left out of
+                                    // the insert. For example, with the device column set to "-"
+                                    // and the others named, the list starts with the date column:
                                     // "Date,Qty,Barcode,ListName,Code".
                                     if (ColumnDeviceID != "-") { columns = columns + c1 + ","; }
                                     if (ColumnDateTime != "-") { columns = columns + c2 + ","; }

@@ -51,6 +51,10 @@ namespace DroidApp.Tests
             device.Do("type txtLozinka wrong-" + Db.Password);
             Await(device, "tap toolbarBtnTestConnection", "dialog: Connection error - ");
             device.Do("dialog positive");
+            device.Do("type txtKorisnikIme droid2");
+            device.Do("type txtLozinka pw;x=1");
+            Await(device, "tap toolbarBtnTestConnection", "snackbar: Connected successfully");
+            device.Do("type txtKorisnikIme " + Db.User);
             device.Do("type txtLozinka " + Db.Password);
             Await(device, "key txtLozinka done", "snackbar: Connected successfully");
 
@@ -65,6 +69,25 @@ namespace DroidApp.Tests
             var device = Connected();
             Open(device, "rowRemoteToLocal");
             Await(device, "tap btnRunConfigureActivity", "#btnTable");
+            // The server gone after the check: Read columns in table mode shows the error.
+            Db.Stop();
+            try
+            {
+                device.Do("tap btnTable");
+                Assert.Contains("toast: ", device.Do("tap btnParseQuery"));
+            }
+            finally
+            {
+                Db.Start();
+                // SqlClient's pool repeats a failed open for a few seconds; start it afresh, as Start does MySQL's.
+#pragma warning disable CS0618
+                System.Data.SqlClient.SqlConnection.ClearAllPools();
+#pragma warning restore CS0618
+            }
+            device.Do("tap btnSQL");
+            device.Do("tap btnTable");
+            Assert.Equal(new[] { "-", "items", "stock_count" }, Items(device, "SQLSpinerTable"));
+            device.Do("tap btnSQL");
             device.Do("tap btnTable");
             Assert.Equal(new[] { "-", "items", "stock_count" }, Items(device, "SQLSpinerTable"));
             Pick(device, "SQLSpinerTable", "items");
@@ -246,6 +269,11 @@ namespace DroidApp.Tests
             using (var db = App.Db())
                 Assert.Equal(3, db.Table<ListDetails>().Count());
             Assert.Equal("LocalToRemoteDataSyncActivity", device.Top.GetType().Name);
+
+            // Optional columns left unset are left out as well.
+            App.Set("RemoteColumnListName", "", "RemoteColumnProductCode", "");
+            Await(device, "tap saveToRemoteServer", "snackbar: Sent 3 products");
+            Assert.Equal(6, Db.Rows("SELECT qty FROM stock_count").Count);
         }
 
         // ---- helpers ----
@@ -367,6 +395,12 @@ namespace DroidApp.Tests
             Assert.Contains("SUBJECT=Shelf A(2).csv Shelf A(2).xlsx ", RemoteTests.Await(device, "tap sendMailBtn", "intent: "));
             Assert.Equal(lines, File.ReadAllLines(Export("Shelf A(2).csv")));
             Assert.Equal(lines, Sheet(Export("Shelf A(2).xlsx")));
+
+            // A list name that can't name a file: the error is shown, and the app goes on.
+            using (var db = App.Db()) db.Execute("UPDATE List SET ListTitle = 'Aisle 3/4'");
+            device = RemoteTests.SyncScreen();
+            device.Do("check CBcsv on");
+            RemoteTests.Await(device, "tap sendMailBtn", "dialog: Error - ");
         }
 
         static string Export(string file) => Path.Combine(App.Home, "Android/data/hr.zalterex.brzainventura/files/Export", file);
