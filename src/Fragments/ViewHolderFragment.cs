@@ -16,8 +16,8 @@ namespace DroidApp.Fragments
 
             // The pages are children of this screen, so they live in its child fragment manager.
             TabAdapter adapter = new TabAdapter(ChildFragmentManager);
-            adapter.AddFragment(new _testFragment2(), GetString(Resource.String.FragTabs1));
-            adapter.AddFragment(new _testFragment3(), GetString(Resource.String.FragTabs2));
+            adapter.AddFragment(new ProductImportFragment(), GetString(Resource.String.FragTabs1));
+            adapter.AddFragment(new NewProductFragment(), GetString(Resource.String.FragTabs2));
 
             ViewPager viewPager = view.FindViewById<ViewPager>(Resource.Id.viewPager);
             viewPager.Adapter = adapter;

@@ -17,7 +17,7 @@ namespace DroidApp.Fragments
     /// <summary>
     /// Form that adds a single product by hand to the local database.
     /// </summary>
-    public class _testFragment3 : AndroidX.Fragment.App.Fragment
+    public class NewProductFragment : AndroidX.Fragment.App.Fragment
     {
         #region controls
         EditText txtbarcode, txtProizvod, txtJedinicaMjere, txtKolicina, txtCijena, txtProizvodCode;

@@ -33,7 +33,7 @@ namespace DroidApp.Fragments
     /// Fragment that imports a product list from a CSV or Excel file into the local database,
     /// replacing every existing Product row.
     /// </summary>
-    public class _testFragment2 : AndroidX.Fragment.App.Fragment
+    public class ProductImportFragment : AndroidX.Fragment.App.Fragment
     {
         #region Controls
 
