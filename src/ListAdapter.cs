@@ -39,10 +39,10 @@ namespace DroidApp
         public int positionInList;
         public int lastPositionInList;
         public bool isLongClickON;
-        Fragments.Fragment1 myFragment;
+        Fragments.ListsFragment myFragment;
         public Context context;
 
-        public ListAdapter(List<DroidApp.DataModel.List> inventura, Fragments.Fragment1 myFragment, Context context) : base(inventura)
+        public ListAdapter(List<DroidApp.DataModel.List> inventura, Fragments.ListsFragment myFragment, Context context) : base(inventura)
         {
             mListInventura = inventura;
             this.myFragment = myFragment;

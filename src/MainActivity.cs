@@ -36,7 +36,7 @@ namespace DroidApp
     [Activity(Label = "@string/ApplicationName", Theme = "@style/AppTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainActivity : AndroidX.AppCompat.App.AppCompatActivity, FragmentManager.IOnBackStackChangedListener
     {
-        readonly AndroidX.Fragment.App.Fragment fragment1 = new Fragment1();
+        readonly AndroidX.Fragment.App.Fragment listsFragment = new ListsFragment();
 
         /// <summary>
         /// The schema version stamped into Settings.xml. Changing it makes every existing file be
@@ -608,7 +608,7 @@ namespace DroidApp
             bool itemsFragment = topFrag is ItemsFragment;
             if (topFrag != null)
             {
-                if (topFrag is Fragment1)
+                if (topFrag is ListsFragment)
                 {
                     SetMenuchecked(1);
                     mainMenuTitle.Text = title1;
@@ -745,7 +745,7 @@ namespace DroidApp
                 switch (e.MenuItem.ItemId)
                 {
                     case Resource.Id.menu_tasks:
-                        targetFragment = new Fragment1();
+                        targetFragment = new ListsFragment();
                         newTitle = title1;
                         restoreOldTitle = false;
                         break;
@@ -830,15 +830,15 @@ namespace DroidApp
         {
             AndroidX.Fragment.App.Fragment topFrag = mFragmentManager.FindFragmentByTag("TopFragment");
 
-            if (!(topFrag is Fragment1) && !IsSyncInProgres)
+            if (!(topFrag is ListsFragment) && !IsSyncInProgres)
             {
                 navigationView.Menu.PerformIdentifierAction(Resource.Id.menu_tasks, 0);
             }
-            else if (topFrag is Fragment1 && !IsSyncInProgres)
+            else if (topFrag is ListsFragment && !IsSyncInProgres)
             {
                 showCloseAppDialog();
             }
-            else if (!(topFrag is Fragment1) && IsSyncInProgres)
+            else if (!(topFrag is ListsFragment) && IsSyncInProgres)
             {
                 Toast.MakeText(this, "Sinkronizacija u tijku!", ToastLength.Long).Show();
             }

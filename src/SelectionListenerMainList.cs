@@ -17,14 +17,14 @@ namespace DroidApp
         Android.App.Activity activity;
         SelectionBehavior selectionBehavior;
 
-        Fragment1 myFragment;
+        ListsFragment myFragment;
 
         /// <summary>
         /// Holds the last position reported, whether it was selected or deselected.
         /// </summary>
         int pos;
 
-        public SelectionListenerMainList(Activity activity, SelectionBehavior selectionBehavior, Fragment1 myFragment)
+        public SelectionListenerMainList(Activity activity, SelectionBehavior selectionBehavior, ListsFragment myFragment)
         {
             callback = new SelectionCallbackMainList(selectionBehavior);
             this.activity = activity;

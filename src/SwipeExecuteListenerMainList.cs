@@ -18,9 +18,9 @@ namespace DroidApp
         /// </summary>
         public ListAdapter listAdapter;
 
-        Fragment1 myFragment;
+        ListsFragment myFragment;
 
-        public SwipeExecuteListenerMainList(ListViewAdapter adapter, Fragment1 myFragment)
+        public SwipeExecuteListenerMainList(ListViewAdapter adapter, ListsFragment myFragment)
         {
             listViewAdapter = adapter;
             this.myFragment = myFragment;

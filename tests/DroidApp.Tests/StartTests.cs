@@ -89,7 +89,7 @@ namespace DroidApp.Tests
                 Assert.Contains(item, screen);
             Assert.Contains("\"v 1.0\"", screen);
             device.Do("menu menu_tasks");
-            Assert.Equal("Fragment1", device.Top.GetType().Name == "MainActivity"
+            Assert.Equal("ListsFragment", device.Top.GetType().Name == "MainActivity"
                 ? ((AndroidX.AppCompat.App.AppCompatActivity)device.Top).SupportFragmentManager.FindFragmentByTag("TopFragment").GetType().Name : "");
 
             screen = device.Do("back");

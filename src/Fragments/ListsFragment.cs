@@ -24,7 +24,7 @@ using Android.Media;
 namespace DroidApp.Fragments
 {
     [Android.Runtime.Preserve(AllMembers = true)]
-    public class Fragment1 : AndroidX.Fragment.App.Fragment
+    public class ListsFragment : AndroidX.Fragment.App.Fragment
     {
         #region deklaracija varijabli
         //fragment1 tj prvi fragment u tabu
