@@ -156,11 +156,11 @@ namespace DroidApp
 
             // Runtime permission prompts only exist from API 23 on. Earlier versions grant
             // manifest permissions at install time.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
-                if (CheckSelfPermission(Manifest.Permission_group.Storage) != (int)Permission.Granted
-                    || CheckSelfPermission(Manifest.Permission_group.Camera) != (int)Permission.Granted
-                    || CheckSelfPermission(Manifest.Permission_group.Location) != (int)Permission.Granted)
+                if (CheckSelfPermission(Manifest.Permission_group.Storage) != Permission.Granted
+                    || CheckSelfPermission(Manifest.Permission_group.Camera) != Permission.Granted
+                    || CheckSelfPermission(Manifest.Permission_group.Location) != Permission.Granted)
                 {
                     RequestPermissions(PermissionsNeeded, RequestPermissionsId);
                 }

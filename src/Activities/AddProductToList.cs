@@ -399,7 +399,7 @@ namespace DroidApp.Activities
 
         private void GetCameraPermission()
         {
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 // This check passes a permission group name, not
                 // Android.Manifest.Permission.Camera. The scan starts only from the permission
@@ -832,7 +832,7 @@ namespace DroidApp.Activities
                                 errCounter++;
                                 return;
                             }
-                            catch (SocketException e) when (e.ErrorCode == 10051)
+                            catch (SocketException e) when (e.ErrorCode == (int)SocketError.NetworkUnreachable)
                             {
                                 string outPutErr = GetString(Resource.String.mssql_login_error);
                                 errCounter++;

@@ -213,7 +213,7 @@ namespace DroidApp.Activities
                             RunOnUiThread(() => { SetErrorText(errorText); });
                             connectionOk = false;
                         }
-                        catch (System.Net.Sockets.SocketException ex) when ((int)ex.SocketErrorCode == 10051)
+                        catch (System.Net.Sockets.SocketException ex) when (ex.SocketErrorCode == System.Net.Sockets.SocketError.NetworkUnreachable)
                         {
                             String errorText = GetString(Resource.String.configureConnection_error_serverNetwork);
                             RunOnUiThread(() => { SetErrorText(errorText); });

@@ -90,7 +90,7 @@ namespace DroidApp.Activities
             txtCijena.TextChanged += (a, b) => { if (input_layout_price != null) { input_layout_price.Error = null; input_layout_price.ErrorEnabled = false; } };
             txtCijena.EditorAction += TxtCijena_EditorAction;
 
-            if (INTENT_MODE == 2)
+            if (INTENT_MODE == (int)DataInputModeEnum.Edit)
             {
                 LoadSelectedItem();
             }
@@ -110,7 +110,7 @@ namespace DroidApp.Activities
 
         private void BtnInsertNewItem_Click(object sender, EventArgs e)
         {
-            if (INTENT_MODE == 2)
+            if (INTENT_MODE == (int)DataInputModeEnum.Edit)
             {
                 UpdateItem();
             }
@@ -146,7 +146,7 @@ namespace DroidApp.Activities
         {
             if (e.ActionId == Android.Views.InputMethods.ImeAction.Done)
             {
-                if (INTENT_MODE == 2)
+                if (INTENT_MODE == (int)DataInputModeEnum.Edit)
                 {
                     UpdateItem();
                 }
@@ -409,7 +409,7 @@ namespace DroidApp.Activities
         private void GetCameraPermission()
         {
             // Below API 23 permissions are granted at install, so the scan starts at once.
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 // This checks the camera permission-group string, while the request below asks for
                 // Manifest.Permission.Camera. When the check reports granted, no request is made

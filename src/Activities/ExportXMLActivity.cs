@@ -154,7 +154,7 @@ namespace DroidApp.Activities
 
 
             // -----------------Versija android ispod 4.4----------------------------
-            if (sdk < 19)
+            if (sdk < ((int)Android.OS.BuildVersionCodes.Kitkat))
             {
                 Java.IO.File newDirectory = new Java.IO.File(Android.OS.Environment.ExternalStorageDirectory + "/Documents");
                 bool isCreated = true;
@@ -265,15 +265,15 @@ namespace DroidApp.Activities
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            // A result code of -1 is Result.Ok. Code 501 returns a folder path that is read but
+            // Code 501 returns a folder path that is read but
             // not used; code 502 passes the returned path to SaveXml as the directory.
-            if ((int)resultCode == -1 && requestCode == 501)
+            if (resultCode == Result.Ok && requestCode == 501)
             {
                 string folderPath = data.GetStringExtra("FILE_PATH");
                 return;
             }
 
-            if ((int)resultCode == -1 && requestCode == 502)
+            if (resultCode == Result.Ok && requestCode == 502)
             {
                 string filePath = data.GetStringExtra("FILE_PATH");
                 Android.Net.Uri fileUri = Android.Net.Uri.Parse(filePath);

@@ -48,7 +48,7 @@ namespace DroidApp.Activities
         /// </summary>
         private void GetStoragePermission()
         {
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 if (CheckSelfPermission("android.permission-group.STORAGE") != Android.Content.PM.Permission.Granted)
                 {

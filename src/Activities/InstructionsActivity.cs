@@ -134,7 +134,7 @@ namespace DroidApp.Activities
         {
             // SetStatusBarColor and DrawsSystemBarBackgrounds need API level 21, so older devices
             // keep the default status bar.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 Android.Views.Window window = this.Window;
                 window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);

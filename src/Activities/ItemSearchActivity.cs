@@ -570,7 +570,7 @@ namespace DroidApp.Activities
 
                         System.Console.WriteLine("EXCEPTION INFO (e3): " + e4);
                     }
-                    catch (SocketException e5) when (e5.ErrorCode == 10051)
+                    catch (SocketException e5) when (e5.ErrorCode == (int)SocketError.NetworkUnreachable)
                     {
 
                         string text = GetString(Resource.String.dbError);

@@ -128,7 +128,7 @@ namespace DroidApp.Activities
         {
             // On API 23 and above the request result arrives in OnRequestPermissionsResult, which
             // starts SendMail when the first entry is granted.
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 if (CheckSelfPermission("android.permission-group.STORAGE") !=
                     Permission.Granted)

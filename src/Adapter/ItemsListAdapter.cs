@@ -108,7 +108,7 @@ namespace DroidApp.Adapter
                 Intent intent = new Intent(mainLayout.Context, typeof(EnterNewItemActivity));
                 // Mode 2 tells EnterNewItemActivity to edit the product whose id is passed in
                 // SELECTED_ITEM_ID.
-                intent.PutExtra("INTENT_MODE", 2);
+                intent.PutExtra("INTENT_MODE", (int)DataInputModeEnum.Edit);
                 intent.PutExtra("SELECTED_ITEM_ID", mItemsList[position].ProductId);
                 mainLayout.Context.StartActivity(intent);
 

@@ -192,7 +192,7 @@ namespace DroidApp.Fragments
         {
             // Runtime permission checks only exist on API 23 and up. Older devices get the
             // permission at install time and scan straight away.
-            if ((int)Build.VERSION.SdkInt >= 23)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 // The check passes the camera permission group name, not the permission itself, so
                 // it can report not granted even after the camera permission was given. If the
@@ -557,7 +557,7 @@ namespace DroidApp.Fragments
 							string wrongDatabase = GetString(Resource.String.str_IncorectDatabase);
 							procesError++;
 						}
-						catch (SocketException e) when (e.ErrorCode == 10051)
+						catch (SocketException e) when (e.ErrorCode == (int)SocketError.NetworkUnreachable)
 						{
 							Console.WriteLine("SocketException: " + e);
 							string wrongDatabase = GetString(Resource.String.str_IncorectDatabase);

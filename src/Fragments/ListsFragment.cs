@@ -255,7 +255,7 @@ namespace DroidApp.Fragments
         {
             // A zero delay returns an already completed task, so the check below runs at once,
             // during OnResume.
-            await Task.Delay(000);
+            await Task.Delay(0);
             // The list reloads only after returning from an add, open, rename or upload screen, or
             // when the sync activity has set its static status. All flags are cleared afterwards,
             // so the next resume does not reload again.

@@ -44,7 +44,7 @@ namespace DroidApp.Helpers
             if (mView != null)
             {
                 InputMethodManager inputMethodManager = (InputMethodManager)((Context)mActivity).GetSystemService(Context.InputMethodService);
-                inputMethodManager.HideSoftInputFromWindow(mView.WindowToken, 0);
+                inputMethodManager.HideSoftInputFromWindow(mView.WindowToken, HideSoftInputFlags.None);
             }
         }
     }

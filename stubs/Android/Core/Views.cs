@@ -365,7 +365,6 @@ namespace Android.Views.InputMethods
             KeyboardShown = false;
             return true;
         }
-        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, int flags) => HideSoftInputFromWindow(windowToken, (HideSoftInputFlags)flags);
     }
 }
 
