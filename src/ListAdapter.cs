@@ -86,7 +86,7 @@ namespace DroidApp
 
         public override void OnBindSwipeContentHolder(ListViewHolder holder, int position)
         {
-            RelativeLayout mainLayout = (RelativeLayout)((RecyclerView.ViewHolder)holder).ItemView;
+            RelativeLayout mainLayout = (RelativeLayout)holder.ItemView;
 
             var leftSwipeArea = (LinearLayout)mainLayout.GetChildAt(0);
             leftSwipeArea.SetBackgroundResource(Resource.Color.lime_light);
@@ -102,7 +102,7 @@ namespace DroidApp
             rightSwipeArea.LayoutParameters.Width = width;
 
 
-            leftButton = new Button(((mainLayout).Context));
+            leftButton = new Button(mainLayout.Context);
             leftButton.Gravity = GravityFlags.CenterVertical;
             leftButton.SetBackgroundColor(Android.Graphics.Color.Transparent);
             leftButton.SetCompoundDrawablesWithIntrinsicBounds(0, 0, Resource.Drawable.delete_sweep, 0);
@@ -141,7 +141,7 @@ namespace DroidApp
             };
 
 
-            rightButton = new Button(((mainLayout).Context));
+            rightButton = new Button(mainLayout.Context);
             rightButton.Gravity = GravityFlags.CenterVertical;
             rightButton.SetBackgroundColor(Android.Graphics.Color.Transparent);
             rightButton.SetCompoundDrawablesWithIntrinsicBounds(Resource.Drawable.send_to_server, 0, 0, 0);

@@ -63,7 +63,7 @@ namespace DroidApp
 
         public override void OnBindSwipeContentHolder(ListViewHolder holder, int position)
         {
-            RelativeLayout mainLayout = (RelativeLayout)((RecyclerView.ViewHolder)holder).ItemView;
+            RelativeLayout mainLayout = (RelativeLayout)holder.ItemView;
 
             var leftSwipeArea = (LinearLayout)mainLayout.GetChildAt(0);
             leftSwipeArea.SetBackgroundResource(Resource.Color.lime_light);
@@ -78,7 +78,7 @@ namespace DroidApp
             rightSwipeArea.LayoutParameters.Width = width;
 
 
-            leftButton = new Button(((mainLayout).Context));
+            leftButton = new Button(mainLayout.Context);
             leftButton.SetBackgroundColor(Android.Graphics.Color.Transparent);
             leftButton.SetCompoundDrawablesWithIntrinsicBounds(0, 0, Resource.Drawable.delete_sweep,0);
             leftButton.SetTextSize(ComplexUnitType.Dip, 42f);
@@ -104,7 +104,7 @@ namespace DroidApp
                 this.NotifyDataSetChanged();
             };
 
-            rightButton = new Button(((mainLayout).Context));
+            rightButton = new Button(mainLayout.Context);
             rightButton.SetBackgroundColor(Android.Graphics.Color.Transparent);
             rightButton.SetCompoundDrawablesWithIntrinsicBounds(Resource.Drawable.edit_circle, 0, 0, 0);
             rightButton.SetTextSize(ComplexUnitType.Dip, 42f);

@@ -24,7 +24,7 @@ namespace DroidApp
             // Each item reuses the anchor view's id as its item id, so a selection handler cannot
             // tell the four entries apart by id alone.
             menu.Add(0, v.Id, 0, "Edit");
-            menu.Add(0, v.Id, 0, "Send"); ;
+            menu.Add(0, v.Id, 0, "Send");
             menu.Add(0, v.Id, 0, "Save");
             menu.Add(0, v.Id, 0, "Settings");
         }

@@ -114,7 +114,7 @@ namespace DroidApp.Activities
             txtBarcodeInput.KeyPress += TxtBarcodeInput_KeyPress;
             txtBarcodeInput.EditorAction += Barcodetxt_EditorAction;
 
-            txtProizvodKolicina.KeyPress += TxtProizvodKolicina_KeyPress; ;
+            txtProizvodKolicina.KeyPress += TxtProizvodKolicina_KeyPress;
 
             btnClearText = FindViewById<Button>(Resource.Id.btnClearData);
             btnClearText.Click += (sender, e) =>
@@ -226,7 +226,7 @@ namespace DroidApp.Activities
                 EditedPrice = Decimal.Zero;
                 System.Globalization.NumberStyles styles = System.Globalization.NumberStyles.Number | System.Globalization.NumberStyles.AllowCurrencySymbol;
                 if (Decimal.TryParse(check_Price, styles, null, out EditedPrice) == false)
-                    throw new Exception(GetString(Resource.String.invalid_price)); ;
+                    throw new Exception(GetString(Resource.String.invalid_price));
 
                 return true;
             }
@@ -626,7 +626,7 @@ namespace DroidApp.Activities
             SQLiteConnection db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
             // Stored barcodes are trimmed on both sides before they are compared, so padded values
             // in the Product table still match. Only the first match is used.
-            Product itemTable = (Product)db.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", s).FirstOrDefault();
+            Product itemTable = db.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", s).FirstOrDefault();
 
             if (itemTable != null)
             {

@@ -171,7 +171,7 @@ namespace DroidApp.Activities
             else
             {
                 string connetionString = "";
-                if (((IPadressa).IndexOf(':')) != -1)
+                if (IPadressa.IndexOf(':') != -1)
                 {
                     string IPPrvi = IPadressa.Substring(0, IPadressa.IndexOf(':'));
                     string IPDrugi = IPadressa.Substring(IPadressa.IndexOf(':') + 1);

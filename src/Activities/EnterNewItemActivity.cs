@@ -263,10 +263,10 @@ namespace DroidApp.Activities
             input_layout_price = FindViewById<TextInputLayout>(Resource.Id.input_layout_price);
             if (txtCijena.Text == string.Empty)
             {
-                return (decimal)0.0;
+                return decimal.Zero;
             }
 
-            decimal outDecimal = (decimal)0.0;
+            decimal outDecimal = decimal.Zero;
             if (Decimal.TryParse(txtCijena.Text, out outDecimal))
             {
                 return outDecimal;
@@ -287,10 +287,10 @@ namespace DroidApp.Activities
             input_layout_quantity = FindViewById<TextInputLayout>(Resource.Id.input_layout_quantity);
             if (txtKolicina.Text == string.Empty)
             {
-                return (decimal)0.0;
+                return decimal.Zero;
             }
 
-            decimal outDecimal = (decimal)0.0;
+            decimal outDecimal = decimal.Zero;
             if (Decimal.TryParse(txtKolicina.Text, out outDecimal))
             {
                 return outDecimal;

@@ -143,7 +143,7 @@ namespace DroidApp.Activities
         }
         private void addBottomDots(int currentPage)
         {
-            dots = new TextView[(int)layouts.Length];
+            dots = new TextView[layouts.Length];
 
             // Clearing before rebuilding keeps exactly one dot per layout; otherwise every page
             // change would add another row of dots.
@@ -168,7 +168,7 @@ namespace DroidApp.Activities
             // German images and any other language falls back to the default picture.
             String currentLanguageNextButton = Java.Util.Locale.Default.Language;
 
-            images = new ImageView[(int)layouts.Length];
+            images = new ImageView[layouts.Length];
             // Clearing first is required because this runs on every page change; without it, each
             // swipe would append another four ImageViews.
             Image1Layout.RemoveAllViews();

@@ -590,9 +590,9 @@ namespace DroidApp.Activities
                 ColumnQuantity = XmlHelpers.GetXmlData("RemoteColumnProductQuantity");//Naziv za kolonu kolicine u remote bazi podataka.
                 ColumnBarkod = XmlHelpers.GetXmlData("RemotColumnProductBarcode");//Naziv za kolonu barkoda u remote bazi podataka.
                 ColumnDateTime = XmlHelpers.GetXmlData("RemoteColumnDateTime"); //Naziv za kolonu datuma u remote bazi podataka.
-                ColumnDeviceID = XmlHelpers.GetXmlData("RemoteColumnDeviceID"); ;//Naziv za kolonu device-a u remote bazi podataka
-                ColumnListName = XmlHelpers.GetXmlData("RemoteColumnListName"); ;//Naziv za kolonu naziva inventure u remote bazi podataka.
-                ColumnListProductCode = XmlHelpers.GetXmlData("RemoteColumnProductCode"); ;//Naziv za kolonu sifre proizvoda u remote bazi podataka.
+                ColumnDeviceID = XmlHelpers.GetXmlData("RemoteColumnDeviceID");//Naziv za kolonu device-a u remote bazi podataka
+                ColumnListName = XmlHelpers.GetXmlData("RemoteColumnListName");//Naziv za kolonu naziva inventure u remote bazi podataka.
+                ColumnListProductCode = XmlHelpers.GetXmlData("RemoteColumnProductCode");//Naziv za kolonu sifre proizvoda u remote bazi podataka.
                 // An optional column left unset is left out of the insert, as "-" is.
                 if (ColumnDateTime == "") { ColumnDateTime = "-"; }
                 if (ColumnDeviceID == "") { ColumnDeviceID = "-"; }

@@ -110,9 +110,9 @@ namespace DroidApp.Fragments
 
             // Subscribed after LoadMainList has started, so the initial load is not also triggered
             // by a query change.
-            searchView.QueryTextChange += SearchView_QueryTextChange; ;
+            searchView.QueryTextChange += SearchView_QueryTextChange;
 
-            ListView.ItemLongClick += ListView_ItemLongClick; ;
+            ListView.ItemLongClick += ListView_ItemLongClick;
             ListView.ItemClick += ListView_ItemClick;
 
             btnDrawerMenu = (Button)view.FindViewById(Resource.Id.btnDrawerMenu);
@@ -274,7 +274,7 @@ namespace DroidApp.Fragments
                 }
                 conn.Close();
 
-                ((Activity)Activity).RunOnUiThread(() =>
+                Activity.RunOnUiThread(() =>
                 {
                     Toast.MakeText(Activity, "Testni podaci upisani", ToastLength.Long).Show();
                 });
@@ -323,7 +323,7 @@ namespace DroidApp.Fragments
                     }
                     conn.Close();
 
-                    ((Activity)Activity)?.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         // Before the first load has made the adapter, ShowList shows that load instead.
                         if (e.NewText != searchView.Query || listAdapter == null) return;
@@ -331,7 +331,7 @@ namespace DroidApp.Fragments
                         listAdapter.mItemsList = mItemsListNew;
                     });
 
-                    ((Activity)Activity)?.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         listAdapter?.NotifyDataSetChanged();
                     });
@@ -362,7 +362,7 @@ namespace DroidApp.Fragments
             conn.Close();
 
             // Null once the fragment has left its activity; the list is then not shown.
-            ((Activity)Activity)?.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 ShowList();
             });
@@ -430,7 +430,7 @@ namespace DroidApp.Fragments
                 // index see the same rows the adapter shows.
                 mItemsList = mItemsListNew;
 
-                ((Activity)Activity)?.RunOnUiThread(() =>
+                Activity?.RunOnUiThread(() =>
                 {
                     ShowList();
                 });

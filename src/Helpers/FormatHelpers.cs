@@ -18,9 +18,8 @@ namespace DroidApp.Helpers
 
             try
             {
-                var stat = NumberStyles.Number;
                 // Math.Round on decimal uses banker's rounding: 2.345 to 2 places gives 2.34.
-                decimal odVrednost = Math.Round(Decimal.Parse(value, stat), roundTo);
+                decimal odVrednost = Math.Round(Decimal.Parse(value, NumberStyles.Number), roundTo);
                 return odVrednost.ToString(); 
             }
             catch(Exception ex)
@@ -37,8 +36,7 @@ namespace DroidApp.Helpers
         {
             try
             {
-                var stat = NumberStyles.Number;               
-                return decimal.Parse(receivedValue, stat);
+                return decimal.Parse(receivedValue, NumberStyles.Number);
             }
             catch (Exception ex)
             {
@@ -104,8 +102,7 @@ namespace DroidApp.Helpers
         {
             try
             {
-                decimal parsedValue = decimal.Parse(Regex.Replace(value.ToString(), @"[^\d.,-]", ""));
-                return Convert.ToDecimal(parsedValue);
+                return decimal.Parse(Regex.Replace(value.ToString(), @"[^\d.,-]", ""));
             }
             catch (Exception)
             {

@@ -28,7 +28,7 @@ namespace DroidApp.Helpers
             {
                 mView.RequestFocus();
 
-                InputMethodManager inputMethodManager = (InputMethodManager)((Context)mActivity).GetSystemService(Context.InputMethodService);
+                InputMethodManager inputMethodManager = (InputMethodManager)mActivity.GetSystemService(Context.InputMethodService);
                 // Toggle hides the keyboard if it is already shown, so calling this twice closes
                 // it again.
                 inputMethodManager.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
@@ -43,7 +43,7 @@ namespace DroidApp.Helpers
         {
             if (mView != null)
             {
-                InputMethodManager inputMethodManager = (InputMethodManager)((Context)mActivity).GetSystemService(Context.InputMethodService);
+                InputMethodManager inputMethodManager = (InputMethodManager)mActivity.GetSystemService(Context.InputMethodService);
                 inputMethodManager.HideSoftInputFromWindow(mView.WindowToken, HideSoftInputFlags.None);
             }
         }

@@ -120,7 +120,7 @@ namespace DroidApp.Helpers
             {
                 int count = ServerIp.IndexOf(':');
                 string server = ServerIp.Substring(0, count);
-                string port = ServerIp.Substring((count + 1));
+                string port = ServerIp.Substring(count + 1);
                 conStr = new DbConnectionStringBuilder { { "server", server }, { "port", port }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" } }.ConnectionString;
             }
             else
@@ -147,7 +147,7 @@ namespace DroidApp.Helpers
             {
                 int count = ServerIp.IndexOf(':');
                 string server = ServerIp.Substring(0, count);
-                string port = ServerIp.Substring((count + 1));
+                string port = ServerIp.Substring(count + 1);
                 conStr = new DbConnectionStringBuilder { { "server", server }, { "port", port }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" }, { "Connection Timeout", timeout } }.ConnectionString;
             }
             else
