@@ -106,9 +106,9 @@ namespace DroidApp.Activities
         private void Spinner_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             Android.Widget.Spinner spinner = (Android.Widget.Spinner)sender;
-            string toast = (string)spinner.GetItemAtPosition(e.Position);
+            string serverType = (string)spinner.GetItemAtPosition(e.Position);
             
-            XmlHelpers.InsertXmlData("SqlServerType", toast);
+            XmlHelpers.InsertXmlData("SqlServerType", serverType);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace DroidApp.Activities
     [Activity(Label = "", Theme = "@style/AppTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class ConfigureLocalToRemote : AppCompatActivity
     {
-        LinearLayout newMain;
+        LinearLayout layoutMain;
         LinearLayout layoutConnectionCheck;
         RelativeLayout layoutLoading;
         RelativeLayout layoutConnectionError;
@@ -31,12 +31,12 @@ namespace DroidApp.Activities
         List<String> mColumnList;
 
         Spinner SQLSpinerTable;
-        Spinner SQLiteSpiner1;
-        Spinner SQLiteSpiner2;
-        Spinner SQLiteSpiner3;
-        Spinner SQLiteSpiner4;
-        Spinner SQLiteSpiner5;
-        Spinner SQLiteSpiner6;
+        Spinner spinnerColumn1;
+        Spinner spinnerColumn2;
+        Spinner spinnerColumn3;
+        Spinner spinnerColumn4;
+        Spinner spinnerColumn5;
+        Spinner spinnerColumn6;
 
         Button btnSave;
         Button btnBack;
@@ -57,7 +57,7 @@ namespace DroidApp.Activities
                 Window.SetFlags(WindowManagerFlags.KeepScreenOn, WindowManagerFlags.KeepScreenOn);
             }
 
-            newMain = FindViewById<LinearLayout>(Resource.Id.configureLocalToRemote_main);
+            layoutMain = FindViewById<LinearLayout>(Resource.Id.configureLocalToRemote_main);
 
             layoutConnectionCheck = FindViewById<LinearLayout>(Resource.Id.checkLocalToRemoteConnection_layout);
             layoutLoading = FindViewById<RelativeLayout>(Resource.Id.checkLocalToRemoteConnection_layout_loading);
@@ -65,19 +65,19 @@ namespace DroidApp.Activities
 
             // Start in the checking state: only the loading panel shows until UpdateView picks the
             // main or error panel.
-            newMain.Visibility = ViewStates.Gone;
+            layoutMain.Visibility = ViewStates.Gone;
             layoutConnectionError.Visibility = ViewStates.Gone;
             layoutConnectionCheck.Visibility = ViewStates.Visible;
             layoutLoading.Visibility = ViewStates.Visible;
 
             // component
             SQLSpinerTable = FindViewById<Spinner>(Resource.Id.spinnerTable);
-            SQLiteSpiner1 = FindViewById<Spinner>(Resource.Id.spinnerColumn1);
-            SQLiteSpiner2 = FindViewById<Spinner>(Resource.Id.spinnerColumn2);
-            SQLiteSpiner3 = FindViewById<Spinner>(Resource.Id.spinnerColumn3);
-            SQLiteSpiner4 = FindViewById<Spinner>(Resource.Id.spinnerColumn4);
-            SQLiteSpiner5 = FindViewById<Spinner>(Resource.Id.spinnerColumn5);
-            SQLiteSpiner6 = FindViewById<Spinner>(Resource.Id.spinnerColumn6);
+            spinnerColumn1 = FindViewById<Spinner>(Resource.Id.spinnerColumn1);
+            spinnerColumn2 = FindViewById<Spinner>(Resource.Id.spinnerColumn2);
+            spinnerColumn3 = FindViewById<Spinner>(Resource.Id.spinnerColumn3);
+            spinnerColumn4 = FindViewById<Spinner>(Resource.Id.spinnerColumn4);
+            spinnerColumn5 = FindViewById<Spinner>(Resource.Id.spinnerColumn5);
+            spinnerColumn6 = FindViewById<Spinner>(Resource.Id.spinnerColumn6);
 
             // Each table selection reloads the column lists. Setting the table adapter can also
             // raise this event for the first item, so columns load without a tap.
@@ -120,12 +120,12 @@ namespace DroidApp.Activities
                     string table = SQLSpinerTable.SelectedItem.ToString();
                     // The spinners do not follow screen order: 1 date/time, 2 list name, 3 device,
                     // 4 quantity, 5 barcode, 6 product code.
-                    string productQuantity = SQLiteSpiner4.SelectedItem.ToString();
-                    string productBarcode = SQLiteSpiner5.SelectedItem.ToString();
-                    string dateTime = SQLiteSpiner1.SelectedItem.ToString();
-                    string device = SQLiteSpiner3.SelectedItem.ToString();
-                    string listName = SQLiteSpiner2.SelectedItem.ToString();
-                    string productCode = SQLiteSpiner6.SelectedItem.ToString();
+                    string productQuantity = spinnerColumn4.SelectedItem.ToString();
+                    string productBarcode = spinnerColumn5.SelectedItem.ToString();
+                    string dateTime = spinnerColumn1.SelectedItem.ToString();
+                    string device = spinnerColumn3.SelectedItem.ToString();
+                    string listName = spinnerColumn2.SelectedItem.ToString();
+                    string productCode = spinnerColumn6.SelectedItem.ToString();
 
                     // Save dat in xml
                     XmlHelpers.InsertXmlData("RemoteTableName", table);
@@ -263,7 +263,7 @@ namespace DroidApp.Activities
             if (connectionOk)
             {
                 connected = true;
-                newMain.Visibility = ViewStates.Visible;
+                layoutMain.Visibility = ViewStates.Visible;
                 layoutConnectionError.Visibility = ViewStates.Gone;
                 layoutConnectionCheck.Visibility = ViewStates.Gone;
                 layoutLoading.Visibility = ViewStates.Gone;
@@ -273,7 +273,7 @@ namespace DroidApp.Activities
             else
             {
                 connected = false;
-                newMain.Visibility = ViewStates.Gone;
+                layoutMain.Visibility = ViewStates.Gone;
                 layoutConnectionError.Visibility = ViewStates.Visible;
                 layoutConnectionCheck.Visibility = ViewStates.Visible;
                 layoutLoading.Visibility = ViewStates.Gone;
@@ -398,10 +398,9 @@ namespace DroidApp.Activities
             SQLSpinerTable.Adapter = _adapter;
         }
         /// <summary>
-        /// The parameter holds the table name even though it is called columnName. The list is
-        /// rebuilt as "-" followed by that table's columns.
+        /// The list is rebuilt as "-" followed by the columns of the table named tableName.
         /// </summary>
-        private void GetColumns(String columnName)
+        private void GetColumns(String tableName)
         {
             String dbType = XmlHelpers.GetXmlData("SqlServerType");
             if (dbType == "MSSQL" || dbType == "")
@@ -412,7 +411,6 @@ namespace DroidApp.Activities
                 {
                     System.Data.SqlClient.SqlCommand sqlcomm = new System.Data.SqlClient.SqlCommand();
                     System.Data.SqlClient.SqlDataReader dataReader;
-                    String tableName = columnName;
                     String xmlDatabaseName = XmlHelpers.GetXmlData("DatabaseName");
                     // Try to open database
                     sqlcomm.CommandText = "SELECT COLUMN_NAME FROM [" + (xmlDatabaseName ?? "").Replace("]", "]]") + "].INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName";
@@ -463,7 +461,6 @@ namespace DroidApp.Activities
                 {
                     MySqlCommand sqlcomm = new MySqlCommand();
                     MySql.Data.MySqlClient.MySqlDataReader dataReader;
-                    String tableName = columnName;
                     String xmlDatabaseName = XmlHelpers.GetXmlData("DatabaseName");
                     // Try to open database
                     sqlcomm.CommandText = "SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = @schema AND TABLE_NAME = @tableName";
@@ -516,20 +513,20 @@ namespace DroidApp.Activities
         private void mColumnListToSpiner()
         {
             // Only spinners 1 and 2 are cleared first. The others are simply reassigned below.
-            SQLiteSpiner1.Adapter = null;
-            SQLiteSpiner2.Adapter = null;
+            spinnerColumn1.Adapter = null;
+            spinnerColumn2.Adapter = null;
 
             //MasterList sort ASC and insert data in list
             mColumnList.Sort();
             var spinnerItems = mColumnList;
 
             var _adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, spinnerItems);
-            SQLiteSpiner1.Adapter = _adapter;
-            SQLiteSpiner2.Adapter = _adapter;
-            SQLiteSpiner3.Adapter = _adapter;
-            SQLiteSpiner4.Adapter = _adapter;
-            SQLiteSpiner5.Adapter = _adapter;
-            SQLiteSpiner6.Adapter = _adapter;
+            spinnerColumn1.Adapter = _adapter;
+            spinnerColumn2.Adapter = _adapter;
+            spinnerColumn3.Adapter = _adapter;
+            spinnerColumn4.Adapter = _adapter;
+            spinnerColumn5.Adapter = _adapter;
+            spinnerColumn6.Adapter = _adapter;
 
             mColumnList.ForEach(Console.WriteLine);
         }

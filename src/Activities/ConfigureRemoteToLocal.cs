@@ -843,9 +843,8 @@ namespace DroidApp.Activities
             // be left unmapped, and the barcode check in save would never fire.
             mColumnList.Add("-");
             mColumnList.Sort();
-            List<string> tableList = mColumnList;
             //Instanciramo ArrayAdapter objek kao Array<string> i opskrbimo ga tablistama
-            ArrayAdapter<string> aA = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, tableList);
+            ArrayAdapter<string> aA = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerItem, mColumnList);
             SQLSpiner1.Adapter = aA;
             SQLSpiner2.Adapter = aA;
             SQLSpiner3.Adapter = aA;

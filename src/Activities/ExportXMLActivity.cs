@@ -311,13 +311,13 @@ namespace DroidApp.Activities
             string ColumnProductPrice = XmlHelpers.GetXmlData("LocalColumnProductPrice");
 
 
-            string RtLtableName = XmlHelpers.GetXmlData("RemoteTableName");
-            string RtLcolumnBarcode = XmlHelpers.GetXmlData("RemotColumnProductBarcode");
-            string RtLcolumnProductCode = XmlHelpers.GetXmlData("RemoteColumnProductCode");
-            string RtLcolumnProductQuantity = XmlHelpers.GetXmlData("RemoteColumnProductQuantity");
-            string RtLcolumnDateTime = XmlHelpers.GetXmlData("RemoteColumnDateTime");
-            string RtLcolumnListName = XmlHelpers.GetXmlData("RemoteColumnListName");
-            string RtLcolumnDeviceID = XmlHelpers.GetXmlData("RemoteColumnDeviceID");
+            string LtoRTableName = XmlHelpers.GetXmlData("RemoteTableName");
+            string LtoRColumnBarcode = XmlHelpers.GetXmlData("RemotColumnProductBarcode");
+            string LtoRColumnProductCode = XmlHelpers.GetXmlData("RemoteColumnProductCode");
+            string LtoRColumnQuantity = XmlHelpers.GetXmlData("RemoteColumnProductQuantity");
+            string LtoRColumnDateTime = XmlHelpers.GetXmlData("RemoteColumnDateTime");
+            string LtoRColumnListName = XmlHelpers.GetXmlData("RemoteColumnListName");
+            string LtoRColumnDeviceID = XmlHelpers.GetXmlData("RemoteColumnDeviceID");
 
 
             try
@@ -339,13 +339,13 @@ namespace DroidApp.Activities
                 var wholePath = System.IO.Path.Combine(directoryPath, fileFinalName);
 
 
-                var file1 = new Java.IO.File(wholePath);
+                var javaFile = new Java.IO.File(wholePath);
 
                 // A failure here only shows an alert; the FileStream below still opens the path
                 // with FileMode.Create, which creates or truncates the file either way.
                 try
                 {
-                    file1.CreateNewFile();
+                    javaFile.CreateNewFile();
                 }
                 catch (System.Exception e)
                 {
@@ -424,31 +424,31 @@ namespace DroidApp.Activities
                     serializer.StartTag(null, "SettingLocalToRemote");
                     {
                         serializer.StartTag(null, "TableName");
-                        serializer.Text(RtLtableName);
+                        serializer.Text(LtoRTableName);
                         serializer.EndTag(null, "TableName");
 
                         serializer.StartTag(null, "ColumnBarcode");
-                        serializer.Text(RtLcolumnBarcode);
+                        serializer.Text(LtoRColumnBarcode);
                         serializer.EndTag(null, "ColumnBarcode");
 
                         serializer.StartTag(null, "ColumnProductCode");
-                        serializer.Text(RtLcolumnProductCode);
+                        serializer.Text(LtoRColumnProductCode);
                         serializer.EndTag(null, "ColumnProductCode");
 
                         serializer.StartTag(null, "ColumnQuantity");
-                        serializer.Text(RtLcolumnProductQuantity);
+                        serializer.Text(LtoRColumnQuantity);
                         serializer.EndTag(null, "ColumnQuantity");
 
                         serializer.StartTag(null, "ColumnDateTime");
-                        serializer.Text(RtLcolumnDateTime);
+                        serializer.Text(LtoRColumnDateTime);
                         serializer.EndTag(null, "ColumnDateTime");
 
                         serializer.StartTag(null, "ColumnListName");
-                        serializer.Text(RtLcolumnListName);
+                        serializer.Text(LtoRColumnListName);
                         serializer.EndTag(null, "ColumnListName");
 
                         serializer.StartTag(null, "ColumnDeviceID");
-                        serializer.Text(RtLcolumnDeviceID);
+                        serializer.Text(LtoRColumnDeviceID);
                         serializer.EndTag(null, "ColumnDeviceID");
 
                         
@@ -514,8 +514,8 @@ namespace DroidApp.Activities
             try
             {
 
-                using var streamReader = await fileResult.OpenReadAsync();
-                System.Xml.Linq.XDocument xDoc = System.Xml.Linq.XDocument.Load(streamReader);
+                using var stream = await fileResult.OpenReadAsync();
+                System.Xml.Linq.XDocument xDoc = System.Xml.Linq.XDocument.Load(stream);
 
                 // A file that lacks a whole section is refused like one that lacks an element, so
                 // no setting is blanked.

@@ -32,7 +32,7 @@ namespace DroidApp.Activities
         Button btnSyncBack;
         Button btnSync;
         Button btnSendMail;
-        AppCompatCheckBox chBox3;
+        AppCompatCheckBox chBoxRemoveHeaders;
         LinearLayout syncDataLayout1;
         Java.IO.FileWriter writer;
         AlertDialog dialog;
@@ -81,10 +81,10 @@ namespace DroidApp.Activities
                 }
                 else
                 {
-                    var activity = new Intent(this, typeof(ListDetailsActivity));
-                    activity.PutExtra("ImeInventure", listName);
-                    activity.PutExtra("IDInventure", idListe);
-                    StartActivity(activity);
+                    var listDetailsIntent = new Intent(this, typeof(ListDetailsActivity));
+                    listDetailsIntent.PutExtra("ImeInventure", listName);
+                    listDetailsIntent.PutExtra("IDInventure", idListe);
+                    StartActivity(listDetailsIntent);
                     Finish();
                 }
             };
@@ -97,22 +97,22 @@ namespace DroidApp.Activities
             status = true;
 
             // Set fFilling header row when exporting excel file
-            chBox3 = FindViewById<AppCompatCheckBox>(Resource.Id.RemoveHeadersFromCSVandExcel);
+            chBoxRemoveHeaders = FindViewById<AppCompatCheckBox>(Resource.Id.RemoveHeadersFromCSVandExcel);
             // Only the exact string "true" ticks the box; any other stored value, including a
             // missing one, leaves it unticked.
             var xmlRemoveheaderExport = XmlHelpers.GetXmlData("RemoveHeadersFromCSVandExcel"); // ovo je ono sho se snima u XML kao novi podatak
             if (xmlRemoveheaderExport != "true")
             {
-                chBox3.Checked = false;
+                chBoxRemoveHeaders.Checked = false;
             }
             else
             {
-                chBox3.Checked = true;
+                chBoxRemoveHeaders.Checked = true;
             }
 
             // The handler is attached after the initial state is set, so loading the stored value
             // does not write it back.
-            chBox3.CheckedChange += ChBox3_CheckedChange;
+            chBoxRemoveHeaders.CheckedChange += ChBoxRemoveHeaders_CheckedChange;
 
             // Initialize banner layout 
             bannerLayout = FindViewById<RelativeLayout>(Resource.Id.relLayMasterSQLNetBanner);
@@ -168,8 +168,8 @@ namespace DroidApp.Activities
 
         private void SendMail()
         {
-            AppCompatCheckBox chBox1 = FindViewById<AppCompatCheckBox>(Resource.Id.CBExcel);
-            AppCompatCheckBox chBox2 = FindViewById<AppCompatCheckBox>(Resource.Id.CBcsv);
+            AppCompatCheckBox chBoxExcel = FindViewById<AppCompatCheckBox>(Resource.Id.CBExcel);
+            AppCompatCheckBox chBoxCsv = FindViewById<AppCompatCheckBox>(Resource.Id.CBcsv);
 
             try
             {
@@ -177,7 +177,7 @@ namespace DroidApp.Activities
 
                 // The file-type check comes before the data check, so with nothing ticked the user
                 // is asked to choose a file even for an empty list.
-                if (chBox1.Checked == false && chBox2.Checked == false)
+                if (chBoxExcel.Checked == false && chBoxCsv.Checked == false)
                 {
                     string msg = GetString(Resource.String.SelectFileText);
                     InterfaceHelpers.ShowCustomSnackbar(msg, null, syncDataLayout1, Android.Graphics.Color.White, Android.Graphics.Color.White, Android.Graphics.TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
@@ -198,14 +198,14 @@ namespace DroidApp.Activities
                         {
                             bool sendCSV = false;
                             bool sendExcel = false;
-                            if (chBox1.Checked == true)
+                            if (chBoxExcel.Checked == true)
                             {
                                 // Excel is generated before CSV. Each generator sets its file name
                                 // field, which SendMail(bool, bool) then reads.
                                 GenerateEXCELFile();
                                 sendExcel = true;
                             }
-                            if (chBox2.Checked == true)
+                            if (chBoxCsv.Checked == true)
                             {
                                 GenerateCSVFile();
                                 sendCSV = true;
@@ -333,12 +333,12 @@ namespace DroidApp.Activities
 
         //method for Creating Data in the CSV
         //separator character can also be declared
-        void WriteCsvData(string a, string b, string c, string d, string e, string f, string g)
+        void WriteCsvData(string name, string code, string barcode, string unit, string quantity, string price, string note)
         {
             // Same layout as the header: seven values joined by the separator. For example:
             // "Milk;123;3850001;pcs;2;1.5;note\n". Values are written as they are, so a value that
             // contains the separator adds an extra field.
-            string toCsvString = String.Format("{0}{6}{1}{6}{2}{6}{3}{6}{4}{6}{5}{6}{7}\n", a, b, c, d, e, f, _CSVSeparator, g);
+            string toCsvString = String.Format("{0}{6}{1}{6}{2}{6}{3}{6}{4}{6}{5}{6}{7}\n", name, code, barcode, unit, quantity, price, _CSVSeparator, note);
             writer.Write(toCsvString);
         }
 
@@ -414,7 +414,7 @@ namespace DroidApp.Activities
             db.Close();
             if (stream != null)
             {
-                SaveAndroid obj1 = new SaveAndroid();
+                SaveAndroid saveAndroid = new SaveAndroid();
 
                 string EXCELExtensionFile = ".xlsx";
                 EXCELFileName = listName + EXCELExtensionFile;
@@ -432,7 +432,7 @@ namespace DroidApp.Activities
                     file = new Java.IO.File(Path.Combine(filePath.Path, EXCELFileName));
                 } while (file.Exists());
 
-                obj1.Save(EXCELFileName, "application/msexcel", stream, this);
+                saveAndroid.Save(EXCELFileName, "application/msexcel", stream, this);
             }
         }
 
@@ -485,12 +485,12 @@ namespace DroidApp.Activities
 
             var uris = new List<IParcelable>();
             // Convert to Android.Net.Uri
-            filespath.ForEach(file =>
+            filespath.ForEach(attachmentPath =>
             {
-                var File = new Java.IO.File(file);
+                var attachmentFile = new Java.IO.File(attachmentPath);
                 // Files are shared through the FileProvider authority as content URIs; the read
                 // grant added below lets the mail app open them.
-                var uri = FileProvider.GetUriForFile(this, "hr.zalterex.brzainventura.fileprovider", File);
+                var uri = FileProvider.GetUriForFile(this, "hr.zalterex.brzainventura.fileprovider", attachmentFile);
                 uris.Add(uri);
             });
 
@@ -517,9 +517,7 @@ namespace DroidApp.Activities
 
         Java.IO.File GetFilePath()
         {
-            Java.IO.File myDirectory = new Java.IO.File(ApplicationContext.GetExternalFilesDir("Export").AbsolutePath);            
-
-            return myDirectory;
+            return new Java.IO.File(ApplicationContext.GetExternalFilesDir("Export").AbsolutePath);
         }
 
         private void PopupMenu_MenuItemClick(object sender, Android.Widget.PopupMenu.MenuItemClickEventArgs e)
@@ -565,7 +563,7 @@ namespace DroidApp.Activities
 
         private void LocalToRemoreSync_Click(object sender, EventArgs e)
         {
-            List<ListDetails> q = new List<ListDetails>();
+            List<ListDetails> itemsToSync = new List<ListDetails>();
 
             // check if the current list has items
             if (ListHaveData())
@@ -580,12 +578,12 @@ namespace DroidApp.Activities
                 // One timestamp is taken per sync, so every row written in this run carries the
                 // same date value.
                 var myDateTime = DateTime.Now;
-                var TipDokumenta = "";
+                var deviceId = "";
                 // The list name is what gets written into the list-name column.
                 var napomena = listName;
                 int SyncOK = 0;                 //Broj sync-anih proizvoda
                 int SyncTotal = 0;
-                TipDokumenta = XmlHelpers.GetXmlData("DeviceId");
+                deviceId = XmlHelpers.GetXmlData("DeviceId");
                 table = XmlHelpers.GetXmlData("RemoteTableName");
                 ColumnQuantity = XmlHelpers.GetXmlData("RemoteColumnProductQuantity");//Naziv za kolonu kolicine u remote bazi podataka.
                 ColumnBarkod = XmlHelpers.GetXmlData("RemotColumnProductBarcode");//Naziv za kolonu barkoda u remote bazi podataka.
@@ -611,11 +609,11 @@ namespace DroidApp.Activities
                         SQLiteConnection db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData(), true);
                         if (XmlHelpers.GetXmlData("DoNotSumQuantityExport") == "1")
                         {
-                            q = db.Table<ListDetails>().Where(v => v.ListId.Equals(idListe)).ToList();
+                            itemsToSync = db.Table<ListDetails>().Where(v => v.ListId.Equals(idListe)).ToList();
                         }
                         else
                         {
-                            q = db.Table<ListDetails>().Where(v => v.ListId.Equals(idListe))
+                            itemsToSync = db.Table<ListDetails>().Where(v => v.ListId.Equals(idListe))
                                 .GroupBy(v => new { v.ListDetailsProductName, v.ListDetailsProductCode, v.ListDetailsProductBarcode, v.ListDetailsProductMeasurementUnit, v.ListDetailsProductPrice, v.ListDetailsProductNote })
                                 .Select(v => new ListDetails
                                 {
@@ -631,22 +629,14 @@ namespace DroidApp.Activities
                         // This flag becomes true once at least one insert succeeds. Only then are
                         // the count snackbar and DeleteList run. A list where every insert failed
                         // is kept.
-                        bool isErrorThrown = false;
-                        foreach (var item in q)
+                        bool anyRowSynced = false;
+                        foreach (var item in itemsToSync)
                         {
                             decimal quantity = item.ListDetailsProductQuantity;
                             string ListDetailsProductCode = item.ListDetailsProductCode;
                             string barcode = item.ListDetailsProductBarcode;//proslijedi se barkod iz QRScanera
                             SyncTotal++;
 
-                            string t = table;
-                            string c1 = ColumnDeviceID;
-                            string c2 = ColumnDateTime;
-                            string c3 = ColumnQuantity;
-                            string c4 = ColumnBarkod;
-                            string c5 = ColumnListName;
-                            string c6 = ColumnListProductCode;
-                            
                             string alertType = GetString(Resource.String.AlertTitle);
                             string alertText = GetString(Resource.String.AlertText);
                             try
@@ -666,12 +656,12 @@ namespace DroidApp.Activities
                                     // the insert. For example, with the device column set to "-"
                                     // and the others named, the list starts with the date column:
                                     // "Date,Qty,Barcode,ListName,Code".
-                                    if (ColumnDeviceID != "-") { columns = columns + c1 + ","; }
-                                    if (ColumnDateTime != "-") { columns = columns + c2 + ","; }
-                                    if (ColumnQuantity != "-") { columns = columns + c3 + ","; }
-                                    if (ColumnBarkod != "-") { columns = columns + c4 + ","; }
-                                    if (ColumnListName != "-") { columns = columns + c5 + ","; }
-                                    if (ColumnListProductCode != "-") { columns = columns + c6 + ","; }
+                                    if (ColumnDeviceID != "-") { columns = columns + ColumnDeviceID + ","; }
+                                    if (ColumnDateTime != "-") { columns = columns + ColumnDateTime + ","; }
+                                    if (ColumnQuantity != "-") { columns = columns + ColumnQuantity + ","; }
+                                    if (ColumnBarkod != "-") { columns = columns + ColumnBarkod + ","; }
+                                    if (ColumnListName != "-") { columns = columns + ColumnListName + ","; }
+                                    if (ColumnListProductCode != "-") { columns = columns + ColumnListProductCode + ","; }
                                     columns = columns.Remove(columns.Length - 1);
 
                                     //vrijednosti koje se upisuju
@@ -693,7 +683,7 @@ namespace DroidApp.Activities
                                     // are checked, which is why the pattern in IsSafeSqlName
                                     // accepts commas and spaces. A failure is thrown and reported
                                     // per item by the catch below, so no row is inserted.
-                                    if (columns == string.Empty || values == string.Empty || !IsSafeSqlName(t) || !IsSafeSqlName(columns))
+                                    if (columns == string.Empty || values == string.Empty || !IsSafeSqlName(table) || !IsSafeSqlName(columns))
                                     {
                                         throw new Exception(GetString(Resource.String.ProbleWiththeColumnNamesLabelText));
                                     }
@@ -701,14 +691,14 @@ namespace DroidApp.Activities
                                     // The statement is built only after the table and column names
                                     // pass IsSafeSqlName; the values travel as parameters, so only
                                     // the configured names are concatenated in.
-                                    command.CommandText = "INSERT INTO " + t + " (" + columns + ") VALUES (" + values + ")";
+                                    command.CommandText = "INSERT INTO " + table + " (" + columns + ") VALUES (" + values + ")";
 
                                     // Each parameter is added under the same condition as its
                                     // placeholder; a placeholder without a parameter would make
                                     // the command fail.
                                     if (ColumnDeviceID != "-")
                                     {
-                                        command.Parameters.AddWithValue("@parameter1", TipDokumenta);
+                                        command.Parameters.AddWithValue("@parameter1", deviceId);
                                     }
                                     if (ColumnDateTime != "-")
                                     {
@@ -739,7 +729,7 @@ namespace DroidApp.Activities
                                     // SyncOK counts successful inserts and is shown in the
                                     // summary. SyncTotal counts attempts and is not shown here.
                                     SyncOK++;
-                                    isErrorThrown = true;
+                                    anyRowSynced = true;
                                 }
                                 else
                                 {
@@ -748,12 +738,12 @@ namespace DroidApp.Activities
 
                                     //kolone u koje se upisuje
                                     string columns = "";
-                                    if (ColumnDeviceID != "-") { columns = columns + c1 + ","; }
-                                    if (ColumnDateTime != "-") { columns = columns + c2 + ","; }
-                                    if (ColumnQuantity != "-") { columns = columns + c3 + ","; }
-                                    if (ColumnBarkod != "-") { columns = columns + c4 + ","; }
-                                    if (ColumnListName != "-") { columns = columns + c5 + ","; }
-                                    if (ColumnListProductCode != "-") { columns = columns + c6 + ","; }
+                                    if (ColumnDeviceID != "-") { columns = columns + ColumnDeviceID + ","; }
+                                    if (ColumnDateTime != "-") { columns = columns + ColumnDateTime + ","; }
+                                    if (ColumnQuantity != "-") { columns = columns + ColumnQuantity + ","; }
+                                    if (ColumnBarkod != "-") { columns = columns + ColumnBarkod + ","; }
+                                    if (ColumnListName != "-") { columns = columns + ColumnListName + ","; }
+                                    if (ColumnListProductCode != "-") { columns = columns + ColumnListProductCode + ","; }
                                     columns = columns.Remove(columns.Length - 1);
 
                                     //vrijednosti koje se upisuju
@@ -766,16 +756,16 @@ namespace DroidApp.Activities
                                     if (ColumnListProductCode != "-") { values = values + "@parameter6,"; }
                                     values = values.Remove(values.Length - 1);
 
-                                    if (columns == string.Empty || values == string.Empty || !IsSafeSqlName(t) || !IsSafeSqlName(columns))
+                                    if (columns == string.Empty || values == string.Empty || !IsSafeSqlName(table) || !IsSafeSqlName(columns))
                                     {
                                         throw new Exception(GetString(Resource.String.ProbleWiththeColumnNamesLabelText));
                                     }
 
-                                    command.CommandText = "INSERT INTO " + t + " (" + columns + ") VALUES (" + values + ")";
+                                    command.CommandText = "INSERT INTO " + table + " (" + columns + ") VALUES (" + values + ")";
 
                                     if (ColumnDeviceID != "-")
                                     {
-                                        command.Parameters.AddWithValue("@parameter1", TipDokumenta);
+                                        command.Parameters.AddWithValue("@parameter1", deviceId);
                                     }
                                     if (ColumnDateTime != "-")
                                     {
@@ -805,7 +795,7 @@ namespace DroidApp.Activities
                                     connection.Close();
 
                                     SyncOK++;
-                                    isErrorThrown = true;
+                                    anyRowSynced = true;
                                 }
                             }
                             catch (Exception ex)
@@ -817,7 +807,7 @@ namespace DroidApp.Activities
                         }
                         db.Close();
 
-                        if (isErrorThrown == true)
+                        if (anyRowSynced == true)
                         {
                             string messageBody = GetString(Resource.String.SyncingInfo_MessageBody_Part1);
                             string messageBody2 = GetString(Resource.String.SyncingInfo_MessageBody_Part2);
@@ -833,9 +823,9 @@ namespace DroidApp.Activities
                 }
                 else
                 {
-                    string message = GetString(Resource.String.AlertTitle);
-                    string text = GetString(Resource.String.LocalToRemoteSync_AdminNoticeLabelText);
-                    ShowAlert(message, text);
+                    string alertTitle = GetString(Resource.String.AlertTitle);
+                    string alertMessage = GetString(Resource.String.LocalToRemoteSync_AdminNoticeLabelText);
+                    ShowAlert(alertTitle, alertMessage);
                 }
             }
             else
@@ -871,16 +861,16 @@ namespace DroidApp.Activities
 
         private void ShowAlert(string title, string message)
         {
-            AlertDialog.Builder alertConnection = new AlertDialog.Builder(this);
+            AlertDialog.Builder alert = new AlertDialog.Builder(this);
             string okText = GetString(Resource.String.OkTextLabel);
 
-            alertConnection.SetTitle(title);
-            alertConnection.SetMessage(message);
-            alertConnection.SetIcon(Android.Resource.Drawable.IcDialogAlert);
-            alertConnection.SetPositiveButton(okText, (senderAlert, args) =>
+            alert.SetTitle(title);
+            alert.SetMessage(message);
+            alert.SetIcon(Android.Resource.Drawable.IcDialogAlert);
+            alert.SetPositiveButton(okText, (senderAlert, args) =>
             {
             });
-            alertConnection.Show();
+            alert.Show();
         }
 
         private void DismissDialog()
@@ -917,9 +907,9 @@ namespace DroidApp.Activities
         /// Stores the choice as "true" or "false". Both generators read this value to decide
         /// whether to write the header row.
         /// </summary>
-        private void ChBox3_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
+        private void ChBoxRemoveHeaders_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
-            if (chBox3.Checked)
+            if (chBoxRemoveHeaders.Checked)
             {
                 XmlHelpers.InsertXmlData("RemoveHeadersFromCSVandExcel", "true");
             }

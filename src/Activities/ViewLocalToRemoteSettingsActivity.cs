@@ -80,7 +80,7 @@ namespace DroidApp.Activities
         protected override void OnResume()
         {
             base.OnResume();
-            SetRemoteToLocalData();
+            SetLocalToRemoteData();
         }
 
         private void ShowAlert(string title, string message)
@@ -102,7 +102,7 @@ namespace DroidApp.Activities
         /// <summary>
         /// async void, so any exception thrown while reading settings is not observed by a caller.
         /// </summary>
-        private async void SetRemoteToLocalData()
+        private async void SetLocalToRemoteData()
         {
             // Task.Delay(0) completes at once, so the labels are filled in on the same UI thread.
             await Task.Delay(0);

@@ -98,8 +98,7 @@ namespace DroidApp.Activities
         }
 
         /// <summary>
-        /// Despite the shared name with the other settings screen, this method reads the Local*
-        /// keys.
+        /// This method reads the Local* keys.
         /// </summary>
         private async void SetRemoteToLocalData()
         {

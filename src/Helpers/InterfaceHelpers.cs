@@ -26,19 +26,19 @@ namespace DroidApp.Helpers
         public static void ShowCustomSnackbar(string message, string buttonText, View mView, Color textColor, Color buttonTextColor, TypefaceStyle textStyle, CustomSnackbarLenght customSnackbarLenght)
         {
 
-            var foregroundColorSpan = new SpannableStringBuilder();
+            var styledMessage = new SpannableStringBuilder();
             if(buttonText == null)
             {
                 buttonText = "OK";
             }
 
-            var start = foregroundColorSpan.Length();
+            var start = styledMessage.Length();
 
-            foregroundColorSpan.Append(message);
+            styledMessage.Append(message);
 
             // The spans cover only the message. Exclusive ends keep text added later unstyled.
-            foregroundColorSpan.SetSpan(new ForegroundColorSpan(textColor), start, foregroundColorSpan.Length(), SpanTypes.ExclusiveExclusive);
-            foregroundColorSpan.SetSpan(new StyleSpan(textStyle), start, foregroundColorSpan.Length(), SpanTypes.ExclusiveExclusive);
+            styledMessage.SetSpan(new ForegroundColorSpan(textColor), start, styledMessage.Length(), SpanTypes.ExclusiveExclusive);
+            styledMessage.SetSpan(new StyleSpan(textStyle), start, styledMessage.Length(), SpanTypes.ExclusiveExclusive);
 
             Snackbar snackbar = null;
             switch (customSnackbarLenght)
@@ -46,15 +46,15 @@ namespace DroidApp.Helpers
                 case CustomSnackbarLenght.LengthShort:
                     // The empty action handler is still needed: the button dismisses the snackbar
                     // when tapped.
-                    snackbar = Snackbar.Make(mView, foregroundColorSpan, Snackbar.LengthShort).SetActionTextColor(buttonTextColor).SetAction(buttonText, (v) => { });
+                    snackbar = Snackbar.Make(mView, styledMessage, Snackbar.LengthShort).SetActionTextColor(buttonTextColor).SetAction(buttonText, (v) => { });
                     break;
 
                 case CustomSnackbarLenght.LengthLong:
-                    snackbar = Snackbar.Make(mView, foregroundColorSpan, Snackbar.LengthLong).SetActionTextColor(buttonTextColor).SetAction(buttonText, (v) => { });
+                    snackbar = Snackbar.Make(mView, styledMessage, Snackbar.LengthLong).SetActionTextColor(buttonTextColor).SetAction(buttonText, (v) => { });
                     break;
 
                 case CustomSnackbarLenght.LengthIndefinite:
-                    snackbar = Snackbar.Make(mView, foregroundColorSpan, Snackbar.LengthIndefinite).SetActionTextColor(buttonTextColor).SetAction(buttonText, (v) => { });
+                    snackbar = Snackbar.Make(mView, styledMessage, Snackbar.LengthIndefinite).SetActionTextColor(buttonTextColor).SetAction(buttonText, (v) => { });
                     break;
             }
 

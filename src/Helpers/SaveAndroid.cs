@@ -2,7 +2,6 @@ using System.IO;
 
 using Android.App;
 using Android.Content;
-using ALine = Android.Content.Intent;
 using AUri = Android.Net.Uri;
 using Java.IO;
 
@@ -21,10 +20,8 @@ namespace DroidApp.Helpers
 
         public void Save(string fileName, string contentType, MemoryStream stream, Context context)
         {
-            string root = string.Empty;
-
             //Get the root path in android device.
-            root = context.GetExternalFilesDir("Export").AbsolutePath;
+            string root = context.GetExternalFilesDir("Export").AbsolutePath;
 
             //Create directory and file 
             Java.IO.File myDir = new Java.IO.File(root);

@@ -19,8 +19,7 @@ namespace DroidApp.Helpers
             var User = XmlHelpers.GetXmlData("DatabaseUser");
             var Pass = XmlHelpers.GetXmlData("DatabasePass");
 
-            string conn = new DbConnectionStringBuilder { { "Server", ServerIp }, { "Database", Database }, { "User Id", User }, { "Password", Pass } }.ConnectionString;
-            return conn;
+            return new DbConnectionStringBuilder { { "Server", ServerIp }, { "Database", Database }, { "User Id", User }, { "Password", Pass } }.ConnectionString;
         }
 
         /// <summary>
@@ -33,15 +32,13 @@ namespace DroidApp.Helpers
             var Database = XmlHelpers.GetXmlData("DatabaseName");
             var User = XmlHelpers.GetXmlData("DatabaseUser");
             var Pass = XmlHelpers.GetXmlData("DatabasePass");
-            string conn = new DbConnectionStringBuilder { { "Server", ServerIp }, { "Database", Database }, { "User Id", User }, { "Password", Pass }, { "Connection Timeout", timeout } }.ConnectionString;
-            return conn;
+            return new DbConnectionStringBuilder { { "Server", ServerIp }, { "Database", Database }, { "User Id", User }, { "Password", Pass }, { "Connection Timeout", timeout } }.ConnectionString;
         }
 
         public static string GetSQLiteConnectionData()
         {
             string databaseName = "AppDB.db";
-            string DatabasePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), databaseName);
-            return DatabasePath;
+            return Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), databaseName);
         }
 
         /// <summary>
@@ -91,8 +88,7 @@ namespace DroidApp.Helpers
         public static string SQLiteDatabasePath()
         {
             string databaseName = "AppDB.db";
-            string DatabasePath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), databaseName);
-            return DatabasePath;
+            return Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), databaseName);
         }
 
         /// <summary>
@@ -118,9 +114,9 @@ namespace DroidApp.Helpers
             // IsConnectionStringRedy first.
             if (ServerIp.IndexOf(':') != -1)
             {
-                int count = ServerIp.IndexOf(':');
-                string server = ServerIp.Substring(0, count);
-                string port = ServerIp.Substring(count + 1);
+                int colonIndex = ServerIp.IndexOf(':');
+                string server = ServerIp.Substring(0, colonIndex);
+                string port = ServerIp.Substring(colonIndex + 1);
                 conStr = new DbConnectionStringBuilder { { "server", server }, { "port", port }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" } }.ConnectionString;
             }
             else
@@ -145,9 +141,9 @@ namespace DroidApp.Helpers
 
             if (ServerIp.IndexOf(':') != -1)
             {
-                int count = ServerIp.IndexOf(':');
-                string server = ServerIp.Substring(0, count);
-                string port = ServerIp.Substring(count + 1);
+                int colonIndex = ServerIp.IndexOf(':');
+                string server = ServerIp.Substring(0, colonIndex);
+                string port = ServerIp.Substring(colonIndex + 1);
                 conStr = new DbConnectionStringBuilder { { "server", server }, { "port", port }, { "user id", User }, { "password", Pass }, { "database", Database }, { "SslMode", "Preferred" }, { "Connection Timeout", timeout } }.ConnectionString;
             }
             else

@@ -83,7 +83,7 @@ namespace DroidApp.Helpers
         /// </summary>
         public static bool ReadXmlElementValue(string element)
         {
-            int newElement = 0;
+            int elementValue = 0;
             var documentd = XDocument.Load(filepath);
             try
             {
@@ -98,16 +98,16 @@ namespace DroidApp.Helpers
                 // there are several.
                 foreach (var item in Settings)
                 {
-                    newElement = int.Parse(item.Values);
+                    elementValue = int.Parse(item.Values);
                 }
             }
             catch (Exception)
             {
-                newElement = 0;
+                elementValue = 0;
             }
 
 
-            if (newElement == 1)
+            if (elementValue == 1)
             {
                 return true;
             }
