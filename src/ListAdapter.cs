@@ -60,9 +60,8 @@ namespace DroidApp
         public override void OnBindListViewHolder(ListViewHolder holder, int position)
         {
 
-            var myHolder = (MainListViewHolder)holder;
             // Holds only the most recently bound holder, not the one for any particular position.
-            viewHolder = myHolder;
+            viewHolder = (MainListViewHolder)holder;
             viewHolder.imeView.Text = mListInventura[position].ListTitle;
             viewHolder.brojProizvodaView.Text = " " + mListInventura[position].ListProductsCount.ToString();
 

@@ -53,8 +53,7 @@ namespace DroidApp
 
         public override void OnBindListViewHolder(ListViewHolder holder, int position)
         {
-            var myHolder = (MainListViewHolder)holder;
-            viewHolder = myHolder;
+            viewHolder = (MainListViewHolder)holder;
             viewHolder.imeProizvodaView.Text = mListDetails[position].ListDetailsProductName;
             viewHolder.barcodeProizvodaView.Text = mListDetails[position].ListDetailsProductBarcode;
             viewHolder.kolicinaView.Text = mListDetails[position].ListDetailsProductQuantity.ToString();
@@ -84,9 +83,9 @@ namespace DroidApp
             leftButton.SetTextSize(ComplexUnitType.Dip, 42f);
             leftButton.Click += (s, e) =>
             {
-                string DatabasePath = Constants.DatabaseName;
+                string databaseName = Constants.DatabaseName;
                 string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
-                dbConn = new SQLiteConnection(System.IO.Path.Combine(folder, DatabasePath), true);
+                dbConn = new SQLiteConnection(System.IO.Path.Combine(folder, databaseName), true);
                 // Ids are read at click time from the captured position, so the row at that index
                 // when clicked is the one affected.
                 int idListeDetails = mListDetails[position].ListDetailsId;

@@ -546,11 +546,10 @@ namespace DroidApp
                 if (d.ContainsKey(dKey))
                 {
                     var Value = d[dKey];
-                    int num;
-                    bool result = int.TryParse(Value, out num);
-                    if (result)
+                    int parsedValue;
+                    if (int.TryParse(Value, out parsedValue))
                     {
-                        return num;
+                        return parsedValue;
                     }
                     else
                     {
@@ -604,7 +603,7 @@ namespace DroidApp
 
             AndroidX.Fragment.App.Fragment topFrag = mFragmentManager.FindFragmentByTag("TopFragment");
             bool checkProduct = topFrag is CheckProductFragment;
-            bool view = topFrag is ViewHolderFragment;
+            bool viewHolder = topFrag is ViewHolderFragment;
             bool itemsFragment = topFrag is ItemsFragment;
             if (topFrag != null)
             {
@@ -651,7 +650,7 @@ namespace DroidApp
 
             // The action bar is re-shown only for screens other than product search, scan list and
             // saved items. Those screens are left to manage its visibility themselves.
-            if (!checkProduct && !view && !itemsFragment)
+            if (!checkProduct && !viewHolder && !itemsFragment)
             {
                 if (!SupportActionBar.IsShowing)
                 {
@@ -801,8 +800,7 @@ namespace DroidApp
                     // close has started. drawerDeley sets the wait in milliseconds, and the shown
                     // code only ever sets it to 0.
                     Handler handler = new Handler();
-                    Java.Lang.Runnable runnable = null;
-                    runnable = new Java.Lang.Runnable(() =>
+                    Java.Lang.Runnable runnable = new Java.Lang.Runnable(() =>
                     {
                         fragTrans.CommitAllowingStateLoss();
                     });

@@ -43,12 +43,12 @@ namespace DroidApp
         {
 
             // Headings are read on every GetView call, so a changed configuration takes effect on
-            // the next row drawn; lbl_3 is fetched but no field depends on it.
-            String lbl_1 = XmlHelpers.GetXmlData("LocalColumnProductName");
-            String lbl_2 = XmlHelpers.GetXmlData("LocalColumnProductBarcode");
-            String lbl_3 = XmlHelpers.GetXmlData("LocalColumnProductMUnit");
-            String lbl_4 = XmlHelpers.GetXmlData("LocalColumnProductQuantity");
-            String lbl_5 = XmlHelpers.GetXmlData("LocalColumnProductPrice");
+            // the next row drawn; unitColumn is fetched but no field depends on it.
+            String nameColumn = XmlHelpers.GetXmlData("LocalColumnProductName");
+            String barcodeColumn = XmlHelpers.GetXmlData("LocalColumnProductBarcode");
+            String unitColumn = XmlHelpers.GetXmlData("LocalColumnProductMUnit");
+            String quantityColumn = XmlHelpers.GetXmlData("LocalColumnProductQuantity");
+            String priceColumn = XmlHelpers.GetXmlData("LocalColumnProductPrice");
 
             // Fields start empty so that a recycled view never keeps text from the row it showed
             // before.
@@ -61,24 +61,24 @@ namespace DroidApp
 
             // A heading of exactly "-" hides that column; any other value, including empty, shows
             // it.
-            if (lbl_1 != "-")
+            if (nameColumn != "-")
             {
                 Name_txt = item.ProductName;
             }
 
-            if (lbl_2 != "-")
+            if (barcodeColumn != "-")
             {
                 Barcode_txt = item.ProductBarcode;
             }
 
-            if (lbl_4 != "-")
+            if (quantityColumn != "-")
             {
                 // F2 gives two decimals, so 3.456 shows as "3.46", using the current culture's
                 // decimal separator.
                 Quantity_txt = String.Format("{0:F2}", item.ProductQuantity);
             }
 
-            if (lbl_5 != "-")
+            if (priceColumn != "-")
             {
                 Price_txt = String.Format("{0:F2}", item.ProductPrice);
             }

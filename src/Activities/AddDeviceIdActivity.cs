@@ -107,9 +107,8 @@ namespace DroidApp.Activities
         private void InsertData()
         {
             string device_id = txtDeviceId.Text;
-            bool data = dataValidation();
 
-            if (data)
+            if (dataValidation())
             {
                 try
                 {
@@ -180,20 +179,20 @@ namespace DroidApp.Activities
 
         private string GetDeviceName()
         {
-            string device_id = Android.OS.Build.Model;
-            string devName1;
+            string model = Android.OS.Build.Model;
+            string deviceName;
 
             // The model name is cut to 10 characters to match the counter limit, e.g. a
             // 14-character name keeps its first 10.
-            if (device_id.Length > 10)
+            if (model.Length > 10)
             {
-                devName1 = device_id.Substring(0, 10);
+                deviceName = model.Substring(0, 10);
             }
             else
             {
-                devName1 = device_id;
+                deviceName = model;
             }
-            return devName1;
+            return deviceName;
         }
     }
 }

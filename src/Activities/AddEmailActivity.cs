@@ -90,11 +90,11 @@ namespace DroidApp.Activities
         private void InsertData()
         {
             string email = txtEmail.Text;
-            bool data = dataValidation();
+            bool isFilled = dataValidation();
             // Both checks always run; either one failing shows the same invalid-email message.
             bool isEmailValid = emailIsValid(email);
 
-            if (data && isEmailValid)
+            if (isFilled && isEmailValid)
             {
                 try
                 {

@@ -25,8 +25,8 @@ namespace DroidApp.Activities
         ScreenOrientation = ScreenOrientation.Portrait)]
     public class AddNewListActivity : AppCompatActivity
     {
-        private Button btnFragment2Ok;
-        private Button btnFragment2Back;
+        private Button btnSave;
+        private Button btnBack;
 
         private EditText txtNovaLista;
 
@@ -71,8 +71,8 @@ namespace DroidApp.Activities
             }
 
             //dugme nazad
-            btnFragment2Back = FindViewById<Button>(Resource.Id.btnManualBack);
-            btnFragment2Back.Click += delegate
+            btnBack = FindViewById<Button>(Resource.Id.btnManualBack);
+            btnBack.Click += delegate
             {
                 SoftKeyboard.HideSoftKeyboard(txtNovaLista, this);
                 this.Finish();
@@ -88,8 +88,8 @@ namespace DroidApp.Activities
             };
 
             //dodavanje saveBtn u global
-            btnFragment2Ok = FindViewById<Button>(Resource.Id.btnSaveManual);
-            btnFragment2Ok.Click += delegate
+            btnSave = FindViewById<Button>(Resource.Id.btnSaveManual);
+            btnSave.Click += delegate
             {
                 InsertNewInventoryList();
             };
@@ -175,7 +175,7 @@ namespace DroidApp.Activities
             {
                 // If this insert throws, it is tried again with a fixed date; a second failure is
                 // not caught.
-                List list1 = new List()
+                List newList = new List()
                 {
                     ListTitle = naslov,
                     ListDate = DateTime.Now,
@@ -183,12 +183,12 @@ namespace DroidApp.Activities
                     ListUser = user,
 
                 };
-                db.Insert(list1);
+                db.Insert(newList);
             }
             catch (Exception)
             {
 
-                List list1 = new List()
+                List newList = new List()
                 {
                     ListTitle = naslov,
                     ListDate = new DateTime(2000, 1, 1, 12, 0, 0),
@@ -196,7 +196,7 @@ namespace DroidApp.Activities
                     ListUser = user,
 
                 };
-                db.Insert(list1);
+                db.Insert(newList);
             }
 
 

@@ -320,8 +320,8 @@ namespace DroidApp.Activities
         private void BtnAdvancedSearch_Click(object sender, System.EventArgs e)
         {
             SoftKeyboard.HideSoftKeyboard(CurrentFocus, this);
-            Intent newInventureIntent = new Intent(this, typeof(ItemSearchActivity));
-            StartActivityForResult(newInventureIntent, 5);
+            Intent itemSearchIntent = new Intent(this, typeof(ItemSearchActivity));
+            StartActivityForResult(itemSearchIntent, 5);
         }
 
         private void InsertNewDetailsList()
@@ -618,17 +618,17 @@ namespace DroidApp.Activities
             }
         }
 
-        private void GetDataFromLocalDB(string s)
+        private void GetDataFromLocalDB(string barcode)
         {
             // The looked-up code is shown first so it stays visible when no product is found. A
             // found product overwrites it if the barcode column is enabled.
-            lbl_ProizvodBarcode.Text = s;
+            lbl_ProizvodBarcode.Text = barcode;
             SQLiteConnection db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
             // Stored barcodes are trimmed on both sides before they are compared, so padded values
             // in the Product table still match. Only the first match is used.
-            Product itemTable = db.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", s).FirstOrDefault();
+            Product product = db.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", barcode).FirstOrDefault();
 
-            if (itemTable != null)
+            if (product != null)
             {
                 string PName = XmlHelpers.GetXmlData("LocalColumnProductName");
                 string PBarcode = XmlHelpers.GetXmlData("LocalColumnProductBarcode");
@@ -637,24 +637,24 @@ namespace DroidApp.Activities
                 string PPrice = XmlHelpers.GetXmlData("LocalColumnProductPrice");
                 string PCode = XmlHelpers.GetXmlData("LocalColumnProductCode");
 
-                OriginalPrice = itemTable.ProductPrice;
+                OriginalPrice = product.ProductPrice;
 
 
                 string cijenaProizvoda = "";
                 // A column configured as "-" means that field is disabled and its box is left
                 // empty.
                 if (PName != "-")
-                    lbl_Proizvod.Text = itemTable.ProductName;
+                    lbl_Proizvod.Text = product.ProductName;
 
 
                 if (PCode != "-")
-                    lbl_ProizvodCode.Text = itemTable.ProductCode;
+                    lbl_ProizvodCode.Text = product.ProductCode;
 
                 if (PBarcode != "-")
-                    lbl_ProizvodBarcode.Text = itemTable.ProductBarcode;
+                    lbl_ProizvodBarcode.Text = product.ProductBarcode;
 
                 if (PQuantity != "-")
-                    lbl_ProizvodKolicina.Text = string.Format("{0:F2}", itemTable.ProductQuantity);
+                    lbl_ProizvodKolicina.Text = string.Format("{0:F2}", product.ProductQuantity);
 
                 // A quantity decoded from a weight barcode pre-fills the quantity box. The stock
                 // figure from the database goes only into the read-only label above.
@@ -662,10 +662,10 @@ namespace DroidApp.Activities
                     txtProizvodKolicina.Text = QuantityFromBarcode.ToString();
 
                 if (PPrice != "-")
-                    cijenaProizvoda = string.Format("{0:F2}", itemTable.ProductPrice);
+                    cijenaProizvoda = string.Format("{0:F2}", product.ProductPrice);
 
                 if (PMUnit != "-")
-                    lbl_JmjeraProizvodaView.Text = itemTable.ProductMeasurementUnit;
+                    lbl_JmjeraProizvodaView.Text = product.ProductMeasurementUnit;
 
                 if (PPrice != "-")
                     lbl_ProizvodCijena.Text = cijenaProizvoda;
@@ -701,12 +701,12 @@ namespace DroidApp.Activities
             try
             {
                 string changeQuery;
-                string tablename = "FROM";
-                int tablenameindex = SQLQuery.IndexOf(tablename);
+                string fromKeyword = "FROM";
+                int fromIndex = SQLQuery.IndexOf(fromKeyword);
                 // The barcode column is qualified with the table's alias: the word after the table
                 // name that follows the first "FROM" (or after its AS), so "SELECT ... FROM Items i"
                 // gives "i". Without an alias, as in "FROM Items WHERE ...", the table name is used.
-                string tableAlias = SqlConnectionHelpers.TableAlias(SQLQuery.Substring(tablenameindex + tablename.Length));
+                string tableAlias = SqlConnectionHelpers.TableAlias(SQLQuery.Substring(fromIndex + fromKeyword.Length));
                 string FinalQuery = "";
                 changeQuery = SQLQuery;
 
@@ -726,7 +726,7 @@ namespace DroidApp.Activities
                     string productBarcode = barcodeScan;
                     string measurementUnit = "";
                     decimal quantity = Decimal.Zero;
-                    decimal localInt = Decimal.Zero;
+                    decimal price = Decimal.Zero;
                     string pCode = "";
                     int errCounter = 0;
                     bool priceEnabled = false;
@@ -751,56 +751,56 @@ namespace DroidApp.Activities
                                 cmd.Connection = conn;
                                 conn.Open();
 
-                                using SqlDataReader readID = cmd.ExecuteReader();
+                                using SqlDataReader reader = cmd.ExecuteReader();
 
-                                if (readID.HasRows)
+                                if (reader.HasRows)
                                 {
                                     priceEnabled = true;
                                     // When several rows match, each row overwrites the previous
                                     // values, so the last row read is what gets shown.
-                                    while (readID.Read())
+                                    while (reader.Read())
                                     {
                                         if (PName != "-")
-                                            productName = readID[PName].ToString();
+                                            productName = reader[PName].ToString();
 
                                         // The check uses PBarcode, but the column read is
                                         // PBarcodeT. Both come from the same configuration key.
                                         if (PBarcode != "-")
-                                            productBarcode = readID[PBarcodeT].ToString();
+                                            productBarcode = reader[PBarcodeT].ToString();
 
                                         if (PQuantity != "-")
                                         {
                                             Decimal localDecimal = 0.0M;
-                                            bool decimalVal = FormatHelpers.IsDecimal(readID[PQuantity]);
-                                            bool intValue = FormatHelpers.IsInt(readID[PQuantity]);
+                                            bool decimalVal = FormatHelpers.IsDecimal(reader[PQuantity]);
+                                            bool intValue = FormatHelpers.IsInt(reader[PQuantity]);
                                             // Quantity is converted only when the column is
                                             // decimal or int. Any other type leaves it at zero.
                                             if (decimalVal == true)
-                                                localDecimal = (Decimal)readID[PQuantity];
+                                                localDecimal = (Decimal)reader[PQuantity];
                                             else if (intValue == true)
-                                                localDecimal = (Decimal)(int)readID[PQuantity];
+                                                localDecimal = (Decimal)(int)reader[PQuantity];
                                             quantity = Decimal.Round(localDecimal, 2);
                                         }
 
                                         if (PMUnit != "-")
-                                            measurementUnit = readID[PMUnit].ToString();
+                                            measurementUnit = reader[PMUnit].ToString();
 
                                         if (PPrice != "-")
                                         {
                                             Decimal tempDecimal = 0.0M;
-                                            bool decimalVal = FormatHelpers.IsDecimal(readID[PPrice]);
-                                            bool moneyVal = FormatHelpers.IsMoney(readID[PPrice]);
+                                            bool decimalVal = FormatHelpers.IsDecimal(reader[PPrice]);
+                                            bool moneyVal = FormatHelpers.IsMoney(reader[PPrice]);
                                             // Price accepts decimal or money columns. Any other
                                             // type leaves it at zero.
                                             if (decimalVal == true)
-                                                tempDecimal = (Decimal)readID[PPrice];
+                                                tempDecimal = (Decimal)reader[PPrice];
                                             else if (moneyVal == true)
-                                                tempDecimal = FormatHelpers.ConvertToDecimal(readID[PPrice]);
-                                            localInt = Decimal.Round(tempDecimal, 2);
+                                                tempDecimal = FormatHelpers.ConvertToDecimal(reader[PPrice]);
+                                            price = Decimal.Round(tempDecimal, 2);
                                         }
 
                                         if (PCode != "-")
-                                            pCode = readID[PCode].ToString();
+                                            pCode = reader[PCode].ToString();
                                     }
                                 }
                                 else
@@ -811,7 +811,7 @@ namespace DroidApp.Activities
                                     ShowCustomSnackbar(alertTitle, globalOK, snackbarCoordinatorLayout, Color.Red, Color.White, TypefaceStyle.Bold, CustomSnackbarLenght.LengthShort);
                                     priceEnabled = false;
                                 }
-                                readID.Close();
+                                reader.Close();
                                 conn.Close();
                             }
                             catch (SqlException e) when (e.Number == 17)
@@ -840,9 +840,7 @@ namespace DroidApp.Activities
                             }
                             catch (Exception e)
                             {
-                                string error = "Greška: ";
-
-                                Console.WriteLine(error + e);
+                                Console.WriteLine("Greška: " + e);
                                 errCounter++;
                                 return;
                             }
@@ -863,7 +861,7 @@ namespace DroidApp.Activities
 
                                     // OriginalPrice is assigned from the worker thread and holds
                                     // zero when no row matched.
-                                    OriginalPrice = localInt;
+                                    OriginalPrice = price;
 
                                     if (PName != "-")
                                         nazivProizvoda = productName;
@@ -875,7 +873,7 @@ namespace DroidApp.Activities
                                         kolicina = string.Format("{0:F2}", quantity);
 
                                     if (PPrice != "-")
-                                        cijena = string.Format("{0:F2}", localInt);
+                                        cijena = string.Format("{0:F2}", price);
 
                                     //Show Details Sections
                                     RunOnUiThread(() => lbl_ProizvodBarcode.Text = (productBarcode.ToString()));
@@ -954,7 +952,7 @@ namespace DroidApp.Activities
                                                 tempDecimal = (Decimal)mReader[PPrice];
                                             else if (moneyVal == true)
                                                 tempDecimal = FormatHelpers.ConvertToDecimal(mReader[PPrice]);
-                                            localInt = Decimal.Round(tempDecimal, 2);
+                                            price = Decimal.Round(tempDecimal, 2);
                                         }
 
                                         if (PCode != "-")
@@ -991,7 +989,7 @@ namespace DroidApp.Activities
                                     string kolicina = "";
                                     string cijena = "";
 
-                                    OriginalPrice = localInt;
+                                    OriginalPrice = price;
 
                                     if (PName != "-")
                                         nazivProizvoda = productName;
@@ -1003,7 +1001,7 @@ namespace DroidApp.Activities
                                         kolicina = string.Format("{0:F2}", quantity);
 
                                     if (PPrice != "-")
-                                        cijena = string.Format("{0:F2}", localInt);
+                                        cijena = string.Format("{0:F2}", price);
 
                                     //Show Details Sections
                                     RunOnUiThread(() => lbl_ProizvodBarcode.Text = (productBarcode.ToString()));
@@ -1058,7 +1056,7 @@ namespace DroidApp.Activities
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            bool autoKeyboard = XmlHelpers.ReadXmlElementValue("DisableAutoOpenkeyboard");
+            bool disableAutoKeyboard = XmlHelpers.ReadXmlElementValue("DisableAutoOpenkeyboard");
 
             if (resultCode == Result.Ok)
             {
@@ -1076,7 +1074,7 @@ namespace DroidApp.Activities
 
                 // The keyboard is opened only when auto-opening is not disabled; otherwise the
                 // field just gets focus.
-                if (autoKeyboard == false)
+                if (disableAutoKeyboard == false)
                     SoftKeyboard.ShowSoftKeyboard(txtProizvodKolicina, this);
                 else
                     txtProizvodKolicina.RequestFocus();
@@ -1101,7 +1099,7 @@ namespace DroidApp.Activities
             }
             else
             {
-                if (autoKeyboard == false)
+                if (disableAutoKeyboard == false)
                     SoftKeyboard.ShowSoftKeyboard(txtBarcodeInput, this);
                 else
                     txtBarcodeInput.RequestFocus();

@@ -25,7 +25,7 @@ namespace DroidApp.Activities
             LoadImages();
 
             btnBack = FindViewById<Button>(Resource.Id.btn_dataImportInstructionsBack);
-            btnBack.Click += (object a, System.EventArgs b) => { Finish(); };
+            btnBack.Click += (sender, e) => { Finish(); };
         }
 
         private void LoadImages()

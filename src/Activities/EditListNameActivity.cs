@@ -37,11 +37,10 @@ namespace DroidApp.Activities {
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
-            var activity = Intent;
-            nazivListe = activity.GetStringExtra("NazivListe");
-            korisnikListe = activity.GetStringExtra("KorisnikListe");
+            nazivListe = Intent.GetStringExtra("NazivListe");
+            korisnikListe = Intent.GetStringExtra("KorisnikListe");
             // If the extra is missing, the id is 0 and the lookup in SaveChangesList finds no row.
-            listaId = activity.GetIntExtra("ListaId", 0);
+            listaId = Intent.GetIntExtra("ListaId", 0);
 
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.EditList);
@@ -82,11 +81,11 @@ namespace DroidApp.Activities {
             //
             // On entry key is pressed
             //
-            txtListUser.EditorAction += (s4, e4) =>
+            txtListUser.EditorAction += (s, e) =>
             {
                 // 6 = ImeAction.Done, enter key is pressed
                 // 5 = ImeAction.Next, tab key is pressed
-                if (e4.ActionId == ImeAction.Done)
+                if (e.ActionId == ImeAction.Done)
                 {
                     SaveChangesInventoryList();
                 }

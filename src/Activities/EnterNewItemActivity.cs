@@ -159,9 +159,8 @@ namespace DroidApp.Activities
 
         private void UpdateItem()
         {
-            // The value is the barcode even though it is named SavingName; its position in the
-            // argument list must match the first placeholder, ProductBarcode.
-            var SavingName = ValidateBarcode();
+            // The barcode's position in the argument list must match the first placeholder, ProductBarcode.
+            var SavingBarcode = ValidateBarcode();
             var proizvodSifra = ValidateProductCode();
             var SavingProizvod = ValidateProductName();
             var SavingJedMjere = ValidateProductMUnit();
@@ -177,7 +176,7 @@ namespace DroidApp.Activities
                 // Placeholders are bound by position: barcode, name, unit, quantity, price, code,
                 // then the id for the WHERE clause.
                 dbConnection.Query<Product>("UPDATE Product Set ProductBarcode = ?, ProductName = ?, ProductMeasurementUnit = ?, ProductQuantity = ?, ProductPrice = ?, ProductCode = ? WHERE ProductId = ?",
-                    SavingName, SavingProizvod, SavingJedMjere, SavingKolicina, SavingCijena, proizvodSifra, SELECTED_ITEM_ID);
+                    SavingBarcode, SavingProizvod, SavingJedMjere, SavingKolicina, SavingCijena, proizvodSifra, SELECTED_ITEM_ID);
                 dbConnection.Close();
                 SoftKeyboard.HideSoftKeyboard(CurrentFocus, this); //Hide keyboard
                 // After a successful update the fields are cleared and the screen stays open;

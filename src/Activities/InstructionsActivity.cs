@@ -166,7 +166,7 @@ namespace DroidApp.Activities
         { 
             // Locale.Default.Language is the two-letter code, so "hr" and "de" pick Croatian or
             // German images and any other language falls back to the default picture.
-            String currentLanguageNextButton = Java.Util.Locale.Default.Language;
+            String currentLanguage = Java.Util.Locale.Default.Language;
 
             images = new ImageView[layouts.Length];
             // Clearing first is required because this runs on every page change; without it, each
@@ -186,59 +186,59 @@ namespace DroidApp.Activities
             switch (currentPage)
             {
                 case 0:
-                    if(currentLanguageNextButton == "hr")
+                    if(currentLanguage == "hr")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction1Croatian);
                     }
-                    else if (currentLanguageNextButton == "de")
+                    else if (currentLanguage == "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction1German);
                     }
-                    else if (currentLanguageNextButton != "hr" && currentLanguageNextButton != "de")
+                    else if (currentLanguage != "hr" && currentLanguage != "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction1);
                     }
                    
                     break;
                 case 1:
-                    if (currentLanguageNextButton == "hr")
+                    if (currentLanguage == "hr")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction2Croatian);
                     }
-                    else if (currentLanguageNextButton == "de")
+                    else if (currentLanguage == "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction2German);
                     }
-                    else if (currentLanguageNextButton != "hr" && currentLanguageNextButton != "de")
+                    else if (currentLanguage != "hr" && currentLanguage != "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction2);
                     }
                     break;
                 case 2:
-                    if (currentLanguageNextButton == "hr")
+                    if (currentLanguage == "hr")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction3Croatian);
                     }
-                    else if (currentLanguageNextButton == "de")
+                    else if (currentLanguage == "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction3German);
                     }
-                    else if (currentLanguageNextButton != "hr" && currentLanguageNextButton != "de")
+                    else if (currentLanguage != "hr" && currentLanguage != "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction3);
                     }
                    
                     break;
                 case 3:
-                    if (currentLanguageNextButton == "hr")
+                    if (currentLanguage == "hr")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction4Croatian);
                     }
-                    else if (currentLanguageNextButton == "de")
+                    else if (currentLanguage == "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction4German);
                     }
-                    else if (currentLanguageNextButton != "hr" && currentLanguageNextButton != "de")
+                    else if (currentLanguage != "hr" && currentLanguage != "de")
                     {
                         images[currentPage].SetImageResource(Resource.Mipmap.instruction4);
                     }

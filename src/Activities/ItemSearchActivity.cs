@@ -35,7 +35,7 @@ namespace DroidApp.Activities
         LinearLayout layoutDataCheck;
         RelativeLayout layoutFirst, layoutLoading, listLayout;
         LinearLayout offlineLayout;
-        ImageView img1;
+        ImageView imgWarning;
         Button btnAdvancedSearchBack, btnLoadData, btnClearSearchText;
         LinearLayout AdvancedSearchLinearLayout;
         EditText searchText;
@@ -51,8 +51,7 @@ namespace DroidApp.Activities
             SetContentView(Resource.Layout.ItemSearchActivity);
 
             // KeepScreenOn is a per-window flag that lasts only while this activity is shown.
-            bool result = XmlHelpers.ReadXmlElementValue("KeepScreenOn");
-            if (result == true)
+            if (XmlHelpers.ReadXmlElementValue("KeepScreenOn"))
             {
                 Window.SetFlags(WindowManagerFlags.KeepScreenOn, WindowManagerFlags.KeepScreenOn);
             }
@@ -82,29 +81,29 @@ namespace DroidApp.Activities
             offlineLayout = FindViewById<LinearLayout>(Resource.Id.offlineInfo);
             offlineLayout.Visibility = ViewStates.Gone;
 
-            img1 = FindViewById<ImageView>(Resource.Id.imageWarning);
-            img1.Click += Img1_Click;
+            imgWarning = FindViewById<ImageView>(Resource.Id.imageWarning);
+            imgWarning.Click += ImgWarning_Click;
             AdvancedSearchLinearLayout = FindViewById<LinearLayout>(Resource.Id.AdvancedSearchLinearLayout);
 
             bool hidekeyboard = XmlHelpers.ReadXmlElementValue("DisableAutoOpenkeyboard");
-            bool autoSelectAndProceed = XmlHelpers.ReadXmlElementValue("LoadProductList");
+            bool loadProductList = XmlHelpers.ReadXmlElementValue("LoadProductList");
             if (hidekeyboard)
             {
                 Window.SetSoftInputMode(SoftInput.StateAlwaysHidden);
             }
             else
             {
-                if (autoSelectAndProceed == false)
+                if (loadProductList == false)
                 {
                     SoftKeyboard.ShowSoftKeyboard(searchText, this);
                 }
             }
 
-            searchText.EditorAction += (s1, e1) =>
+            searchText.EditorAction += (s, e) =>
             {
-                if (e1.ActionId == ImeAction.Search)
+                if (e.ActionId == ImeAction.Search)
                 {
-                    BtnLoadData_Click(s1, e1);
+                    BtnLoadData_Click(s, e);
                     // The timer is cancelled after a keyboard search so the pending debounce does
                     // not run the same search a second time.
                     DisposeTimer();
@@ -124,7 +123,7 @@ namespace DroidApp.Activities
             };
 
             btnAdvancedSearchBack = FindViewById<Button>(Resource.Id.btnAdvancedSearchBack_Ok);
-            btnAdvancedSearchBack.Click += (s3, e3) =>
+            btnAdvancedSearchBack.Click += (s, e) =>
             {
                 SoftKeyboard.HideSoftKeyboard(searchText, this);
                 Finish();
@@ -135,8 +134,7 @@ namespace DroidApp.Activities
 
             // LoadProductList starts an initial search at once, using the empty text and so
             // matching all rows. The same setting also suppresses the automatic keyboard above.
-            bool isdatabaseRemote = XmlHelpers.ReadXmlElementValue("LoadProductList");
-            if (isdatabaseRemote == true)
+            if (XmlHelpers.ReadXmlElementValue("LoadProductList"))
             {
                 btnLoadData.PerformClick();
             }
@@ -173,16 +171,16 @@ namespace DroidApp.Activities
             int advancedSearchOption = XmlHelpers.GetSearchOption("ProductSearch");
             // The text is read here, but GetDataFromRemoteDB reads searchText again itself. On the
             // timer path these reads happen off the UI thread.
-            string s = searchText.Text;
+            string searchTerm = searchText.Text;
 
             bool isdatabaseRemote = XmlHelpers.ReadXmlElementValue("RemoteDatabase");
             if (isdatabaseRemote == true)
             {
-                GetDataFromRemoteDB(advancedSearchOption, s);
+                GetDataFromRemoteDB(advancedSearchOption, searchTerm);
             }
             else
             {
-                GetDataFromLocalDB(advancedSearchOption, s);
+                GetDataFromLocalDB(advancedSearchOption, searchTerm);
             }
 
             SoftKeyboard.HideSoftKeyboard(searchText, this);
@@ -207,7 +205,7 @@ namespace DroidApp.Activities
             var productPrice = mProductList[e.P0].ProductPrice.ToString();
             var productCode = mProductList[e.P0].ProductCode;
 
-            // The result extras use the same keys as toggleAction1, so the caller receives the
+            // The result extras use the same keys as ReturnSelectedProduct, so the caller receives the
             // same data whether the item was chosen by long press or by swipe. Quantity and price
             // are sent as strings.
             var intent = new Intent(this, typeof(AddProductToList));
@@ -223,7 +221,7 @@ namespace DroidApp.Activities
             Finish();
         }
 
-        private void Img1_Click(object sender, EventArgs e)
+        private void ImgWarning_Click(object sender, EventArgs e)
         {
         }
 
@@ -275,7 +273,7 @@ namespace DroidApp.Activities
         /// value would throw inside the query. This method may run on the UI thread, either
         /// directly or from the remote fallback, before it starts its own thread.
         /// </summary>
-        private void GetDataFromLocalDB(int advancedSearchOption, string s)
+        private void GetDataFromLocalDB(int advancedSearchOption, string searchTerm)
         {
 
             bool dataContainsSQLite = DatabaseContainsData();
@@ -287,9 +285,9 @@ namespace DroidApp.Activities
                     var db = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData(), true);
 
                     var products = db.Table<Product>()
-                        .Where(v => v.ProductName.ToLower().Contains(s.ToLower()) ||
-                        v.ProductBarcode.ToLower().Contains(s.ToLower()) ||
-                        v.ProductCode.ToLower().Contains(s.ToLower()))
+                        .Where(v => v.ProductName.ToLower().Contains(searchTerm.ToLower()) ||
+                        v.ProductBarcode.ToLower().Contains(searchTerm.ToLower()) ||
+                        v.ProductCode.ToLower().Contains(searchTerm.ToLower()))
                         .ToList();
 
                     db.Close();
@@ -322,60 +320,57 @@ namespace DroidApp.Activities
                 // which holds for the button and the remote fallback but not for the timer
                 // callback.
                 InterfaceHelpers.ShowCustomSnackbar(GetString(Resource.String.databaseEmpty), null, AdvancedSearchLinearLayout, Color.Red, Color.White, TypefaceStyle.Normal, CustomSnackbarLenght.LengthLong);
-                RunOnUiThread(ShowAndHideLayouts2);
+                RunOnUiThread(ShowAndHideLayouts);
             }
         }
 
         void ShowAndHideLayouts() =>
             ShowList(true);
 
-        void ShowAndHideLayouts2() =>
-            ShowList(true);
-
-        void GetDataFromRemoteDB(int advancedSearchOption, string s)
+        void GetDataFromRemoteDB(int advancedSearchOption, string searchTerm)
         {
-            string ss = XmlHelpers.GetXmlData("SQLQuery");
+            string configuredQuery = XmlHelpers.GetXmlData("SQLQuery");
             var FinalQuery = "";
             // The pattern is read from the text box at call time and wrapped in % on both sides,
             // so "ab" matches any value containing "ab". An empty box matches every row with a
             // non-null value in the searched columns.
             string searchPattern = "%" + searchText.Text + "%";
 
-            string pt1 = XmlHelpers.GetXmlData("LocalColumnProductName");
-            string pt2 = XmlHelpers.GetXmlData("LocalColumnProductBarcode");
-            string pt3 = XmlHelpers.GetXmlData("LocalColumnProductMUnit");
-            string pt4 = XmlHelpers.GetXmlData("LocalColumnProductQuantity");
-            string pt5 = XmlHelpers.GetXmlData("LocalColumnProductPrice");
-            string pt7 = XmlHelpers.GetXmlData("LocalColumnProductCode");
+            string nameColumn = XmlHelpers.GetXmlData("LocalColumnProductName");
+            string barcodeColumn = XmlHelpers.GetXmlData("LocalColumnProductBarcode");
+            string unitColumn = XmlHelpers.GetXmlData("LocalColumnProductMUnit");
+            string quantityColumn = XmlHelpers.GetXmlData("LocalColumnProductQuantity");
+            string priceColumn = XmlHelpers.GetXmlData("LocalColumnProductPrice");
+            string codeColumn = XmlHelpers.GetXmlData("LocalColumnProductCode");
 
             try
             {
                 string key = "FROM";
-                int index = ss.IndexOf(key);
+                int index = configuredQuery.IndexOf(key);
 
                 // The columns are qualified with the table's alias (the word after the table name,
                 // or after its AS), else with the table name.
-                string table1 = SqlConnectionHelpers.TableAlias(ss.Substring(index + key.Length));
+                string tableAlias = SqlConnectionHelpers.TableAlias(configuredQuery.Substring(index + key.Length));
 
                 // Only the configured query text is concatenated here; the user's input reaches
                 // the database solely through the @search parameter. A column setting of "-" means
                 // the column is not mapped, so it is left out of the OR list. The name column has
                 // no such check and is always searched.
-                if (ss.Contains("WHERE"))
+                if (configuredQuery.Contains("WHERE"))
                 {
                     // The OR terms are wrapped in parentheses so they combine with the existing
                     // WHERE conditions as one AND clause; without them the OR would bypass the
                     // configured filter.
-                    FinalQuery = ss + " AND (" + table1 + "." + pt1 + " LIKE @search";
+                    FinalQuery = configuredQuery + " AND (" + tableAlias + "." + nameColumn + " LIKE @search";
 
-                    if (pt2 != "-")
+                    if (barcodeColumn != "-")
                     {
-                        FinalQuery = FinalQuery + " OR " + table1 + "." + pt2 + " LIKE @search";
+                        FinalQuery = FinalQuery + " OR " + tableAlias + "." + barcodeColumn + " LIKE @search";
                     }
 
-                    if (pt7 != "-")
+                    if (codeColumn != "-")
                     {
-                        FinalQuery = FinalQuery + " OR " + table1 + "." + pt7 + " LIKE @search";
+                        FinalQuery = FinalQuery + " OR " + tableAlias + "." + codeColumn + " LIKE @search";
                     }
 
                     FinalQuery = FinalQuery + ")";
@@ -385,16 +380,16 @@ namespace DroidApp.Activities
                     // With no existing WHERE there is nothing to group with, so no parentheses are
                     // added. This path also assumes nothing such as ORDER BY follows the table
                     // name in the configured query.
-                    FinalQuery = ss + " WHERE " + table1 + "." + pt1 + " LIKE @search";
+                    FinalQuery = configuredQuery + " WHERE " + tableAlias + "." + nameColumn + " LIKE @search";
 
-                    if (pt2 != "-")
+                    if (barcodeColumn != "-")
                     {
-                        FinalQuery = FinalQuery + " OR " + table1 + "." + pt2 + " LIKE @search";
+                        FinalQuery = FinalQuery + " OR " + tableAlias + "." + barcodeColumn + " LIKE @search";
                     }
 
-                    if (pt7 != "-")
+                    if (codeColumn != "-")
                     {
-                        FinalQuery = FinalQuery + " OR " + table1 + "." + pt7 + " LIKE @search";
+                        FinalQuery = FinalQuery + " OR " + tableAlias + "." + codeColumn + " LIKE @search";
                     }
                 }
             }
@@ -452,27 +447,27 @@ namespace DroidApp.Activities
                                 decimal PPriceData = 0;
                                 string PCodeData = "";
 
-                                if (pt2 != "-")
+                                if (barcodeColumn != "-")
                                 {
                                     PBarcodeData = reader[PBarcode].ToString();
                                 }
 
-                                if (pt7 != "-")
+                                if (codeColumn != "-")
                                 {
                                     PCodeData = reader[PCode].ToString();
                                 }
 
-                                if (pt1 != "-")
+                                if (nameColumn != "-")
                                 {
                                     PNameData = reader[PName].ToString();
                                 }
 
-                                if (pt3 != "-")
+                                if (unitColumn != "-")
                                 {
                                     PMUnitData = reader[PMUnit].ToString();
                                 }
 
-                                if (pt4 != "-")
+                                if (quantityColumn != "-")
                                 {
                                     // The quantity is read according to its runtime type: a
                                     // decimal is unboxed directly, an int is unboxed and then
@@ -503,20 +498,20 @@ namespace DroidApp.Activities
                                     PQuantityData = Math.Round(data, 2);
                                 }
 
-                                if (pt5 != "-")
+                                if (priceColumn != "-")
                                 {
                                     // Unlike quantity, a price that is neither decimal nor
                                     // money-typed stays 0 rather than being converted.
                                     decimal data = 0.0M;
 
                                     bool isDecimal = FormatHelpers.IsDecimal(reader[PPrice]);
-                                    bool isInt = FormatHelpers.IsMoney(reader[PPrice]);
+                                    bool isMoney = FormatHelpers.IsMoney(reader[PPrice]);
 
                                     if (isDecimal == true)
                                     {
                                         data = (decimal)reader[PPrice];
                                     }
-                                    else if (isInt == true)
+                                    else if (isMoney == true)
                                     {
                                         data = FormatHelpers.ConvertToDecimal(reader[PPrice]);
                                     }
@@ -616,7 +611,7 @@ namespace DroidApp.Activities
                         {
                             // Any failure searches the local copy with the same text. That search
                             // shows the offline notice when remote mode is enabled.
-                            RunOnUiThread(() => GetDataFromLocalDB(advancedSearchOption, s));
+                            RunOnUiThread(() => GetDataFromLocalDB(advancedSearchOption, searchTerm));
                         }
                     }
                 }
@@ -652,27 +647,27 @@ namespace DroidApp.Activities
                                 decimal PPriceData = 0;
                                 string PCodeData = "";
 
-                                if (pt2 != "-")
+                                if (barcodeColumn != "-")
                                 {
                                     PBarcodeData = reader[PBarcode].ToString();
                                 }
 
-                                if (pt7 != "-")
+                                if (codeColumn != "-")
                                 {
                                     PCodeData = reader[PCode].ToString();
                                 }
 
-                                if (pt1 != "-")
+                                if (nameColumn != "-")
                                 {
                                     PNameData = reader[PName].ToString();
                                 }
 
-                                if (pt3 != "-")
+                                if (unitColumn != "-")
                                 {
                                     PMUnitData = reader[PMUnit].ToString();
                                 }
 
-                                if (pt4 != "-")
+                                if (quantityColumn != "-")
                                 {
                                     var data = 0.0M;
 
@@ -695,18 +690,18 @@ namespace DroidApp.Activities
                                     PQuantityData = Math.Round(data, 2);
                                 }
 
-                                if (pt5 != "-")
+                                if (priceColumn != "-")
                                 {
                                     var data = 0.0M;
 
                                     bool isDecimal = FormatHelpers.IsDecimal(reader[PPrice]);
-                                    bool isInt = FormatHelpers.IsMoney(reader[PPrice]);
+                                    bool isMoney = FormatHelpers.IsMoney(reader[PPrice]);
 
                                     if (isDecimal == true)
                                     {
                                         data = (decimal)reader[PPrice];
                                     }
-                                    else if (isInt == true)
+                                    else if (isMoney == true)
                                     {
                                         data = FormatHelpers.ConvertToDecimal(reader[PPrice]);
                                     }
@@ -763,7 +758,7 @@ namespace DroidApp.Activities
                         }
                         else
                         {
-                            RunOnUiThread(() => GetDataFromLocalDB(advancedSearchOption, s));
+                            RunOnUiThread(() => GetDataFromLocalDB(advancedSearchOption, searchTerm));
                         }
                     }
                 }
@@ -786,19 +781,20 @@ namespace DroidApp.Activities
             // The threshold is half the screen width, so on a 1080-pixel screen a swipe must end
             // beyond 540 pixels in either direction to select the item. Integer division is
             // applied first: 1080 / 4 * 2 gives 540.
-            int leftOffset; int rightOffset = leftOffset = size.X / 4 * 2;
+            int leftOffset = size.X / 4 * 2;
+            int rightOffset = leftOffset;
 
             if (finalOffset > leftOffset)
             {
-                toggleAction1(item); //Swipe left to right
+                ReturnSelectedProduct(item); //Swipe left to right
             }
             if (finalOffset < -rightOffset)
             {
-                toggleAction1(item); //Swipe right to left
+                ReturnSelectedProduct(item); //Swipe right to left
             }
         }
 
-        void toggleAction1(Product item)
+        void ReturnSelectedProduct(Product item)
         {
             var productName = item.ProductName;
             var productBarcode = item.ProductBarcode;

@@ -59,11 +59,10 @@ namespace DroidApp.Activities
             mainView = inflater.Inflate(Resource.Layout.ActivityListDetails_content, null);
             ViewHolder.AddView(mainView);
 
-            var extras = Intent;
-            imeInventure = extras.GetStringExtra("ImeInventure");
+            imeInventure = Intent.GetStringExtra("ImeInventure");
             // If no IDInventure extra was passed, the id defaults to 0, and the list then shows
             // rows whose ListId is 0.
-            IDInventure = extras.GetIntExtra("IDInventure", 0);
+            IDInventure = Intent.GetIntExtra("IDInventure", 0);
 
             mToolbar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
 
@@ -102,12 +101,12 @@ namespace DroidApp.Activities
 
             listDetailsView.AddBehavior(swipeExecuteBehavior);
 
-            var densityGetter = this.ApplicationContext.Resources.DisplayMetrics.Density;
+            var density = this.ApplicationContext.Resources.DisplayMetrics.Density;
 
             // The swipe limits are 50 dp converted to pixels. For example, at density 2.0 the row
             // can travel from -100 px to 100 px.
-            float swipeStart = -50 * densityGetter;
-            float swipeEnd = 50 * densityGetter;
+            float swipeStart = -50 * density;
+            float swipeEnd = 50 * density;
 
             swipeExecuteBehavior.SwipeLimitStart = (int)Math.Round(swipeStart);
             swipeExecuteBehavior.SwipeLimitEnd = (int)Math.Round(swipeEnd);

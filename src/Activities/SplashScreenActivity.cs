@@ -51,11 +51,11 @@ namespace DroidApp.Activities
         /// </summary>
         private void CreateOrCheckDatabase()
         {
-            var appFolder = SqlConnectionHelpers.GetSQLiteConnectionData();
+            var databasePath = SqlConnectionHelpers.GetSQLiteConnectionData();
 
-            if (File.Exists(appFolder))
+            if (File.Exists(databasePath))
             {
-                var db = Android.Database.Sqlite.SQLiteDatabase.OpenDatabase(appFolder, null, Android.Database.Sqlite.DatabaseOpenFlags.OpenReadwrite);
+                var db = Android.Database.Sqlite.SQLiteDatabase.OpenDatabase(databasePath, null, Android.Database.Sqlite.DatabaseOpenFlags.OpenReadwrite);
 
                 try
                 {
@@ -102,9 +102,9 @@ namespace DroidApp.Activities
 
             // CreateTable creates a missing table and adds columns missing from an existing one,
             // so it is safe on every start.
-            var prodTable = db.CreateTable<Product>();
-            var listTable = db.CreateTable<List>();
-            var listDetailsTable = db.CreateTable<ListDetails>();
+            db.CreateTable<Product>();
+            db.CreateTable<List>();
+            db.CreateTable<ListDetails>();
 
             db.Close();
         }

@@ -32,16 +32,16 @@ namespace DroidApp.Adapter
             this.mList = mList;
         }
 
-        public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup p0, int p1)
+        public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            View viewholder = LayoutInflater.From(p0.Context).Inflate(Resource.Layout.item_list_card_search_items, p0, false);
-            return new SwipeToExecuteCustomViewHolder(viewholder);
+            View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.item_list_card_search_items, parent, false);
+            return new SwipeToExecuteCustomViewHolder(itemView);
         }
 
-        public override void OnBindListViewHolder(ListViewHolder p0, int p1)
+        public override void OnBindListViewHolder(ListViewHolder holder, int position)
         {
-            var vh = (SwipeToExecuteCustomViewHolder)p0;
-            var item = mList[p1];
+            var vh = (SwipeToExecuteCustomViewHolder)holder;
+            var item = mList[position];
             vh.ItemListViewItem.Text = item.ProductName;
             vh.ItemListViewBarcode.Text = item.ProductBarcode;
             vh.ItemListViewCode.Text = item.ProductCode;

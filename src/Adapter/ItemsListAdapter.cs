@@ -71,9 +71,9 @@ namespace DroidApp.Adapter
             edit_layout.SetBackgroundResource(Resource.Color.GreenColor);
             LinearLayout delete_layout = (LinearLayout)mainLayout.GetChildAt(1);
             delete_layout.SetBackgroundResource(Resource.Color.RedColor);
-            float dpHeight = mainLayout.Context.Resources.DisplayMetrics.Density;
+            float density = mainLayout.Context.Resources.DisplayMetrics.Density;
             // 50 dp turned into pixels: at density 2.0 this gives 100 px, at 1.5 it gives 75 px.
-            int width = (int)Math.Round(50 * dpHeight);
+            int width = (int)Math.Round(50 * density);
             edit_layout.LayoutParameters.Width = width;
             delete_layout.LayoutParameters.Width = width;
 

@@ -319,14 +319,14 @@ namespace DroidApp.Fragments
             }
         }
 
-        private void GetDataFromLocalDB(string s)
+        private void GetDataFromLocalDB(string barcode)
         {
             // A new SQLite connection is opened for each lookup and closed at the end. If Query
             // throws, Close is never reached.
             dbConn = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
             // Stored barcodes are trimmed before comparison, so padded values still match the
             // trimmed input.
-            Product getProduct = dbConn.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", s).FirstOrDefault();
+            Product getProduct = dbConn.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", barcode).FirstOrDefault();
             if (getProduct != null)
             {
                 var product = getProduct.ProductName;
@@ -384,11 +384,9 @@ namespace DroidApp.Fragments
             dbConn.Close();
         }
 
-        private void SearchRemoteDatabase(string barcodeScan)
+        private void SearchRemoteDatabase(string barcode)
         {
             this.LoadingContainer.Visibility = ViewStates.Visible;
-
-            var barcode = barcodeScan;
 
             string PName = XmlHelpers.GetXmlData("LocalColumnProductName");
             string PBarcode = XmlHelpers.GetXmlData("LocalColumnProductBarcode");
@@ -483,39 +481,39 @@ namespace DroidApp.Fragments
 									}
 									if (PQuantity != "-")
 									{
-										Decimal quantityDouble = 0.0m;
+										Decimal quantityDecimal = 0.0m;
 										// The quantity is read as a decimal or as an int; any
 										// other type leaves 0. It is then rounded to 2 places, for
 										// example 3.456 becomes 3.46.
-										Boolean IsQuantityDouble = FormatHelpers.IsDecimal(sqlDataReader[PQuantity]);
+										Boolean isQuantityDecimal = FormatHelpers.IsDecimal(sqlDataReader[PQuantity]);
 										Boolean IsQuantityInt = FormatHelpers.IsInt(sqlDataReader[PQuantity]);
-										if (IsQuantityDouble)
+										if (isQuantityDecimal)
 										{
-											quantityDouble = (decimal)sqlDataReader[PQuantity];
+											quantityDecimal = (decimal)sqlDataReader[PQuantity];
 
                                         }
 										else if (IsQuantityInt)
 										{
-											quantityDouble = (int)sqlDataReader[PQuantity];
+											quantityDecimal = (int)sqlDataReader[PQuantity];
 										}
-										productQuantity = Math.Round(quantityDouble, 2);
+										productQuantity = Math.Round(quantityDecimal, 2);
 									}
 									if (PPrice != "-")
 									{
-										Decimal priceDouble = 0.0m;
-										Boolean IsPriceDouble = FormatHelpers.IsDecimal(sqlDataReader[PPrice]);
+										Decimal priceDecimal = 0.0m;
+										Boolean isPriceDecimal = FormatHelpers.IsDecimal(sqlDataReader[PPrice]);
 										// A price that is neither decimal nor money stays 0 before
 										// rounding.
 										Boolean IsPriceCurrency = FormatHelpers.IsMoney(sqlDataReader[PPrice]);
-                                        if (IsPriceDouble)
+                                        if (isPriceDecimal)
 										{
-											priceDouble = (decimal)sqlDataReader[PPrice];
+											priceDecimal = (decimal)sqlDataReader[PPrice];
 										}
 										else if (IsPriceCurrency)
 										{
-											priceDouble = FormatHelpers.ConvertToDecimal(sqlDataReader[PPrice]);
+											priceDecimal = FormatHelpers.ConvertToDecimal(sqlDataReader[PPrice]);
 										}
-										productPrice = Math.Round(priceDouble, 2);
+										productPrice = Math.Round(priceDecimal, 2);
 									}
 									if (PCode != "-")
 									{
@@ -676,34 +674,34 @@ namespace DroidApp.Fragments
 									if (PQuantity != "-")
 									{
 
-										Decimal quantityDouble = 0.0m;
-										Boolean IsQuantityDouble = FormatHelpers.IsDecimal(sqlDataReader[PQuantity]);
+										Decimal quantityDecimal = 0.0m;
+										Boolean isQuantityDecimal = FormatHelpers.IsDecimal(sqlDataReader[PQuantity]);
 										Boolean IsQuantityInt = FormatHelpers.IsInt(sqlDataReader[PQuantity]);
-										if (IsQuantityDouble)
+										if (isQuantityDecimal)
 										{
-											quantityDouble = (decimal)sqlDataReader[PQuantity];
+											quantityDecimal = (decimal)sqlDataReader[PQuantity];
 										}
 										else if (IsQuantityInt)
 										{
-											quantityDouble = (int)sqlDataReader[PQuantity];
+											quantityDecimal = (int)sqlDataReader[PQuantity];
 										}
 
-										productQuantity = Math.Round(quantityDouble, 2);
+										productQuantity = Math.Round(quantityDecimal, 2);
 									}
 									if (PPrice != "-")
 									{
-										Decimal priceDouble = 0.0m;
-										Boolean IsPriceDouble = FormatHelpers.IsDecimal(sqlDataReader[PPrice]);
+										Decimal priceDecimal = 0.0m;
+										Boolean isPriceDecimal = FormatHelpers.IsDecimal(sqlDataReader[PPrice]);
 										Boolean IsPriceCurrency = FormatHelpers.IsMoney(sqlDataReader[PPrice]);
-										if (IsPriceDouble)
+										if (isPriceDecimal)
 										{
-											priceDouble = (decimal)sqlDataReader[PPrice];
+											priceDecimal = (decimal)sqlDataReader[PPrice];
 										}
 										else if (IsPriceCurrency)
 										{
-											priceDouble = FormatHelpers.ConvertToDecimal(sqlDataReader[PPrice]);
+											priceDecimal = FormatHelpers.ConvertToDecimal(sqlDataReader[PPrice]);
 										}
-										productPrice = Math.Round(priceDouble, 2);
+										productPrice = Math.Round(priceDecimal, 2);
 									}
 									if (PCode != "-")
 									{
@@ -856,9 +854,8 @@ namespace DroidApp.Fragments
             var isRemoteDatabase = XmlHelpers.ReadXmlElementValue("RemoteDatabase");
             if (isRemoteDatabase == false)
             {
-                var barcode = barcodeTextInput;
                 dbConn = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData());
-                Product getProduct = dbConn.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", barcode).FirstOrDefault();
+                Product getProduct = dbConn.Query<Product>("SELECT * FROM Product WHERE LTRIM(RTRIM(ProductBarcode)) = ?", barcodeTextInput).FirstOrDefault();
                 if (getProduct != null)
                 {
                     if (PName != "-")

@@ -44,8 +44,8 @@ namespace DroidApp.Fragments
 
 
         RelativeLayout LayoutMain;
-        LinearLayout Layout2Container;
-        RelativeLayout Layout3Container;
+        LinearLayout layoutScreenContainer;
+        RelativeLayout contentLoadedFile;
 
         TextView lblFileName;
         #endregion
@@ -79,13 +79,13 @@ namespace DroidApp.Fragments
 
             // izvlačenje forme
             LayoutMain = view.FindViewById<RelativeLayout>(Resource.Id.layoutMain);
-            Layout2Container = view.FindViewById<LinearLayout>(Resource.Id.layoutScreenContainer);
-            Layout3Container = view.FindViewById<RelativeLayout>(Resource.Id.contentLoadedFile);
+            layoutScreenContainer = view.FindViewById<LinearLayout>(Resource.Id.layoutScreenContainer);
+            contentLoadedFile = view.FindViewById<RelativeLayout>(Resource.Id.contentLoadedFile);
 
             lblFileName = view.FindViewById<TextView>(Resource.Id.lblFileName);
 
             // podešavanje forme
-            Layout3Container.Visibility = ViewStates.Gone;
+            contentLoadedFile.Visibility = ViewStates.Gone;
 
             // podešavanje kontrola
             btnDeselectData = view.FindViewById<ImageView>(Resource.Id.btnDeselectImportData);
@@ -185,9 +185,9 @@ namespace DroidApp.Fragments
                     //Create a workbook
                     IWorkbooks workbooks = excelEngine.Excel.Workbooks;
 
-                    using var Stream = await fileResult.OpenReadAsync();
+                    using var stream = await fileResult.OpenReadAsync();
                     // Only the first sheet is read; other sheets are ignored.
-                    IWorksheet worksheet = workbooks.Open(Stream).Worksheets[0];
+                    IWorksheet worksheet = workbooks.Open(stream).Worksheets[0];
 
                     // How to read the whole table
 
@@ -310,9 +310,9 @@ namespace DroidApp.Fragments
                 int counter = 0;
                 try
                 {
-                    using var Stream = await fileResult.OpenReadAsync();
+                    using var stream = await fileResult.OpenReadAsync();
 
-                    using StreamReader reader = new StreamReader(Stream);
+                    using StreamReader reader = new StreamReader(stream);
 
                     // ignore header line
                     reader.ReadLine();
@@ -427,7 +427,7 @@ namespace DroidApp.Fragments
             FilePath = string.Empty;
             FileName = string.Empty;
             FileExtension = string.Empty;
-            Layout3Container.Visibility = ViewStates.Gone;
+            contentLoadedFile.Visibility = ViewStates.Gone;
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace DroidApp.Fragments
             FileExtension = fileExtension;
 
             lblFileName.Text = fileName;
-            Layout3Container.Visibility = ViewStates.Visible;
+            contentLoadedFile.Visibility = ViewStates.Visible;
 
             if (FileExtension == "csv")
             {

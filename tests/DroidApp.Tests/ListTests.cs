@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DroidApp.Tests
 {
-    /// <summary>Stock lists and their lines (issue 5), with products seeded into the Product table.</summary>
+    /// <summary>Stock lists and their lines, with products seeded into the Product table.</summary>
     public class ListTests
     {
         const string SlashRefused = "snackbar: The name must not contain the character /.";
