@@ -79,9 +79,9 @@ namespace DroidApp.Activities
             };
 
             // Only the user field's Done action submits; Done in the name field does not.
-            txtListUser.EditorAction += (s4, e4) =>
+            txtListUser.EditorAction += (s, e) =>
             {
-                if (e4.ActionId == Android.Views.InputMethods.ImeAction.Done)
+                if (e.ActionId == Android.Views.InputMethods.ImeAction.Done)
                 {
                     InsertNewInventoryList();
                 }

@@ -263,15 +263,10 @@ namespace DroidApp.Activities
             // if field RemoveHeadersFromCSVandExcel is not "checked" the header row is written in Csv 
             if (XmlHelpers.GetXmlData("RemoveHeadersFromCSVandExcel") != "true")
             {
-                var header1 = GetString(Resource.String.BarcodeType);
-                var header2 = GetString(Resource.String.Barcode1Dimension);
-                var header3 = GetString(Resource.String.Barcode2Dimension);
-                var header4 = GetString(Resource.String.LocalToRemoteSync_KolTableHeader);
-                var header5 = GetString(Resource.String.NameText);
-                var header6 = GetString(Resource.String.QuantityText);
-                var header7 = GetString(Resource.String.datetimelabel);
-
-                WriteCsvHeader(header1, header6, header2, header3, header4, header5, header7);
+                WriteCsvHeader(GetString(Resource.String.BarcodeType), GetString(Resource.String.QuantityText),
+                    GetString(Resource.String.Barcode1Dimension), GetString(Resource.String.Barcode2Dimension),
+                    GetString(Resource.String.LocalToRemoteSync_KolTableHeader), GetString(Resource.String.NameText),
+                    GetString(Resource.String.datetimelabel));
             }
 
             // handle database operations.
@@ -303,16 +298,9 @@ namespace DroidApp.Activities
 
             foreach (var item in queryResult)
             {
-                string col1 = item.ListDetailsProductName;
-                string col2 = item.ListDetailsProductBarcode;
-                string col3 = item.ListDetailsProductCode;
-                string col4 = item.ListDetailsProductMeasurementUnit;
-                string col5 = item.ListDetailsProductQuantity.ToString();
-                string col6 = item.ListDetailsProductPrice.ToString();
-                string col7 = item.ListDetailsProductNote;
-                // The data is written as name, code, barcode, unit, quantity, price, note; this is
-                // the order of the arguments, not of the col names.
-                WriteCsvData(col1, col3, col2, col4, col5, col6, col7);
+                WriteCsvData(item.ListDetailsProductName, item.ListDetailsProductCode, item.ListDetailsProductBarcode,
+                    item.ListDetailsProductMeasurementUnit, item.ListDetailsProductQuantity.ToString(),
+                    item.ListDetailsProductPrice.ToString(), item.ListDetailsProductNote);
             }
 
             db.Close();

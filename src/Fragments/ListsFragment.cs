@@ -203,7 +203,7 @@ namespace DroidApp.Fragments
 
             btnAddToList = view.FindViewById<FloatingActionButton>(Resource.Id.btnAddToList);
 
-            btnAddToList.Click += (s3, e3) =>
+            btnAddToList.Click += (s, e) =>
             {
                 RemoveHeader();
                 selectionBehavior.EndSelection();
