@@ -117,13 +117,13 @@ namespace DroidApp
                 string message = context.Resources.GetString(Resource.String.prompt_deleteInventureInfo);
                 if(await ShowConfirmDialog(title, message))
                 {
-                    string DatabasePath = "AppDB.db";
+                    string databaseName = "AppDB.db";
                     string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
-                    dbConn = new SQLiteConnection(System.IO.Path.Combine(folder, DatabasePath), true);
+                    dbConn = new SQLiteConnection(System.IO.Path.Combine(folder, databaseName), true);
                     // Detail lines are deleted before the list row so that no ListDetails rows are
                     // left pointing at a removed ListId.
-                    string query1 = "DELETE FROM ListDetails WHERE ListId = ? ";
-                    var PomocniSQLQuery1 = dbConn.Query<ListDetails>(query1, idListe);
+                    string query = "DELETE FROM ListDetails WHERE ListId = ? ";
+                    dbConn.Query<ListDetails>(query, idListe);
                     dbConn.Delete<DroidApp.DataModel.List>(idListe);
                     dbConn.Close();
                     // Removing by the bound position assumes the list has not shifted since this

@@ -177,7 +177,7 @@ namespace DroidApp.Activities
                     try
                     {
                         //Instancirano SQLComand i otvorena konekcija na server
-                        System.Data.SqlClient.SqlCommand cmd1 = new System.Data.SqlClient.SqlCommand
+                        System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand
                         {
                             CommandText = query,
                             CommandType = System.Data.CommandType.Text,
@@ -185,7 +185,7 @@ namespace DroidApp.Activities
                         };
                         conn.Open();
 
-                        System.Data.SqlClient.SqlDataReader reader = cmd1.ExecuteReader();
+                        System.Data.SqlClient.SqlDataReader reader = cmd.ExecuteReader();
                         try
                         {
                             // Index 0 is the "-" entry, which stands for "no column mapped". The
@@ -218,7 +218,7 @@ namespace DroidApp.Activities
                     try
                     {
                         //Instancirano SQLComand i otvorena konekcija na server
-                        MySqlCommand cmd1 = new MySqlCommand
+                        MySqlCommand cmd = new MySqlCommand
                         {
                             CommandText = query,
                             CommandType = System.Data.CommandType.Text,
@@ -226,7 +226,7 @@ namespace DroidApp.Activities
                         };
                         conn.Open();
 
-                        MySqlDataReader reader = cmd1.ExecuteReader();
+                        MySqlDataReader reader = cmd.ExecuteReader();
                         try
                         {
                             mColumnList.Clear();
@@ -652,7 +652,7 @@ namespace DroidApp.Activities
                 try
                 {
                     //Instancirano SQLComand i otvorena konekcija na server
-                    System.Data.SqlClient.SqlCommand cmd1 = new System.Data.SqlClient.SqlCommand
+                    System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand
                     {
                         CommandText = "SELECT TABLE_NAME FROM [" + (Database ?? "").Replace("]", "]]") + "].INFORMATION_SCHEMA.Tables",
                         CommandType = System.Data.CommandType.Text,
@@ -660,7 +660,7 @@ namespace DroidApp.Activities
                     };
                     conn.Open();
 
-                    System.Data.SqlClient.SqlDataReader reader = cmd1.ExecuteReader();
+                    System.Data.SqlClient.SqlDataReader reader = cmd.ExecuteReader();
                     try
                     {
                         while (reader.Read())
@@ -692,7 +692,7 @@ namespace DroidApp.Activities
                 try
                 {
                     //Instancirano SQLComand i otvorena konekcija na server
-                    MySqlCommand cmd1 = new MySqlCommand
+                    MySqlCommand cmd = new MySqlCommand
                     {
                         CommandText = "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_SCHEMA = @schema",
                         CommandType = System.Data.CommandType.Text,
@@ -700,10 +700,10 @@ namespace DroidApp.Activities
                     };
                     // For MySQL the schema name is passed as a parameter instead of being built
                     // into the SQL text.
-                    cmd1.Parameters.AddWithValue("@schema", Database);
+                    cmd.Parameters.AddWithValue("@schema", Database);
                     conn.Open();
 
-                    MySqlDataReader reader = cmd1.ExecuteReader();
+                    MySqlDataReader reader = cmd.ExecuteReader();
                     try
                     {
                         while (reader.Read())

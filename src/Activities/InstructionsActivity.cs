@@ -26,7 +26,7 @@ namespace DroidApp.Activities
         private ViewPager viewPager;
         private InstructionsPageAdapter myInstructionsPageAdapter;
         private LinearLayout dotsLayout;
-        private LinearLayout Image1Layout;
+        private LinearLayout ImagesLayout;
         private TextView[] dots;
         private ImageView[] images;
 
@@ -42,7 +42,7 @@ namespace DroidApp.Activities
 
             viewPager = (ViewPager)FindViewById(Resource.Id.view_pager);
             dotsLayout = (LinearLayout)FindViewById(Resource.Id.layoutDots);
-            Image1Layout = (LinearLayout)FindViewById(Resource.Id.layoutImages);
+            ImagesLayout = (LinearLayout)FindViewById(Resource.Id.layoutImages);
 
             btnSkip = (Button)FindViewById(Resource.Id.btn_skip);
             btnNext = (Button)FindViewById(Resource.Id.btn_next);
@@ -171,7 +171,7 @@ namespace DroidApp.Activities
             images = new ImageView[layouts.Length];
             // Clearing first is required because this runs on every page change; without it, each
             // swipe would append another four ImageViews.
-            Image1Layout.RemoveAllViews();
+            ImagesLayout.RemoveAllViews();
             for (int i = 0; i < images.Length; i++)
             {
                 images[i] = new ImageView(this);
@@ -179,7 +179,7 @@ namespace DroidApp.Activities
                 // Every page gets an ImageView so the selected image keeps the same slot index as
                 // its page; with four pages and page 2 selected, three views stay empty and only
                 // images[2] gets a picture.
-                Image1Layout.AddView(images[i]);
+                ImagesLayout.AddView(images[i]);
             }
             // Only pages 0 to 3 have images; adding a fifth layout without a matching case leaves
             // that page with no picture.

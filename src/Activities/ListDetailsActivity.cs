@@ -162,14 +162,14 @@ namespace DroidApp.Activities
                     conn.Delete<ListDetails>(itemID);
 
                     //ažurira broj listinga u ListMenu
-                    var ProductsQuery5 = conn.Table<ListDetails>().Where(v => v.ListId.Equals(IDInventure));
+                    var ProductsQuery = conn.Table<ListDetails>().Where(v => v.ListId.Equals(IDInventure));
                     int brojListinga;
-                    brojListinga = ProductsQuery5.Count();
-                    string CommandString5 = "UPDATE List Set ListProductsCount  = ? WHERE ListId = ?";
+                    brojListinga = ProductsQuery.Count();
+                    string CommandString = "UPDATE List Set ListProductsCount  = ? WHERE ListId = ?";
 
 
                     // Query runs the UPDATE statement; its result is not used.
-                    conn.Query<List>(CommandString5, brojListinga, IDInventure);
+                    conn.Query<List>(CommandString, brojListinga, IDInventure);
                     conn.Close();
                     RemoveHeader();
                     selectionBehavior.EndSelection();

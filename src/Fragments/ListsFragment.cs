@@ -148,10 +148,10 @@ namespace DroidApp.Fragments
                         listAdapter.mListInventura.RemoveAt(pos);
                         listAdapter.NotifyDataSetChanged();
                         var con = new SQLiteConnection(SqlConnectionHelpers.GetSQLiteConnectionData(), true);
-                        var strQuery2 = "DELETE FROM ListDetails WHERE ListId = ? ";
+                        var strQuery = "DELETE FROM ListDetails WHERE ListId = ? ";
                         // Query is used only to run the DELETE statement; the returned rows are
                         // ignored.
-                        con.Query<ListDetails>(strQuery2, itemID);
+                        con.Query<ListDetails>(strQuery, itemID);
                         con.Delete<List>(itemID);
                         con.Close();
                         RemoveHeader();
