@@ -265,8 +265,8 @@ namespace DroidApp.Activities
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            // Code 501 returns a folder path that is read but
-            // not used; code 502 passes the returned path to SaveXml as the directory.
+            // Code 501 returns a folder path that is read but not used; code 502 passes the
+            // returned path to SaveXml as the directory.
             if (resultCode == Result.Ok && requestCode == 501)
             {
                 string folderPath = data.GetStringExtra("FILE_PATH");

@@ -205,9 +205,9 @@ namespace DroidApp.Activities
             var productPrice = mProductList[e.P0].ProductPrice.ToString();
             var productCode = mProductList[e.P0].ProductCode;
 
-            // The result extras use the same keys as ReturnSelectedProduct, so the caller receives the
-            // same data whether the item was chosen by long press or by swipe. Quantity and price
-            // are sent as strings.
+            // The result extras use the same keys as ReturnSelectedProduct, so the caller receives
+            // the same data whether the item was chosen by long press or by swipe. Quantity and
+            // price are sent as strings.
             var intent = new Intent(this, typeof(AddProductToList));
             intent.PutExtra("productNameCode", productName);
             intent.PutExtra("productBarcodeCode", productBarcode);
